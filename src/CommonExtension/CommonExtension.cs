@@ -1,0 +1,109 @@
+using SmartLibrary.Misc;
+using System;
+using System.Linq;
+
+namespace CommonExtension
+{
+    public static class ByteExt
+    {
+        /// <summary>
+        /// Array ToString yields only the type name, so this returns an empty string whatever the
+        /// contents.
+        /// </summary>
+        public static string ToByteString(this Byte[] Values)
+        {
+            return Values.ToString().Replace("System.Byte[]", "");
+        }
+
+        /// <summary>
+        /// Byte加尾碼轉字串
+        /// </summary>
+        /// <param name="Values">Byte</param>
+        /// <param name="Tail">尾碼</param>
+        /// <returns>字串</returns>
+        public static string ToByteString(this Byte[] Values, int Tail)
+        {
+            // Yields the tail number followed by "[]", e.g. Tail 5 gives "5[]"; the byte values
+            // never appear.
+            return Values.ToString().Replace("System.Byte", Tail.ToString());
+        }
+
+         /// <summary>
+        /// 陣列形式字串轉Byte陣列
+        /// </summary>
+        /// <param name="Value">陣列形式字串</param>
+        /// <returns>Byte陣列</returns>
+        public static byte[] StringToByte(this String Value)
+        {
+            byte[] bTemp = new byte[64];
+            // Every comma-separated piece must parse as 0..255; a trailing comma or empty input
+            // throws. The 64-byte buffer above is replaced, so the result length equals the piece
+            // count.
+            bTemp = Value.Split(new char[] { ',' }).Select(x => Convert.ToByte(x)).ToArray();
+            return bTemp;
+        }
+
+        /// <summary>
+        /// Base64字串轉Byte陣列
+        /// </summary>
+        /// <param name="Value">Base64字串</param>
+        /// <returns>Byte陣列</returns>
+        public static byte[] StringToByteBase64(this string Value)
+        {
+            try
+            {
+                byte[] imgBytes = Convert.FromBase64String(Value);
+                return imgBytes;
+            }
+            catch(Exception ex)
+            {
+                return new byte[0];
+            }
+
+        }
+
+        /// <summary>
+        /// Byte陣列轉字串
+        /// </summary>
+        /// <param name="Values">Byte陣列</param>
+        /// <returns>字串</returns>
+        public static String ByteToString(this Byte[] Values)
+        {
+            // Empty input gives "0", and more than 16 bytes give "", so neither is a round-trip of
+            // the data.
+            if (Values.Length == 0) return "0";
+
+            if (Values.Length > 16) return "";
+
+            String bTemp = "";
+            foreach (byte t in Values)
+                bTemp = bTemp + t.ToString() + ",";
+
+            if (bTemp.Length > 0) bTemp = bTemp.Substring(0, bTemp.Length - 1);
+            return bTemp;
+        }
+    }
+
+    public static class ColorExt
+    {
+        public static string ToRGBString(this System.Drawing.Color color)
+        {
+            return CommonFunc.Tool.GetRGBfromColor(color.R.ToString("X2"), color.G.ToString("X2"), color.B.ToString("X2"));
+        }
+
+        public static System.Drawing.Color ToColor(this string RGB)
+        {
+            return CommonFunc.Tool.ToColor(System.Convert.ToByte(RGB.Substring(0, 3)), System.Convert.ToByte(RGB.Substring(3, 3)), System.Convert.ToByte(RGB.Substring(6, 3)));
+        }
+
+        public static void ActiveTextbox(this System.Windows.Forms.TextBox textbox, System.Drawing.Color bgColor)
+        {
+            textbox.BeginInvoke(new Action(() =>
+            {
+                textbox.SelectionStart = 0;
+                textbox.SelectionLength = 0;
+                textbox.BackColor = bgColor;
+            }));
+        }
+    }
+}

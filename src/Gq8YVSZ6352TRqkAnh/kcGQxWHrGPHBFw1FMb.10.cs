@@ -1,0 +1,551 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text;
+using fSxStKlmqHyEdGRUYu;
+
+namespace Gq8YVSZ6352TRqkAnh
+{
+	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	{
+		internal partial class XfGQmWEVrYMbFUWlId : ICollection, IEnumerable
+		{
+			/// <summary>
+			/// These are thin cast wrappers. Each one forwards to the named member of
+			/// HxIVRNNKqxyigN0ZTX, ICollection or u12Clgj73xSPVDie4B, and an argument of another
+			/// type throws InvalidCastException.
+			/// </summary>
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object AVRb7xg7XRDVGbTnVN4(object collection, int index)
+			{
+				return ((HxIVRNNKqxyigN0ZTX)collection).hE4eacOUVA(index);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool thp8uFg2Hc5a4qs7C6x()
+			{
+				return true;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool XC5uGVgRtJsZZFxMWFi()
+			{
+				return false;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object PQ2RQ7gFKbCnsmySm5T(object collection, object key)
+			{
+				return ((HxIVRNNKqxyigN0ZTX)collection)[key];
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static int FUX73PgapZcqhjIrydl(object collection)
+			{
+				return ((HxIVRNNKqxyigN0ZTX)collection).Count;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object q77PoqgNH8a0se82Ikf(object collection)
+			{
+				return ((HxIVRNNKqxyigN0ZTX)collection).SyncRoot;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool ak6mmSgWhqSfOkowvmy(object collection)
+			{
+				return ((HxIVRNNKqxyigN0ZTX)collection).IsSynchronized;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool kLDCoMg5VG7BCPd0Iqp(object collection, object key)
+			{
+				return ((HxIVRNNKqxyigN0ZTX)collection).Contains(key);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object rmH68Bgwonr2bHCUFyF(object item)
+			{
+				return ((u12Clgj73xSPVDie4B)item).Name;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void dqMjWogDkO7HnbOiJd1(object collection, object key, object value)
+			{
+				((HxIVRNNKqxyigN0ZTX)collection).Add(key, value);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void j5Q56ig4l0dskxUfUKx(object collection, object key)
+			{
+				((HxIVRNNKqxyigN0ZTX)collection).Remove(key);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void RgBWmFgc4xy24qIj7Hs(object collection, object array, int index)
+			{
+				((HxIVRNNKqxyigN0ZTX)collection).CopyTo((Array)array, index);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void zdEKQ7gxPp7QMWpfPi5(object collection, object array, int index)
+			{
+				((ICollection)collection).CopyTo((Array)array, index);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object fXYvUUgEwtJfVfD8X8N(object collection)
+			{
+				return ((HxIVRNNKqxyigN0ZTX)collection).BkGewhHU9m();
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void TyfvlRgoJsg5DFtAojj()
+			{
+				XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
+			}
+		}
+
+		internal partial class l9ewEAQeNveYVhcW6q : IDisposable
+		{
+			private int indentation;
+
+			private bool useValueQuotes;
+
+			private TvtdldKvlh4govL9ZE writeState;
+
+			private char commentDelimiter;
+
+			private char assignDelimiter;
+
+			private object writer;
+
+			private object eol;
+
+			private object indentText;
+
+			private object baseStream;
+
+			private bool disposed;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			[SpecialName]
+			public int KkQeGZOpWg()
+			{
+				return indentation;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			[SpecialName]
+			public void qjMelZdXxM(int value)
+			{
+				// A negative width is rejected before any field changes, so a failed call leaves
+				// the previous indent in place.
+				if (value < 0)
+				{
+					throw new ArgumentException(m4bpguG5abU260W8Ln.iAGT7PZUW(14874));
+				}
+				indentation = value;
+				// The builder is emptied before refilling, so the indent is replaced rather than
+				// added to. Setting 2 and then 4 gives four spaces, not six.
+				xcN7LigLxVixipNeFhX(indentText, 0, DqmCNQgtFpVLoKHNmX7(indentText));
+				for (int i = 0; i < value; i++)
+				{
+					XN8vN1gMCEMZwQOk4Wk(indentText, ' ');
+				}
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			[SpecialName]
+			public bool MReeWZ7nih()
+			{
+				return useValueQuotes;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			[SpecialName]
+			public void zI5eeK8X8t(bool value)
+			{
+				useValueQuotes = value;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			[SpecialName]
+			public TvtdldKvlh4govL9ZE hVfe5g8LrY()
+			{
+				return writeState;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			[SpecialName]
+			public char aUxeOPBk2x()
+			{
+				return commentDelimiter;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			[SpecialName]
+			public void y7xeLBSIqF(char value)
+			{
+				commentDelimiter = value;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			[SpecialName]
+			public char MpdeTQtSYX()
+			{
+				return assignDelimiter;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			[SpecialName]
+			public void agNe0dHoG5(char value)
+			{
+				assignDelimiter = value;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			[SpecialName]
+			public Stream w34enlbL22()
+			{
+				return (Stream)baseStream;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public l9ewEAQeNveYVhcW6q(TextWriter textWriter)
+			{
+				// The defaults are ';' for comments and '=' for assignment. Both can be changed
+				// through the setters before writing.
+				XvJ7lUgHwgqbfVYgcMf();
+				commentDelimiter = ';';
+				assignDelimiter = '=';
+				eol = m4bpguG5abU260W8Ln.iAGT7PZUW(4952);
+				// The indent builder starts empty, which means zero indentation until the width
+				// setter runs.
+				indentText = new StringBuilder();
+				msbtxrg1P2NTsEFe69v(this);
+				writer = textWriter;
+				// A non-StreamWriter returns here, and w34enlbL22 then yields null.
+				StreamWriter streamWriter = textWriter as StreamWriter;
+				if (streamWriter == null)
+				{
+					return;
+				}
+				// Only a StreamWriter exposes an underlying stream. For other writers baseStream
+				// stays null, and Dispose closes only the writer.
+				baseStream = Xf10fFgfmdvxEdcvhIM(streamWriter);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void DZ5W6oxJ8y()
+			{
+				mdOxpCggvSqkIS5sWM0(writer);
+				// The state is marked Closed only after the writer closes, and every later write
+				// then throws InvalidOperationException.
+				writeState = TvtdldKvlh4govL9ZE.Closed;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void RXUW85yxro()
+			{
+				kJjvEHgl8tNi60Wv2wq(writer);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override string ToString()
+			{
+				return writer.ToString();
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void hgiWyL9vZL(string section)
+			{
+				ThrowIfClosed();
+				// The state is set before the header is written, so later key writes pass
+				// validation even if this header is the first output.
+				writeState = TvtdldKvlh4govL9ZE.Section;
+				WriteLine((string)SgMnRygJXL4W1AtDE94(m4bpguG5abU260W8Ln.iAGT7PZUW(14932), section, m4bpguG5abU260W8Ln.iAGT7PZUW(14938)));
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void STKWjkheg6(string section, string comment)
+			{
+				ThrowIfClosed();
+				writeState = TvtdldKvlh4govL9ZE.Section;
+				WriteLine((string)amUDN9gvbI4x4R7xtCs(m4bpguG5abU260W8Ln.iAGT7PZUW(14932), section, m4bpguG5abU260W8Ln.iAGT7PZUW(14938), GetComment(comment)));
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void mbsWEBnEBQ(string key, string value)
+			{
+				// Keys are accepted only once a section header has been written. In Start or
+				// BeforeFirstSection this throws, and so does any write after close.
+				ValidateKeyState();
+				// The parts are key, separator, delimiter, separator and value. string.Concat
+				// joins them in order, and the char delimiter is converted through object.
+				object[] parts = new object[5];
+				parts[0] = key;
+				parts[1] = m4bpguG5abU260W8Ln.iAGT7PZUW(94);
+				parts[2] = assignDelimiter;
+				parts[3] = m4bpguG5abU260W8Ln.iAGT7PZUW(94);
+				parts[4] = GetKeyValue(value);
+				WriteLine((string)wOvZnxgPmvfVxMTO36R(parts));
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void g8OWKsrPg5(string key, string value, string comment)
+			{
+				ValidateKeyState();
+				// This has the same layout as the plain key line, plus a trailing comment from
+				// GetComment, which is empty when the comment is null.
+				object[] parts = new object[6];
+				parts[0] = key;
+				parts[1] = m4bpguG5abU260W8Ln.iAGT7PZUW(94);
+				parts[2] = assignDelimiter;
+				parts[3] = m4bpguG5abU260W8Ln.iAGT7PZUW(94);
+				parts[4] = GetKeyValue(value);
+				parts[5] = GetComment(comment);
+				WriteLine((string)wOvZnxgPmvfVxMTO36R(parts));
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void gnSWQdZXXx()
+			{
+				ThrowIfClosed();
+				// A blank line before any section moves the state only to BeforeFirstSection,
+				// never to Section, so keys are still refused until a header appears.
+				if (writeState == TvtdldKvlh4govL9ZE.Start)
+				{
+					writeState = TvtdldKvlh4govL9ZE.BeforeFirstSection;
+				}
+				WriteLine("");
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void aGbWNegoD0(string text)
+			{
+				ThrowIfClosed();
+				// A leading comment moves the state the same way as a blank line and does not open
+				// a section.
+				if (writeState == TvtdldKvlh4govL9ZE.Start)
+				{
+					writeState = TvtdldKvlh4govL9ZE.BeforeFirstSection;
+				}
+				// A null comment text produces an empty line, with no comment delimiter.
+				if (text != null)
+				{
+					WriteLine((string)TOIJkugXYZ4XWSL0wVR(commentDelimiter, m4bpguG5abU260W8Ln.iAGT7PZUW(94), text));
+					return;
+				}
+				WriteLine("");
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void Dispose()
+			{
+				S8WWXQgTjWkmxyfRr7h(this, true);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			protected virtual void Dispose(bool disposing)
+			{
+				// A repeated Dispose returns at once, so the writer and stream are not closed
+				// twice through this path.
+				if (disposed)
+				{
+					return;
+				}
+				mdOxpCggvSqkIS5sWM0(writer);
+				if (baseStream != null)
+				{
+					// The base stream is closed explicitly in addition to the writer when one was
+					// captured in the constructor.
+					ftxKDSgKJIdd3eXaqyr(baseStream);
+				}
+				disposed = true;
+				if (disposing)
+				{
+					// The finalizer is suppressed only on the explicit dispose path.
+					tqN09DgrMCTVMAM8V6L(this);
+				}
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private string GetKeyValue(string value)
+			{
+				if (useValueQuotes)
+				{
+					// The quotes are added before MassageValue runs, so its removal pass also sees
+					// the quote characters.
+					return MassageValue((string)TOIJkugXYZ4XWSL0wVR('"', value, '"'));
+				}
+				return MassageValue(value);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private void ValidateKeyState()
+			{
+				ThrowIfClosed();
+				switch (writeState)
+				{
+				case TvtdldKvlh4govL9ZE.Start:
+				case TvtdldKvlh4govL9ZE.BeforeFirstSection:
+					throw new InvalidOperationException(m4bpguG5abU260W8Ln.iAGT7PZUW(14944));
+				case TvtdldKvlh4govL9ZE.Closed:
+					throw new InvalidOperationException(m4bpguG5abU260W8Ln.iAGT7PZUW(15006));
+				}
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private void ThrowIfClosed()
+			{
+				if (writeState == TvtdldKvlh4govL9ZE.Closed)
+				{
+					string msg = m4bpguG5abU260W8Ln.iAGT7PZUW(15006);
+					throw new InvalidOperationException(msg);
+				}
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private string GetComment(string text)
+			{
+				// A null comment yields an empty suffix, so the line ends right after the value or
+				// the header.
+				if (text == null)
+				{
+					return "";
+				}
+				object[] array = new object[4];
+				array[0] = m4bpguG5abU260W8Ln.iAGT7PZUW(94);
+				array[1] = commentDelimiter;
+				array[2] = m4bpguG5abU260W8Ln.iAGT7PZUW(94);
+				array[3] = text;
+				return (string)wOvZnxgPmvfVxMTO36R(array);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private void Write(string text)
+			{
+				// Every line gets the current indent prefix, including section headers, comment
+				// lines and blank lines. A change to the width affects only lines written after
+				// it.
+				G2sFjNgeHkq3OYr0H3c(writer, YKoNo1gQvC4b8b07Los(indentText.ToString(), text));
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private void WriteLine(string text)
+			{
+				Write((string)YKoNo1gQvC4b8b07Los(text, eol));
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private string MassageValue(string text)
+			{
+				return (string)gQHCdvgCUlTsEZB2jot(text, m4bpguG5abU260W8Ln.iAGT7PZUW(10182), "");
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static int DqmCNQgtFpVLoKHNmX7(object builder)
+			{
+				return ((StringBuilder)builder).Length;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object xcN7LigLxVixipNeFhX(object builder, int startIndex, int length)
+			{
+				return ((StringBuilder)builder).Remove(startIndex, length);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object XN8vN1gMCEMZwQOk4Wk(object builder, char value)
+			{
+				return ((StringBuilder)builder).Append(value);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool UE8h1JgmCSsxGZ4LuGl()
+			{
+				return true;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool fdBonbgp85Bsh6FK7t4()
+			{
+				return false;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void XvJ7lUgHwgqbfVYgcMf()
+			{
+				XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object Xf10fFgfmdvxEdcvhIM(object streamWriter)
+			{
+				return ((StreamWriter)streamWriter).BaseStream;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void mdOxpCggvSqkIS5sWM0(object textWriter)
+			{
+				((TextWriter)textWriter).Close();
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void kJjvEHgl8tNi60Wv2wq(object textWriter)
+			{
+				((TextWriter)textWriter).Flush();
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object SgMnRygJXL4W1AtDE94(object first, object second, object third)
+			{
+				return string.Concat((string)first, (string)second, (string)third);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object amUDN9gvbI4x4R7xtCs(object first, object second, object third, object fourth)
+			{
+				return string.Concat((string)first, (string)second, (string)third, (string)fourth);
+			}
+
+			/// <summary>
+			/// The array holds mixed strings and chars, so the object[] overload of Concat is used,
+			/// which calls ToString on each element.
+			/// </summary>
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object wOvZnxgPmvfVxMTO36R(object parts)
+			{
+				return string.Concat((object[])parts);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object TOIJkugXYZ4XWSL0wVR(object first, object second, object third)
+			{
+				// The object overload allows char delimiters and strings to be mixed without
+				// casting.
+				return string.Concat(first, second, third);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void S8WWXQgTjWkmxyfRr7h(object instance, bool disposing)
+			{
+				((l9ewEAQeNveYVhcW6q)instance).Dispose(disposing);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void ftxKDSgKJIdd3eXaqyr(object stream)
+			{
+				((Stream)stream).Close();
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void tqN09DgrMCTVMAM8V6L(object instance)
+			{
+				GC.SuppressFinalize(instance);
+			}
+		}
+	}
+}

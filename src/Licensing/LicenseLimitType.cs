@@ -1,0 +1,13 @@
+using DevExpress.XtraEditors;
+using SmartCore.Foundation;
+using System.Timers;
+
+namespace Licensing {
+	/// <summary>
+	/// Kinds of license limit: a trial length in days, or runtime in minutes.
+	/// </summary>
+	enum LicenseLimitType {
+		Trial_Days,//试用天数
+		Runtime_Minutes//运行时间
+	};
+}

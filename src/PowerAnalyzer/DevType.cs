@@ -1,0 +1,13 @@
+namespace PowerAnalyzer
+{
+    /// <summary>
+    /// Device type
+    /// </summary>
+    public enum DevType
+    {
+        /// <summary>
+        /// PA2000mini
+        /// </summary>
+        PA2000mini
+    }
+}

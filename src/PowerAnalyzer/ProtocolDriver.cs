@@ -1,0 +1,273 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.ComponentModel;
+using System.Windows.Forms.Design;
+using System.Xml.Serialization;
+using SmartFrameWork;
+
+namespace PowerAnalyzer
+{
+    [Serializable]    
+    public class ProtocolDriver
+    {
+        private static readonly log4net.ILog logger =
+        log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+
+        //接受的值
+        string DataReceivedStr;
+
+        TransportLayer TP;
+
+        TransportLayerType transportLayerType;
+
+        string ip;
+
+        int tcpPort;
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public ProtocolDriver()
+        {
+            DataReceivedStr = "";
+            tcpPort = 9988;
+            ip = "0.0.0.0";
+        }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="tp"></param>
+        public ProtocolDriver(TransportLayer tp)
+        {
+            DataReceivedStr = "";
+            tcpPort = 9988;
+            ip = "0.0.0.0";
+            this.TP = tp;
+        }
+
+        [XmlAttribute]
+        [Text("通信方式")]
+        [Group("通信")]
+        public TransportLayerType TransportLayerType
+        {
+            get { return transportLayerType; }
+            set
+            {
+                transportLayerType = value;
+                if (transportLayerType == TransportLayerType.Ethernet)
+                {
+                    // An existing TCP transport layer is kept, so its connection is not replaced.
+                    if ((TP == null)||((TP as TCPTransportLayer)==null))
+                    {
+                        TP = new TCPTransportLayer(this.IPAddress, this.Port);
+                    }
+                    return;
+                }
+
+                // Any other type is forced back to Ethernet, so this driver only ever uses a TCP
+                // transport layer.
+                transportLayerType = TransportLayerType.Ethernet;
+                if ((TP == null)||((TP as TCPTransportLayer)==null))
+                {
+                    TP = new TCPTransportLayer(this.IPAddress, this.Port);
+                }
+            }
+        }
+
+        /// <summary>
+        /// ip地址
+        /// </summary>
+        [Text("IP地址")]
+        [Group("Ethernet通信")]
+        public string IPAddress
+        {
+            get { return ip; }
+            set 
+            {
+                ip = value;
+                // With no transport layer yet, the address is only stored here and is passed in
+                // when the TCP transport layer is created.
+                if (TP == null) return;
+                if ((TP as TCPTransportLayer) == null) return;
+                (TP as TCPTransportLayer).IPAddress=ip;
+            }
+        }
+
+        /// <summary>
+        /// 端口
+        /// </summary>
+        [Text("端口")]
+        [Group("Ethernet通信")]
+        public int Port
+        {
+            get { return tcpPort; }
+            set
+            {
+                tcpPort = value;
+                // Same as IPAddress: forwarded only when a TCP transport layer already exists.
+                if (TP == null) return;
+                if ((TP as TCPTransportLayer) == null) return;
+                (TP as TCPTransportLayer).Port = tcpPort;
+            }
+        }
+      
+        DevType ap;
+
+        [Text("类型")]
+        [GroupAttribute("设备信息")]
+        [ReadOnlyAttribute(true)]
+        [XmlAttribute]
+        public DevType DevType
+        {
+            get { return ap; }
+            set { ap = value; }
+        }
+
+        /// <summary>
+        /// 连接设备
+        /// </summary>
+        /// <returns></returns>
+        public bool Connect()
+        {
+            Boolean Result;
+            if (TP != null)
+            {
+                if (!TP.Connected)
+                {
+                    Result = TP.Connect();
+                    if (Result)
+                    {
+                        // The receive handler is attached only after a successful connect.
+                        // DisConnect removes it, which avoids attaching it twice when connecting
+                        // again.
+                        TP.DataReceived += new TransportLayer.PacketReceived(TP_DataReceived);
+
+                        SmartFrameWork.Console.WriteLine("Console：Connect " + TP.ToString(), "");
+                    }
+                }
+            }
+            // Sends an empty line even if the connection failed or no transport layer exists; any
+            // error is swallowed by SendCommand.
+            SmartFrameWork.Console.WriteLine(SendCommand("", false), "");
+            return TP != null && TP.Connected;
+        }
+
+        /// <summary>
+        /// 断开连接
+        /// </summary>
+        /// <returns></returns>
+        public bool DisConnect()
+        {
+            Boolean Result;
+            if (TP != null)
+            {
+                if (TP.Connected)
+                {
+                    TP.DataReceived -= new TransportLayer.PacketReceived(TP_DataReceived);
+                    Result = TP.DisConnect();
+                    if (Result)
+                    {
+                        SmartFrameWork.Console.WriteLine("Console：Disconnect " + TP.ToString(), "");
+                    }
+                }
+            }
+            return TP == null || !TP.Connected;
+        }
+
+        /// <summary>
+        /// 处理结果
+        /// </summary>
+        private void TP_DataReceived(object sender, byte[] ReceivedData)
+        {
+            // Replies are read as ASCII, trimmed, and have line breaks removed, so a multi-line
+            // reply arrives as one line.
+            DataReceivedStr = System.Text.Encoding.ASCII.GetString(ReceivedData).Trim().Replace(Environment.NewLine,"");
+        }
+
+        /// <summary>
+        /// 发送命令,并判断其结果
+        /// </summary>
+        /// <param name="sendCom"></param>
+        /// <returns></returns>
+        public string SendCommand(string sendCom, bool forReturn = false, int waitTime = 1000)
+        {
+            try
+            {
+                // Cleared before sending so the wait loop below can only end early on a reply to
+                // this command, not on text left over from an earlier one.
+                DataReceivedStr = "";
+                byte[] b;
+                sendCom = sendCom + Environment.NewLine;
+                
+                b = System.Text.Encoding.ASCII.GetBytes(sendCom);
+                TP.TPDataSend(b);
+                // Any command containing "?" is treated as a query and always waits for a reply,
+                // even when forReturn is false.
+                if (sendCom.Contains("?")) forReturn = true;
+
+                if (forReturn)
+                {
+                    // Polls in 10 ms steps; with the default 1000 ms this is about 100 checks. If
+                    // nothing arrives in time, the empty string is returned, the same as for a
+                    // non-query or a failed send.
+                    while (DataReceivedStr == "")
+                    {
+                        if (waitTime > 0)
+                        {
+                            System.Threading.Thread.Sleep(10);
+                            waitTime -= 10;
+                        }
+                        else break;
+                    }
+                    return DataReceivedStr;
+                }
+                return "";
+            }
+            catch(Exception)
+            {
+                return "";
+            }
+        }
+
+        public override string ToString()
+        {
+            string s;
+            if ( this.TransportLayerType== TransportLayerType.Ethernet)
+            {
+                s = (TP as TCPTransportLayer).ToString();
+            }
+            else s = "";
+            return s;
+        }
+
+        public Dictionary<string,string> GetDicResult(string sendStringCom)
+        {
+            Dictionary<string,string> dic = new Dictionary<string,string>();
+            string s = SendCommand(sendStringCom);
+            // Null, not an empty dictionary, means no reply arrived within the wait time.
+            if (s == "") return null;
+            string[] values = s.Trim().Split(new char[]{';'});
+            for(int i=0;i<values.Length;i++)
+            {
+                // Drops the first character of every field before splitting on ":". Only fields
+                // that split into exactly two non-empty parts are kept, and a repeated key makes
+                // Add throw.
+                string[] values2 = values[i].Remove(0,1).Split(new string[]{":"},StringSplitOptions.RemoveEmptyEntries);
+                if (values2.Length ==2)
+                    dic.Add(values2[0],values2[1]);
+            }
+            return dic;
+        }
+        public string[] GetListResult(string sendStringCom, char split = ',')
+        {
+            string s = default(string);
+            // Null means no reply; otherwise the trimmed reply is split on the given separator,
+            // which defaults to a comma.
+            if ((s=SendCommand(sendStringCom)) == "") return null;
+            return s.Trim().Split(new char[] { split });
+        }
+    }
+}

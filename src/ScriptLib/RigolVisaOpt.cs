@@ -1,0 +1,132 @@
+using System;
+using DevExpress.Data.Utils.ServiceModel.Serialization;
+using SmartCore.ScriptRunner;
+using SmartFrameWork;
+using Console = SmartFrameWork.Console;
+
+namespace ScriptLib
+{
+    /// <summary>
+    /// Holds one resource name and port; Open does nothing once a name is set, until Release clears
+    /// it.
+    /// </summary>
+    public class RigolVisaOpt : MarshalByRefObject, IRigolVisaOpt, IService
+    {
+
+        #region = = = = = = =Rigolax3305 通讯 = = = = = = = =
+        string m_strResourceName;
+        public bool Open(string name)
+        {
+			bool flag;
+            // A second Open returns true without searching, even if name differs.
+            if (m_strResourceName != null)
+            {
+                flag = true;
+                return flag;
+            }
+            //搜索端口
+            string[] valid_ids = (string[])VenderScriptLib.SCPI.PortUltility.FindAddresses(VenderScriptLib.SCPI.PortType.LAN);
+            string resourceName = "";
+            int i;
+            // The first LAN address containing name wins; an empty name matches the first address.
+            for (i = 0; i < valid_ids.Length; i++)
+            {
+                if (valid_ids[i].Contains(name))
+                {
+                    m_strResourceName = valid_ids[i];
+                    break;
+                }
+            }
+            if (m_strResourceName==null)
+            {
+                flag = false;
+                Console.WriteLine("连接失败！", "");
+            }
+            else
+            {
+                portOperatorBase = new VenderScriptLib.SCPI.LANPortOperator(m_strResourceName);
+                portOperatorBase.Open();
+                Console.WriteLine("连接成功！" + m_strResourceName, "");
+                // *CLS gives no reply, so an empty read here is reported as failure.
+                portOperatorBase.WriteLine("*CLS");
+                resourceName = (string)portOperatorBase.ReadLine();
+                Console.WriteLine(resourceName, "");
+                // The port stays open and the name stays set even when false is returned.
+                if (resourceName == "")
+                {
+                    flag = false;
+                }
+                else
+                {
+                    flag = true;
+                }
+            }
+            return flag;
+        }
+        VenderScriptLib.SCPI.PortOperatorBase portOperatorBase;
+
+        /// <summary>
+        /// 设置方波参数
+        /// </summary>
+        /// <param name="freq">方波频率（Hz）</param>
+        /// <param name="Duty">方波占空比（小数）</param>
+        /// <param name="high">方波高压,诊断针电压为0.2V</param>
+        /// <param name="low">方波低压,诊断针电压为-0.2V</param>
+        public void SQUareSet(double freq, double Duty, double high, double low)
+        {
+			// Zero would make 1 / freq infinite; only a message is printed and nothing is sent.
+			if (freq == 0)
+            {
+                Console.WriteLine("方波频率不能为0！", "");
+            }
+            else
+            {
+                portOperatorBase.WriteLine(":SOUR1:FUNCtion SQUare");
+                // Sends the period, not the frequency: 1000 Hz gives 0.001.
+                portOperatorBase.WriteLine("SOUR1:APPL:SQU " + (1 / freq).ToString());
+                // ToString uses the current culture, so a comma decimal separator can appear in
+                // the command.
+                portOperatorBase.WriteLine(":SOUR1:FUNCtion:SQUare:DCYCle " + Duty.ToString());
+                portOperatorBase.WriteLine(":SOUR1:VOLTage:LEVel:IMMediate:HIGH " + high.ToString());
+                portOperatorBase.WriteLine(":SOUR1:VOLTage:LEVel:IMMediate:LOW " + low.ToString());
+            }
+
+
+        }
+        /// <summary>
+        /// 设置输出开关
+        /// </summary>
+        /// <param name="OnOff">ture 开  false 关</param>
+        public void Output(bool OnOff)
+        {
+            portOperatorBase.WriteLine(":OUTP1" + (OnOff ? " ON" : " OFF"));
+        }
+        /// <summary>
+        /// 向PSU端口写字符。
+        /// </summary>
+        /// <param name="Cmd"></param>
+        /// <returns></returns>
+        public string Write(string Cmd)
+        {
+			string ret;
+            portOperatorBase.WriteLine(Cmd);
+            // Only commands containing "?" read a reply; others return an empty string.
+            if (Cmd.Contains("?"))
+            {
+                ret = (string)portOperatorBase.ReadLine();
+            }
+            else
+            {
+                ret = "";
+            }
+            return ret;
+        }
+        public void Release()
+        {
+            // Clearing the name lets the next Open search again.
+            portOperatorBase.Close();
+            m_strResourceName = null;
+        }
+        #endregion
+    }
+}

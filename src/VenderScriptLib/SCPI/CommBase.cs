@@ -1,0 +1,57 @@
+using System.Windows.Forms;
+using System.IO.Ports;
+
+using DevExpress.XtraEditors;
+using Ivi.Visa;
+
+namespace VenderScriptLib.SCPI
+{
+    /// <summary>
+    /// The serial operator is the only one holding a session and flow control; the others only
+    /// report their kind.
+    /// </summary>
+    class RS232PortOperator : PortOperatorBase, IPortType
+    {
+        /// <summary>
+        /// 序列通訊埠設定
+        /// </summary>
+        object serialSession;
+
+        /// <summary>
+        /// 通訊類型
+        /// </summary>
+        public PortType PortType { get { return PortType.RS232; } }
+
+        /// <summary>
+        /// Only the chosen flow-control mode is kept here. Nothing shown applies it to the session.
+        /// </summary>
+        public SerialFlowControlModes FlowControl { get; set; }
+
+        /// <summary>
+        /// The stored object is cast on every read. A null field gives a null session, and an
+        /// object of any other type throws InvalidCastException.
+        /// </summary>
+        public NationalInstruments.Visa.SerialSession SerialSession => (NationalInstruments.Visa.SerialSession)serialSession;
+    }
+    class USBPortOperator : PortOperatorBase, IPortType
+    {
+        /// <summary>
+        /// 通訊類型
+        /// </summary>
+        public PortType PortType { get { return PortType.USB; } }
+    }
+    class GPIBPortOperator : PortOperatorBase, IPortType
+    {
+        /// <summary>
+        /// 通訊類型
+        /// </summary>
+        public PortType PortType { get { return PortType.GPIB; } }
+    }
+    class LANPortOperator : PortOperatorBase, IPortType
+    {
+        /// <summary>
+        /// 通訊類型
+        /// </summary>
+        public PortType PortType { get { return PortType.LAN; } }
+    }
+}

@@ -1,0 +1,153 @@
+#pragma warning disable 1591
+
+namespace VenderScriptLib.SCPI
+{
+	/// <summary>
+	/// Transport that sends text commands through a port operator chosen from the resource name
+	/// when Connect runs.
+	/// </summary>
+	public class VisaTransportLayer : TransportLayer
+	{
+		private PortOperatorBase portOperatorBase;
+
+		private string strResourceName;
+
+		private global::System.Threading.Tasks.Task t;
+
+		public string ResourceName
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return strResourceName;
+			}
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set
+			{
+				strResourceName = value;
+			}
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public override bool Connect()
+		{
+			if (string.IsNullOrEmpty(ResourceName))
+			{
+				// An empty name leaves the connection state untouched and returns whatever it
+				// already was.
+				return connected;
+			}
+			try
+			{
+				// Checks run in order and the first match wins, so a name matching more than one
+				// test gets the GPIB operator first. With no match the operator from an earlier
+				// call is reused.
+				if (ResourceName.Contains(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3286)))
+				{
+					portOperatorBase = new GPIBPortOperator(ResourceName);
+				}
+				else if (ResourceName.Contains(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3272)))
+				{
+					portOperatorBase = new LANPortOperator(ResourceName);
+				}
+				else if (ResourceName.Contains(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3298)))
+				{
+					portOperatorBase = new USBPortOperator(ResourceName);
+				}
+				try
+				{
+					if (portOperatorBase != null)
+					{
+						portOperatorBase.Open();
+						connected = true;
+					}
+					else
+					{
+						connected = false;
+					}
+				}
+				catch (global::System.Exception ex)
+				{
+					// A failed Open is only logged: connected keeps its previous value and is what
+					// gets returned.
+					SmartFrameWork.Console.WriteLine(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10400) + ex.Message, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3980));
+				}
+			}
+			catch (global::System.Exception ex2)
+			{
+				SmartFrameWork.Console.WriteLine(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10436) + ex2.Message, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3980));
+				connected = false;
+			}
+			return connected;
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public override bool DisConnect()
+		{
+			try
+			{
+				// Throws if Connect never created an operator; the catch then logs it and the
+				// result reflects the old state.
+				portOperatorBase.Close();
+				connected = false;
+			}
+			catch (global::System.Exception ex)
+			{
+				SmartFrameWork.Console.WriteLine(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10478) + ex.Message, "");
+			}
+			// Reports success as "not connected", so a failed Close returns false.
+			return !connected;
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public override void TPDataSend(string sendCmd)
+		{
+			// Null or empty commands are dropped without writing anything.
+			if (string.IsNullOrEmpty(sendCmd))
+			{
+				return;
+			}
+			try
+			{
+				// Writes are skipped silently when no port is open.
+				if (portOperatorBase != null && portOperatorBase.IsPortOpen)
+				{
+					portOperatorBase.WriteLine(sendCmd);
+					if (sendCmd.Contains(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(88)))
+					{
+						// Only commands containing the marker expect a reply; a background task
+						// reads one line so the caller is not blocked. Each new query replaces t
+						// without waiting for an earlier read.
+						t = global::System.Threading.Tasks.Task.Factory.StartNew(new global::System.Action(ReceiveData));
+					}
+				}
+			}
+			catch (global::System.Exception ex)
+			{
+				SmartFrameWork.Console.WriteLine(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10516) + ex.Message, "");
+			}
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public override string ToString()
+		{
+			return string.Format(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10552), ResourceName);
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void ReceiveData()
+		{
+			try
+			{
+				string @string = portOperatorBase.ReadLine();
+				// Runs on a pool thread, so data-received handlers are called off the sender's
+				// thread.
+				fireDataReceived(@string);
+			}
+			catch (global::System.Exception ex)
+			{
+				SmartFrameWork.Console.WriteLine(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10566) + ex.Message, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3980));
+			}
+		}
+	}
+}
