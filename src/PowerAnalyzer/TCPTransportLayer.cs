@@ -21,6 +21,16 @@ namespace PowerAnalyzer
         protected Thread ListenThread;
         byte[] MsgBuffer = new byte[2048];
 
+        public TCPTransportLayer()
+        {
+        }
+
+        public TCPTransportLayer(string ip, int port)
+        {
+            IPAddress = ip;
+            Port = port;
+        }
+
         [XmlAttribute]
         public string IPAddress { get; set; }
 

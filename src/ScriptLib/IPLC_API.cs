@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 namespace ScriptLib
 {
-    public interface IPLC_Api
+    public interface IPLC_Api : IService
     {
         bool PLC_Connect(string ip);
         bool PLC_DisConnect();

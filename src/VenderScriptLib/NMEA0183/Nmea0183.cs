@@ -211,7 +211,7 @@ namespace VenderScriptLib.NMEA0183
                                     // If any one value fails to parse, the whole sentence is
                                     // skipped. gprmc_data then keeps its earlier values, with no
                                     // partial update.
-                                    if (!DateTime.TryParseExact(tm1, "HHmmss.ff", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out timestamp)
+                                    if (!DateTime.TryParseExact(tm1, "ddMMyyHHmmss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out timestamp)
                                         || !double.TryParse(fields[3], out latitude)
                                         || !double.TryParse(fields[5], out longitude)
                                         || !double.TryParse(fields[7], out speed)

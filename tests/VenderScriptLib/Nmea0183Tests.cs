@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using VenderScriptLib.NMEA0183;
+using VenderScriptLib.Tests.Support;
+using Xunit;
+
+namespace VenderScriptLib.Tests.VenderScriptLib
+{
+    public class Nmea0183Tests
+    {
+        private static string Sentence(string body)
+        {
+            int sum = Encoding.ASCII.GetBytes(body).Aggregate(0, (a, b) => a ^ b);
+            return "$" + body + "*" + sum.ToString("X2") + "\r\n";
+        }
+
+        private static string Receive(params string[] sentences)
+        {
+            TextWriter oldOut = Console.Out;
+            var output = new StringWriter();
+            using (var pty = new PtyPair(9600))
+            {
+                var receiver = new Nmea0183(pty.PortName, 9600);
+                Console.SetOut(output);
+                try
+                {
+                    receiver.Start();
+                    pty.Write(string.Concat(sentences));
+                    Thread.Sleep(600);
+                    receiver.Stop();
+                }
+                finally
+                {
+                    Console.SetOut(oldOut);
+                }
+            }
+            return output.ToString();
+        }
+
+        [Fact]
+        public void DecodesGprmcAndGpggaSentencesAsAReceiverSendsThem()
+        {
+            string shown = Receive(
+                Sentence("GPRMC,123519.00,A,4807.038,N,01131.000,E,10.0,84.4,230394,003.1,W"),
+                Sentence("GPGGA,123519.00,4807.038,N,01131.000,E,1,08,0.9,545.4,M,46.9,M,,"));
+
+            Assert.Contains("time0:12:35:19.00", shown);
+            Assert.Contains("N48度7.038分", shown);
+            Assert.Contains("garmin speed:18.52KM", shown);
+            Assert.Contains("course:84.4", shown);
+            Assert.Contains("cap satellites:8", shown);
+            Assert.Contains("Height:545.4m", shown);
+        }
+
+        [Fact]
+        public void DropsASentenceWithAWrongChecksumOrNoFix()
+        {
+            string bad = Sentence("GPGGA,123519.00,4807.038,N,01131.000,E,1,08,0.9,545.4,M,46.9,M,,");
+            bad = bad.Substring(0, bad.Length - 4) + "00\r\n";
+            string shown = Receive(bad,
+                Sentence("GPRMC,123519.00,V,4807.038,N,01131.000,E,10.0,84.4,230394,003.1,W"));
+
+            Assert.DoesNotContain("Height:", shown);
+            Assert.DoesNotContain("time0:", shown);
+        }
+    }
+}
