@@ -1,0 +1,28 @@
+using ScriptLib;
+using Xunit;
+
+namespace VenderScriptLib.Tests.ScriptLib
+{
+    public class PlcApiTests
+    {
+        [Fact]
+        public void WritesAValueMostSignificantByteFirstAndReadsItBack()
+        {
+            var plc = new PLC_Api();
+            Assert.True(plc.PLC_Connect("127.0.0.1"));
+            Assert.True(plc.PLC_Write(5, 2, 2, 0x1234));
+            Assert.Equal(new[] { 0x12, 0x34 }, plc.PLC_Read(5, 2, 2));
+            Assert.True(plc.PLC_DisConnect());
+            Assert.Null(plc.PLC_Read(5, 2, 2));
+            Assert.False(plc.PLC_Write(5, 2, 2, 1));
+        }
+
+        [Fact]
+        public void ConnectRefusesAMalformedAddress()
+        {
+            var plc = new PLC_Api();
+            Assert.False(plc.PLC_Connect("not-an-address"));
+            Assert.True(plc.PLC_DisConnect());
+        }
+    }
+}
