@@ -10,7 +10,7 @@ namespace VenderScriptLib.SCPI
     /// The serial operator is the only one holding a session and flow control; the others only
     /// report their kind.
     /// </summary>
-    class RS232PortOperator : PortOperatorBase, IPortType
+    partial class RS232PortOperator : PortOperatorBase, IPortType
     {
         /// <summary>
         /// 序列通訊埠設定
@@ -33,21 +33,21 @@ namespace VenderScriptLib.SCPI
         /// </summary>
         public NationalInstruments.Visa.SerialSession SerialSession => (NationalInstruments.Visa.SerialSession)serialSession;
     }
-    class USBPortOperator : PortOperatorBase, IPortType
+    partial class USBPortOperator : PortOperatorBase, IPortType
     {
         /// <summary>
         /// 通訊類型
         /// </summary>
         public PortType PortType { get { return PortType.USB; } }
     }
-    class GPIBPortOperator : PortOperatorBase, IPortType
+    partial class GPIBPortOperator : PortOperatorBase, IPortType
     {
         /// <summary>
         /// 通訊類型
         /// </summary>
         public PortType PortType { get { return PortType.GPIB; } }
     }
-    class LANPortOperator : PortOperatorBase, IPortType
+    partial class LANPortOperator : PortOperatorBase, IPortType
     {
         /// <summary>
         /// 通訊類型
