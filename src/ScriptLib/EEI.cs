@@ -222,10 +222,10 @@ namespace ScriptLib
                 this.DicVisaDevices[device].Write(buffer as byte[]);
                 return;
             }
-            isList = buffer is List;
+            isList = buffer is PythonList;
             if (isList)
             {
-                if (MathCalculate.TryParseToByteArray(buffer as List, ref array))
+                if (MathCalculate.TryParseToByteArray(buffer as PythonList, ref array))
                 {
                     this.DicVisaDevices[device].Write(array);
                 }
@@ -473,6 +473,35 @@ namespace ScriptLib
 				i++;
 			}
 			return ret_list.ToArray();
+		}
+		// No IMD protocol is named; this Modbus RTU one is chosen: slave 1, register 0 starts (1) or
+		// stops (0) the measurement by function 0x06, registers 1 and 2 hold the insulation
+		// resistances R+ and R- in kOhm, read by function 0x03.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool EeiImdStart(string device)
+		{
+			return this.EeiImdWriteControl(device, 1);
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool EeiImdStop(string device)
+		{
+			return this.EeiImdWriteControl(device, 0);
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public double[] EeiImdRead(string device)
+		{
+			int[] data = this.EeiModbusRTURead(1, (int)VenderScriptLib.MODBUS.FunctionCode.ReadRegiterAdd, 1, 2, device);
+			return data.Select(x => (double)x).ToArray();
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private bool EeiImdWriteControl(string device, int value)
+		{
+			byte[] data = new byte[] { 1, (byte)VenderScriptLib.MODBUS.FunctionCode.WriteSignalRegiterAdd, 0, 0, (byte)(value >> 8), (byte)(value & 255) };
+			byte[] sendBytes = ModbusCrc.GetCrcAndMergerArray(data);
+			this.EeiSerialPortSend(device, sendBytes);
+			Thread.Sleep(500);
+			// The slave answers a register write by echoing the request.
+			return this.EeiSerialPortReadBytes(device).SequenceEqual(sendBytes);
 		}
 	}
 }

@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using ScriptLib;
+using Xunit;
+
+namespace VenderScriptLib.Tests.ScriptLib
+{
+    public class RigolVisaOptTests
+    {
+        [Fact]
+        public void OpenFindsTheGeneratorAndSendsSquareWaveOutputAndQueries()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            Environment.SetEnvironmentVariable("VISA_TCPIP_RESOURCES", "TCPIP0::127.0.0.1::" + port + "::SOCKET");
+            var rigol = new RigolVisaOpt();
+
+            Assert.False(rigol.Open("192.0.2.1"));   // listed nowhere
+            // The generator gives no reply to *CLS: Open reports false but keeps the port open.
+            Assert.False(rigol.Open(port.ToString()));
+            using (TcpClient generator = listener.AcceptTcpClient())
+            using (var reader = new StreamReader(generator.GetStream()))
+            using (var writer = new StreamWriter(generator.GetStream()) { AutoFlush = true, NewLine = "\n" })
+            {
+                generator.ReceiveTimeout = 5000;
+                Assert.Equal("*CLS", reader.ReadLine());
+
+                rigol.SQUareSet(0, 0.5, 0.2, -0.2);   // frequency 0: nothing is sent
+                rigol.SQUareSet(1000, 0.5, 0.2, -0.2);
+                Assert.Equal(":SOUR1:FUNCtion SQUare", reader.ReadLine());
+                Assert.Equal("SOUR1:APPL:SQU 0.001", reader.ReadLine());
+                Assert.Equal(":SOUR1:FUNCtion:SQUare:DCYCle 0.5", reader.ReadLine());
+                Assert.Equal(":SOUR1:VOLTage:LEVel:IMMediate:HIGH 0.2", reader.ReadLine());
+                Assert.Equal(":SOUR1:VOLTage:LEVel:IMMediate:LOW -0.2", reader.ReadLine());
+
+                rigol.Output(true);
+                Assert.Equal(":OUTP1 ON", reader.ReadLine());
+                Assert.Equal("", rigol.Write("*RST"));
+                Assert.Equal("*RST", reader.ReadLine());
+                writer.WriteLine("RIGOL,DG1022");
+                Assert.Equal("RIGOL,DG1022", rigol.Write("*IDN?"));
+                Assert.Equal("*IDN?", reader.ReadLine());
+
+                rigol.Release();
+                Assert.Null(reader.ReadLine());
+            }
+            listener.Stop();
+        }
+    }
+}
