@@ -73,6 +73,28 @@ namespace VenderScriptLib.Properties
             resourceCulture = value;
         }
 
+        /// <summary>
+        ///   Looks up a localized string similar to New SCPI command file.
+        /// </summary>
+        internal static string NewItemCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("NewItemCaption", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string placed between a new script file's name and its extension.
+        /// </summary>
+        internal static string ScriptFileFilter
+        {
+            get
+            {
+                return ResourceManager.GetString("ScriptFileFilter", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         static Resources() => ValidateLicense(ResolveLicenseType(typeof(Resources).TypeHandle));
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -38,7 +38,7 @@ namespace VenderScriptLib.SCPI
         public override void perform(SmartFrameWork.ActionContext context)
         {
             NewScpiDialog dialog = new NewScpiDialog();
-            dialog.Text = VenderPlug.Properties.Resources.NewItemCaption;
+            dialog.Text = VenderScriptLib.Properties.Resources.NewItemCaption;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 ProjectInfo project = context.Project as ProjectInfo;
@@ -53,7 +53,7 @@ namespace VenderScriptLib.SCPI
                 }
                 // The displayed name is the bare input; the file name adds the resource filter
                 // text and the ".scpi.cs" extension.
-                ScpiCmdFileInfo Data = new ScpiCmdFileInfo { Text = dialog.InputName, Name = dialog.InputName + VenderPlug.Properties.Resources.ScriptFileFilter + Extension };
+                ScpiCmdFileInfo Data = new ScpiCmdFileInfo { Text = dialog.InputName, Name = dialog.InputName + VenderScriptLib.Properties.Resources.ScriptFileFilter + Extension };
                 Data.CommunicationMode = dialog.CommunicationMode;
                 // The dialog's two shared fields mean different things by mode: LAN takes address
                 // and port, Serial takes port name and baud rate, and VISA uses only the resource

@@ -1,6 +1,7 @@
 using System;
 
 using SmartFrameWork;
+using Utils = SmartFrameWork.Utils;
 using System.ComponentModel;
 
 namespace VenderScriptLib.SCPI

@@ -6,6 +6,7 @@ using log4net;
 using System.Reflection;
 using System.IO;
 using SmartCore;
+using FileInfo = System.IO.FileInfo;
 
 namespace VenderScriptLib.SCPI
 {

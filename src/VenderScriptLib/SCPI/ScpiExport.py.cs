@@ -21,6 +21,16 @@ namespace VenderScriptLib.SCPI
         protected Thread ListenThread;
         private byte[] MsgBuffer = new byte[1024];
 
+        public TCPTransportLayer()
+        {
+        }
+
+        public TCPTransportLayer(string ip, int port)
+        {
+            IPAddress = ip;
+            Port = port;
+        }
+
 
         [XmlAttribute]public string IPAddress { get; set; }
         [XmlAttribute] public int Port { get; set; }
