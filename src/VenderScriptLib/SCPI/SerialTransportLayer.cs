@@ -19,6 +19,15 @@ namespace VenderScriptLib.SCPI
         SerialPort port;
         public SerialPort SerialPort => port;
 
+        public SerialTransportLayer(string portName, int baudRate, Ivi.Visa.SerialParity parity, Ivi.Visa.SerialStopBitsMode stopBits, int dataBits)
+        {
+            PortName = portName;
+            BaudRate = baudRate;
+            StopBits bits = stopBits == Ivi.Visa.SerialStopBitsMode.Two ? StopBits.Two : stopBits == Ivi.Visa.SerialStopBitsMode.OneAndOneHalf ? StopBits.OnePointFive : StopBits.One;
+            port = new SerialPort(PortName, BaudRate, (Parity)(int)parity, dataBits, bits);
+            port.DataReceived += Port_DataReceived;
+        }
+
         public override bool Connect()
         {
             try

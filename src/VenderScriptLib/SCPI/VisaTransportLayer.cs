@@ -14,6 +14,21 @@ namespace VenderScriptLib.SCPI
 
 		private global::System.Threading.Tasks.Task t;
 
+		public VisaTransportLayer(string resourceName)
+		{
+			strResourceName = resourceName;
+		}
+
+		/// <summary>
+		/// A serial (ASRL) resource: its operator carries the line settings, and Connect keeps it
+		/// when the name matches none of its other kinds.
+		/// </summary>
+		public VisaTransportLayer(string resourceName, int baudRate, global::Ivi.Visa.SerialParity parity, global::Ivi.Visa.SerialStopBitsMode stopBits, int dataBits)
+		{
+			strResourceName = resourceName;
+			portOperatorBase = new RS232PortOperator(resourceName, baudRate, parity, stopBits, dataBits);
+		}
+
 		public string ResourceName
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
