@@ -231,6 +231,40 @@ namespace ScriptLib
 		}
 
 		/// <summary>
+		/// 打开全部通道
+		/// </summary>
+		/// <param name="Addr"></param>
+		/// <returns></returns>
+		public object zqRelay_OpenAll(int Addr = 1)
+		{
+			byte[] cmd = new byte[10] { (byte)Addr, 0x57, 1, 1, 1, 1, 1, 1, 1, 1 };
+			Send(cmd, true);
+			bool b = listReceiveBytes.Count > 0;
+			object res = false;
+			if (b)
+				res = ListBytes2String(listReceiveBytes);
+			return res;
+		}
+
+		/// <summary>
+		/// 读取通道状态
+		/// </summary>
+		/// <param name="Addr"></param>
+		/// <returns></returns>
+		public object zqRelay_Read(int Addr = 1)
+		{
+			// 'R' (0x52) reads the eight channel states that 'W' (0x57) writes; the reply carries
+			// them at bytes 4..11. Returns false when no full reply arrived.
+			byte[] cmd = new byte[10] { (byte)Addr, 0x52, 0, 0, 0, 0, 0, 0, 0, 0 };
+			Send(cmd, true);
+			bool b = listReceiveBytes.Count >= 12;
+			object res = false;
+			if (b)
+				res = ListBytes2IntArray(listReceiveBytes);
+			return res;
+		}
+
+		/// <summary>
 		/// 通道输出
 		/// </summary>
 		/// <param name="Addr"></param>
