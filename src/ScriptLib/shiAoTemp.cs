@@ -43,7 +43,7 @@ namespace ScriptLib
                 port.StopBits = StopBits.One;
                 port.PortName = COM;
                 port.Open();
-                Console.WriteLine(string.Format("请检查串口参数是否为BaudRate=9600, Parity=None, DataBits=8, StopBits=StopBits.One且COM端口匹配，Error:COM{0}BaudRate{0}Parity{0}DataBits{0}StopBits", port.PortName, port.BaudRate, port.Parity, port.DataBits, port.StopBits), "");
+                Console.WriteLine(string.Format("请检查串口参数是否为BaudRate=9600, Parity=None, DataBits=8, StopBits=StopBits.One且COM端口匹配，Error:COM{0}BaudRate{1}Parity{2}DataBits{3}StopBits{4}", port.PortName, port.BaudRate, port.Parity, port.DataBits, port.StopBits), "");
 
                 th = new Thread(Receive);
 
