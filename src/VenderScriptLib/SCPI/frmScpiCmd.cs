@@ -338,7 +338,7 @@ namespace VenderScriptLib.SCPI
         /// Runs on a worker thread so the 100 ms pauses between commands do not freeze the form.
         /// The task is kept in t, but its completion is not awaited here.
         /// </summary>
-        private void barbSendAll_ItemClick(object sender, ItemClickEventArgs e) => this.t = Task.Factory.StartNew(new Action(this.SendAllCommands));
+        private void barbSendAll_ItemClick(object sender, ItemClickEventArgs e) => this.t = Task.Factory.StartNew(new System.Action(this.SendAllCommands));
 
         /// <summary>
         /// Any exception from Invoke is swallowed. For example, if the form closes while Send All
@@ -708,7 +708,7 @@ namespace VenderScriptLib.SCPI
             // gridColumnParmeter
             // 
             this.gridColumnParmeter.Caption = "Parameter";
-            this.gridColumnParmeter.FieldName = "Parameter";
+            this.gridColumnParmeter.FieldName = "Parmeter";
             this.gridColumnParmeter.MinWidth = 25;
             this.gridColumnParmeter.Name = "gridColumnParmeter";
             this.gridColumnParmeter.Visible = true;
