@@ -568,14 +568,12 @@ namespace DevExpress.XtraGrid
             GridView view = mainView as GridView;
             if (initializing || view == null || dataSource == null)
                 return;
-            if (view.IndicatorWidth > 0)
-                Grid.RowHeadersWidth = view.IndicatorWidth;
-            Grid.MultiSelect = view.OptionsSelection.MultiSelect;
             PropertyDescriptorCollection properties = ListBindingHelper.GetListItemProperties(dataSource);
             if (!columnsBuilt && properties.Count > 0)
             {
                 columnsBuilt = true;
                 Grid.DataSource = null;
+                Grid.MultiSelect = view.OptionsSelection.MultiSelect;
                 foreach (GridColumn column in view.VisibleColumns)
                 {
                     PropertyDescriptor property = properties[column.FieldName];
