@@ -106,6 +106,36 @@ namespace VenderScriptLib.Tests.SCPI
         }
 
         [Fact]
+        public void SendAllAndRunWriteTheTickedCommandsAndRunPollsTheMeasurementsUntilStop()
+        {
+            using (var instrument = new ScpiInstrument(line => "21.5"))
+            {
+                ScpiCmdFileInfo info = NewInfo(instrument.Port);
+                info.ScpiCmdFile.CmdElements[0].Check = true;
+                info.ScpiMeasureCmd = new List<ScpiCmd> { new ScpiCmd { Cmd = "MEAS:TEMP?" } };
+                string path = Path.GetTempFileName();
+                using (frmScpiCmd form = Open(info, path))
+                {
+                    Click(form, "Connect");
+                    Click(form, "Send All");
+                    Click(form, "Run");
+                    DataGridView measurements = All<DataGridView>(form).Last();
+                    Pump(() => Equals(21.5, measurements.Rows[0].Cells[2].Value));
+                    Click(form, "Stop");
+                    Assert.False(info.MeasurementThreadRunning);
+                    Click(form, "Disconnect");
+                }
+                // Send All (on a worker thread) and Run each write the ticked command once.
+                string[] lines = instrument.ReceivedUntilClosed();
+                Assert.Equal("", lines[0]);
+                Assert.Equal(2, lines.Count(l => l == "MEAS VOLT:DC"));
+                Assert.Contains("MEAS:TEMP?", lines);
+                Assert.Equal(lines.Length - 3, lines.Count(l => l == "MEAS:TEMP?"));
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void ImportFillsTheMeasurementsAndExportWritesThemAsCsvAndXlsx()
         {
             ScpiCmdFileInfo info = NewInfo(30000);
