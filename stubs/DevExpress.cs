@@ -137,6 +137,7 @@ namespace DevExpress.XtraBars
     public abstract class BarItem : Component
     {
         internal readonly ToolStripButton Button = new ToolStripButton();
+        private bool enabled = true;
 
         protected BarItem()
         {
@@ -155,7 +156,8 @@ namespace DevExpress.XtraBars
 
         public string Name { get => Button.Name; set => Button.Name = value; }
 
-        public bool Enabled { get => Button.Enabled; set => Button.Enabled = value; }
+        /// <summary>The item's own state: the button's Enabled also turns false while its form is disabled.</summary>
+        public bool Enabled { get => enabled; set => Button.Enabled = enabled = value; }
 
         public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
 
@@ -365,8 +367,9 @@ namespace DevExpress.XtraGrid.Views.Base
                 for (int c = 0; c < line.Length; c++)
                 {
                     NPOI.SS.UserModel.ICell cell = row.CreateCell(c);
-                    if (line[c] is IConvertible number && !(line[c] is string) && !(line[c] is bool) && !(line[c] is char) && !(line[c] is DateTime) && !(line[c] is Enum))
-                        cell.SetCellValue(number.ToDouble(null));
+                    TypeCode code = line[c] == null || line[c] is Enum ? TypeCode.Empty : Type.GetTypeCode(line[c].GetType());
+                    if (code >= TypeCode.SByte && code <= TypeCode.Decimal)
+                        cell.SetCellValue(Convert.ToDouble(line[c]));
                     else
                         cell.SetCellValue(Convert.ToString(line[c]));
                 }
