@@ -8,6 +8,18 @@ namespace fSxStKlmqHyEdGRUYu
         {
             return "";
         }
+
+        /// <summary>Hidden the same way: every object gives "".</summary>
+        public static string eRUfYuvJc(object value)
+        {
+            return "";
+        }
+
+        /// <summary>The runtime's default symmetric algorithm: SymmetricAlgorithm.Create().</summary>
+        public static System.Security.Cryptography.SymmetricAlgorithm f8LPn9SxS()
+        {
+            return System.Security.Cryptography.SymmetricAlgorithm.Create();
+        }
     }
 }
 

@@ -11,7 +11,7 @@ using System.Reflection.Emit;
 
 namespace Gq8YVSZ6352TRqkAnh
 {
-    internal sealed partial class MachineFingerprint
+    internal sealed partial class kcGQxWHrGPHBFw1FMb
     {
         /// <summary>
         /// The output depends on the order of the four steps. Each fallback branch hashes the
@@ -152,11 +152,11 @@ namespace Gq8YVSZ6352TRqkAnh
                             {
                                 text = "";
                             }
-                            // The second property is lower-cased through xT8m4Ht4qC8FIx0WReT
+                            // The second property is upper-cased through StringToUpper
                             // before the substring test, so that match does not depend on case.
                             if (Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760)) != null
                                 && FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760))) != null
-                                && Fnu3pZtD4TPnEpKT3Bw(xT8m4Ht4qC8FIx0WReT(FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760))).ToString()), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12782)) >= 0)
+                                && Fnu3pZtD4TPnEpKT3Bw(StringToUpper(FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760))).ToString()), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12782)) >= 0)
                             {
                                 text = "";
                             }
@@ -204,7 +204,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 // "C", and a value with no backslash is kept whole.
                 if (cdh62jpoxqQqtIEcfXc(MalJpqFS7A) > 0)
                 {
-                    string[] parts = (string[])zatPGgtceWhWowUxICC(MalJpqFS7A, new char[]
+                    string[] parts = (string[])StringSplit(MalJpqFS7A, new char[]
                     {
                         '\\'
                     });
@@ -298,7 +298,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 dqWJvdqsoa = text;
                 if (cdh62jpoxqQqtIEcfXc(dqWJvdqsoa) > 0)
                 {
-                    string[] parts = (string[])zatPGgtceWhWowUxICC(dqWJvdqsoa, new char[]
+                    string[] parts = (string[])StringSplit(dqWJvdqsoa, new char[]
                     {
                         '\\'
                     });

@@ -119,7 +119,7 @@ namespace Gq8YVSZ6352TRqkAnh
 				// table leaves the line empty, and the row is still written.
 				string settingsText = "";
 				IDictionaryEnumerator settingsEnumerator = (IDictionaryEnumerator)LXWjS4lo63yHn34HmGF(DVD5xtwGXE);
-				while (Qe5cvElpOHGaNYqekap(settingsEnumerator))
+				while (EnumeratorMoveNext(settingsEnumerator))
 				{
 					// A five-part array is concatenated on each pass. The line is therefore
 					// rebuilt from scratch for every entry, and entries appear in whatever order
@@ -136,7 +136,7 @@ namespace Gq8YVSZ6352TRqkAnh
 					// keep them identical so both fields obey the same rule.
 					parts[3] = (string)Jah3BjlnShavwcehyqm(Jah3BjlnShavwcehyqm(k0SaiYl3BlCDoa5ECQu(settingsEnumerator).ToString(), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10122), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(20350)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14108), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(20366));
 					parts[4] = fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14108);
-					settingsText = (string)zFZaPqlmIrNlMIYBxJG(parts);
+					settingsText = (string)ConcatArray(parts);
 				}
 				// This replacement runs over the whole folded line after every entry has been
 				// cleaned. It also rewrites text that came from the separators, not only text

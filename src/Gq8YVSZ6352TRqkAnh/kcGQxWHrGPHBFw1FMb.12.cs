@@ -49,7 +49,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 // This field is replaced with a freshly built value each time the data set is
                 // produced, before it is written to the table, so repeated calls never reuse an
                 // older value.
-                sxL5A6rUVm = new tZkZ14hevQva9L4ovM().YMtlZVoTvq();
+                sxL5A6rUVm = new KeyStore().GetKey();
                 KuUK6Fl4HXM4Z6TF0q1(table, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23392), w8mh66l1hEIShKTcL1x(sxL5A6rUVm), "");
                 KuUK6Fl4HXM4Z6TF0q1(table, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(22256), XMu5oNH9mv.ToString(), "");
                 KuUK6Fl4HXM4Z6TF0q1(table, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(22328), GKR5tQHnY6.ToString(), "");
@@ -61,7 +61,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 // The value is serialized into its own memory stream, and its bytes are then
                 // written as hex text so the table holds only strings.
                 NmZRvWlfiLMWwBLcYuH(Dqo5hATlPo, valueWriter);
-                byte[] valueBytes = (byte[])tilGdflgeDpB0LcGk8g(valueStream);
+                byte[] valueBytes = (byte[])MemoryStreamToArray(valueStream);
                 string valueHex = "";
                 // Each byte becomes one formatted string appended to the hex text; with two-digit
                 // output, three bytes give six characters. An empty byte array leaves the text
@@ -82,7 +82,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 // Each key and value has two substitutions applied, and a separator follows each
                 // of them, so entries stay apart even when they contain the separator text. With
                 // no entries the text stays empty.
-                while (Qe5cvElpOHGaNYqekap(enumerator))
+                while (EnumeratorMoveNext(enumerator))
                 {
                     string[] parts = new string[5];
                     parts[0] = entries;
@@ -90,7 +90,7 @@ namespace Gq8YVSZ6352TRqkAnh
                     parts[2] = fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14108);
                     parts[3] = (string)Jah3BjlnShavwcehyqm(Jah3BjlnShavwcehyqm(k0SaiYl3BlCDoa5ECQu(enumerator).ToString(), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10122), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(20350)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14108), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(20366));
                     parts[4] = fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14108);
-                    entries = (string)zFZaPqlmIrNlMIYBxJG(parts);
+                    entries = (string)ConcatArray(parts);
                 }
                 // A final substitution is applied once to the whole joined text after the loop,
                 // not to each entry.
@@ -237,13 +237,13 @@ namespace Gq8YVSZ6352TRqkAnh
                 string result;
                 try
                 {
-                    object fullKey = AgWwMBlx9VPZEnVbHTY(DAYwcxlTK2jFxeI15DU(q28Q8jlXMPrrwOBlUVF(Jah3BjlnShavwcehyqm(Jah3BjlnShavwcehyqm(fullPath, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23596), ""), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23602), ""))), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23608));
-                    object baseKey = DAYwcxlTK2jFxeI15DU(AgWwMBlx9VPZEnVbHTY(q28Q8jlXMPrrwOBlUVF(basePath), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23608)));
+                    object fullKey = AgWwMBlx9VPZEnVbHTY(StringToUpper(q28Q8jlXMPrrwOBlUVF(Jah3BjlnShavwcehyqm(Jah3BjlnShavwcehyqm(fullPath, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23596), ""), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23602), ""))), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23608));
+                    object baseKey = StringToUpper(AgWwMBlx9VPZEnVbHTY(q28Q8jlXMPrrwOBlUVF(basePath), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23608)));
                     // The full path is cleaned, passed through the same helpers as the base path
                     // and given the same suffix before the comparison, so both keys are built
                     // alike; a result of zero or more means the full path is taken as lying under
                     // the base folder.
-                    if (a9LBSslKpF9bWZCbjd7(fullKey, baseKey) >= 0)
+                    if (StringIndexOf(fullKey, baseKey) >= 0)
                     {
                         // The remainder is cut from the original full path, not from the cleaned
                         // key, so the returned text keeps the caller's spelling; its start index

@@ -162,16 +162,16 @@ namespace Gq8YVSZ6352TRqkAnh
                         // Enum.Parse is case-sensitive and also accepts numeric strings. A number
                         // that matches no named member is stored without an error, while an
                         // unknown name falls back to Trial_Days.
-                        Dmf5cY7SW6 = (MbJ48kB6OmZCkKlPHg.Y3cqsv6ZgfjGrbSIf5)Enum.Parse(typeof(MbJ48kB6OmZCkKlPHg.Y3cqsv6ZgfjGrbSIf5), (string)VMt5THlImJDg4HpF5fs(properties, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(22512)));
+                        Dmf5cY7SW6 = (Licensing.LicenseLimitType)Enum.Parse(typeof(Licensing.LicenseLimitType), (string)VMt5THlImJDg4HpF5fs(properties, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(22512)));
                     }
                     else
                     {
-                        Dmf5cY7SW6 = MbJ48kB6OmZCkKlPHg.Y3cqsv6ZgfjGrbSIf5.Trial_Days;
+                        Dmf5cY7SW6 = Licensing.LicenseLimitType.Trial_Days;
                     }
                 }
                 catch
                 {
-                    Dmf5cY7SW6 = MbJ48kB6OmZCkKlPHg.Y3cqsv6ZgfjGrbSIf5.Trial_Days;
+                    Dmf5cY7SW6 = Licensing.LicenseLimitType.Trial_Days;
                 }
                 try
                 {
@@ -223,7 +223,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 // property is ignored and the value comes from a fresh tZkZ14hevQva9L4ovM instead.
                 if (XMu5oNH9mv)
                 {
-                    sxL5A6rUVm = new tZkZ14hevQva9L4ovM().YMtlZVoTvq();
+                    sxL5A6rUVm = new KeyStore().GetKey();
                 }
                 else
                 {

@@ -30,7 +30,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 System.Management.ManagementObjectCollection media;
                 string deviceId;
                 System.Management.ManagementObject medium;
-                System.Management.ManagementObjectCollection.ManagementObjectEnumerator drives = (System.Management.ManagementObjectCollection.ManagementObjectEnumerator)nlUWMbpCWRl5qGkJ7Cd(mRcIFQtx5W18yQsLdZ5(searcher));
+                System.Management.ManagementObjectCollection.ManagementObjectEnumerator drives = (System.Management.ManagementObjectCollection.ManagementObjectEnumerator)nlUWMbpCWRl5qGkJ7Cd(SearcherGet(searcher));
                 try
                 {
                     while (IvG1AZpbQQRCAiiqtxS(drives))
@@ -71,7 +71,7 @@ namespace Gq8YVSZ6352TRqkAnh
                             || AiSiGetwZkZFeVFM2HY(JrsUpJtjRoB5nqc4UKH(serialValue.ToString()), string.Empty)
                             || MZt5cSpla5ShryYETZ7(serialValue.ToString(), 0) == Fjr4UXtnXsLds4KCAiu(31))
                         {
-                            pHsL4Mt31bh14MqAbPK(deviceIds, RXj611tEbkO7QeyuwCN(drive, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12908)).ToString());
+                            ArrayListAdd(deviceIds, RXj611tEbkO7QeyuwCN(drive, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12908)).ToString());
                             continue;
                         }
                         // The first acceptable drive serial wins, and later drives are never
@@ -86,13 +86,13 @@ namespace Gq8YVSZ6352TRqkAnh
                     if (drives != null) JNa71OpuZsaTkckQyG0(drives);
                 }
                 searcher = new System.Management.ManagementObjectSearcher(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12990));
-                media = (System.Management.ManagementObjectCollection)mRcIFQtx5W18yQsLdZ5(searcher);
-                System.Collections.IEnumerator ids = (System.Collections.IEnumerator)A1Clo0tmVE6YCK3iF1h(deviceIds);
+                media = (System.Management.ManagementObjectCollection)SearcherGet(searcher);
+                System.Collections.IEnumerator ids = (System.Collections.IEnumerator)ArrayListGetEnumerator(deviceIds);
                 try
                 {
-                    while (P4JHXUtLhGg3yrtfTFj(ids))
+                    while (EnumeratorMoveNext(ids))
                     {
-                        deviceId = (string)CdBtHNtp548oiplCM9R(ids);
+                        deviceId = (string)EnumeratorCurrent(ids);
                         // A new enumerator is taken from the same media collection for each
                         // identifier, so the media list is scanned once per collected drive.
                         System.Management.ManagementObjectCollection.ManagementObjectEnumerator mediaEnumerator = (System.Management.ManagementObjectCollection.ManagementObjectEnumerator)nlUWMbpCWRl5qGkJ7Cd(media);
@@ -171,7 +171,7 @@ namespace Gq8YVSZ6352TRqkAnh
             itvJ8AJOE7 = true;
             try
             {
-                ecAJ6dih1o = c3f739tMCC9nshqmjsN();
+                ecAJ6dih1o = InvokeNestedFactory2();
             }
             catch
             {
@@ -203,7 +203,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 System.Management.ManagementObjectCollection media;
                 string deviceId;
                 System.Management.ManagementObjectCollection.ManagementObjectEnumerator mediaEnumerator;
-                System.Management.ManagementObjectCollection.ManagementObjectEnumerator drives = (System.Management.ManagementObjectCollection.ManagementObjectEnumerator)nlUWMbpCWRl5qGkJ7Cd(vRPMaXtH7mCdS2exaOi(new System.Management.ManagementObjectSearcher(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12846))));
+                System.Management.ManagementObjectCollection.ManagementObjectEnumerator drives = (System.Management.ManagementObjectCollection.ManagementObjectEnumerator)nlUWMbpCWRl5qGkJ7Cd(SearcherGetResults(new System.Management.ManagementObjectSearcher(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12846))));
                 try
                 {
                     while (IvG1AZpbQQRCAiiqtxS(drives))
@@ -222,7 +222,7 @@ namespace Gq8YVSZ6352TRqkAnh
                         }
                         if (THD6uttoxS7mdhPIERK(RXj611tEbkO7QeyuwCN(drive, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804)).ToString(), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12834)))
                         {
-                            pHsL4Mt31bh14MqAbPK(deviceIds, RXj611tEbkO7QeyuwCN(drive, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12908)).ToString());
+                            ArrayListAdd(deviceIds, RXj611tEbkO7QeyuwCN(drive, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12908)).ToString());
                         }
                     }
                 }
@@ -230,13 +230,13 @@ namespace Gq8YVSZ6352TRqkAnh
                 {
                     if (drives != null) JNa71OpuZsaTkckQyG0(drives);
                 }
-                media = (System.Management.ManagementObjectCollection)vRPMaXtH7mCdS2exaOi(new System.Management.ManagementObjectSearcher(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12990)));
-                System.Collections.IEnumerator ids = (System.Collections.IEnumerator)A1Clo0tmVE6YCK3iF1h(deviceIds);
+                media = (System.Management.ManagementObjectCollection)SearcherGetResults(new System.Management.ManagementObjectSearcher(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12990)));
+                System.Collections.IEnumerator ids = (System.Collections.IEnumerator)ArrayListGetEnumerator(deviceIds);
                 try
                 {
-                    while (P4JHXUtLhGg3yrtfTFj(ids))
+                    while (EnumeratorMoveNext(ids))
                     {
-                        deviceId = (string)CdBtHNtp548oiplCM9R(ids);
+                        deviceId = (string)EnumeratorCurrent(ids);
                         mediaEnumerator = (System.Management.ManagementObjectCollection.ManagementObjectEnumerator)nlUWMbpCWRl5qGkJ7Cd(media);
                         try
                         {

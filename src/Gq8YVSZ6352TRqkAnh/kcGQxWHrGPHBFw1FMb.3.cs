@@ -73,7 +73,7 @@ namespace Gq8YVSZ6352TRqkAnh
         {
           // A value from the first source is used as is. The adapter scan below runs only when the
           // length check on it returns zero.
-          string address = (string) OATciot1YqZ3yb6ohkZ();
+          string address = (string) InvokeNestedFactory3();
           if (cdh62jpoxqQqtIEcfXc(address) == 0)
           {
             address = string.Empty;
@@ -97,7 +97,7 @@ namespace Gq8YVSZ6352TRqkAnh
                     // The raw address passes through an extra transformation before the separator
                     // removal, so its result can differ from GetAdapterAddress for the same
                     // adapter.
-                    address = (string) xT8m4Ht4qC8FIx0WReT(RXj611tEbkO7QeyuwCN(current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13238)).ToString());
+                    address = (string) StringToUpper(RXj611tEbkO7QeyuwCN(current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13238)).ToString());
                     address = (string) taxealttL5bvTW7bHP0(address, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(9652), "");
                   }
                 }
@@ -132,7 +132,7 @@ namespace Gq8YVSZ6352TRqkAnh
         {
           // Two component values are joined around a separator string. If either call throws, the
           // combined field stays unset and is not retried.
-          Ynbd3mxSfF = hNQJSotaWARE1X5TFaL(zVYwSItfXejtZnatPKU(), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100), q3q61etgGceTqCPCX9C());
+          Ynbd3mxSfF = hNQJSotaWARE1X5TFaL(GetRuntimeValue13(), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100), GetRuntimeValue14());
         }
         catch
         {
@@ -151,13 +151,13 @@ namespace Gq8YVSZ6352TRqkAnh
         {
           // The part order is first value, separator, second value, separator, third value.
           // Callers comparing identifiers depend on that order.
-          IO3ddkQAM5 = CJcTottJ5knsg1S9dTI(new string[5]
+          IO3ddkQAM5 = ConcatArray(new string[5]
           {
-            (string) zVYwSItfXejtZnatPKU(),
+            (string) GetRuntimeValue13(),
             fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100),
-            (string) q3q61etgGceTqCPCX9C(),
+            (string) GetRuntimeValue14(),
             fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100),
-            (string) WMx11HtllXb8Cr6C2gE()
+            (string) GetRuntimeValue15()
           });
         }
         catch
@@ -175,7 +175,7 @@ namespace Gq8YVSZ6352TRqkAnh
       {
         // Unlike the other getters, this has no try block. It relies on ReadFirstProperty never
         // throwing, since that method catches everything and returns an empty string.
-        jEXdlPritr = jUmtSqtvfhCGgWBfcQh();
+        jEXdlPritr = ReadFirstProperty();
         eV9d9S5Mrh = true;
       }
       return (string) jEXdlPritr;
@@ -242,7 +242,7 @@ namespace Gq8YVSZ6352TRqkAnh
     {
       if (!MF5deksTWV)
       {
-        wHrdWkR1MI = MlVLrxtPVXX8ENyvNum();
+        wHrdWkR1MI = ReadSecondProperty();
         MF5deksTWV = true;
       }
       return (string) wHrdWkR1MI;
@@ -305,7 +305,7 @@ namespace Gq8YVSZ6352TRqkAnh
     {
       if (!dHQd5D4Fvj)
       {
-        m3udP4ydZx = lVBgUhtX25ZHyIWIsZc();
+        m3udP4ydZx = ReadThirdProperty();
         dHQd5D4Fvj = true;
       }
       return (string) m3udP4ydZx;

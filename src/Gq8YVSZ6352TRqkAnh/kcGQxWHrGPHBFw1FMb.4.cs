@@ -117,11 +117,11 @@ namespace Gq8YVSZ6352TRqkAnh
 			object value = FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(source), propertyName));
 			if (value == null)
 			{
-				WGiyDJpIcHInIgtwspX(entry, propertyName, "", "");
+				InvokeEntrySet(entry, propertyName, "", "");
 			}
 			else
 			{
-				WGiyDJpIcHInIgtwspX(entry, propertyName, value.ToString(), "");
+				InvokeEntrySet(entry, propertyName, value.ToString(), "");
 			}
 		}
 
@@ -154,7 +154,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			// Month (1 to 12) and day (1 to 31) each fit in one byte.
 			array[2] = mB2gQYtrcl60pi5ts3m(date.Month);
 			array[3] = mB2gQYtrcl60pi5ts3m(date.Day);
-			return (string)Meig9Np6kTG08age8kX(array);
+			return (string)BytesToString(array);
 		}
 
 		/// <summary>
@@ -208,7 +208,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			Hkv5UWptrsex8iGmVmF(memoryStream, data, 0, ((Array)data).Length);
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
 			kcGQxWHrGPHBFw1FMb kcGQxWHrGPHBFw1FMb = new kcGQxWHrGPHBFw1FMb();
-			return (string)WrUcTZtSvvYV8nrZlat(HO6AkKtCRbSNDvVahUW(kcGQxWHrGPHBFw1FMb, memoryStream, true));
+			return (string)tEMJFHqtRZ(HO6AkKtCRbSNDvVahUW(kcGQxWHrGPHBFw1FMb, memoryStream, true));
 		}
 
 		/// <summary>
@@ -221,14 +221,14 @@ namespace Gq8YVSZ6352TRqkAnh
 			byte[] array = new byte[cdh62jpoxqQqtIEcfXc(text)];
 			for (int i = 0; i < cdh62jpoxqQqtIEcfXc(text); i++)
 			{
-				array[i] = Hv3V6ppJNiTrx7IjioG(MZt5cSpla5ShryYETZ7(text, i));
+				array[i] = CharToByte(MZt5cSpla5ShryYETZ7(text, i));
 			}
 			MemoryStream memoryStream = new MemoryStream();
 			Hkv5UWptrsex8iGmVmF(memoryStream, array, 0, array.Length);
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
 			kcGQxWHrGPHBFw1FMb kcGQxWHrGPHBFw1FMb = new kcGQxWHrGPHBFw1FMb();
 			byte[] array2 = (byte[])S27PARtBCXCSlevvtWj(kcGQxWHrGPHBFw1FMb, memoryStream, key, true);
-			return (string)v6WGretk9XLDDDFvwn2(Y9Iw5Qp9jBvcPmFgZUW(array2));
+			return (string)v6WGretk9XLDDDFvwn2(ToBase64(array2));
 		}
 
 		/// <summary>
@@ -241,14 +241,14 @@ namespace Gq8YVSZ6352TRqkAnh
 			byte[] array = new byte[cdh62jpoxqQqtIEcfXc(text)];
 			for (int i = 0; i < cdh62jpoxqQqtIEcfXc(text); i++)
 			{
-				array[i] = Hv3V6ppJNiTrx7IjioG(MZt5cSpla5ShryYETZ7(text, i));
+				array[i] = CharToByte(MZt5cSpla5ShryYETZ7(text, i));
 			}
 			MemoryStream memoryStream = new MemoryStream();
 			Hkv5UWptrsex8iGmVmF(memoryStream, array, 0, array.Length);
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
 			kcGQxWHrGPHBFw1FMb kcGQxWHrGPHBFw1FMb = new kcGQxWHrGPHBFw1FMb();
 			byte[] array2 = (byte[])S27PARtBCXCSlevvtWj(kcGQxWHrGPHBFw1FMb, memoryStream, key, true);
-			return (string)Y9Iw5Qp9jBvcPmFgZUW(array2);
+			return (string)ToBase64(array2);
 		}
 	}
 }

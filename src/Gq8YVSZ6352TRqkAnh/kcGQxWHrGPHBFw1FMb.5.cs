@@ -55,7 +55,7 @@ namespace Gq8YVSZ6352TRqkAnh
 		{
 			// The stream is filled and then rewound to 0. Without the rewind, the reader would
 			// start at the end and see no data.
-			byte[] array = (byte[])kcGQxWHrGPHBFw1FMb.uEgxcUtVUGfNBNjBoOo(a);
+			byte[] array = (byte[])kcGQxWHrGPHBFw1FMb.KeyStore.Ood2d5Hb2iX4GumqSer(a);
 			MemoryStream memoryStream = new MemoryStream();
 			kcGQxWHrGPHBFw1FMb.WriteStream(memoryStream, array, 0, array.Length);
 			kcGQxWHrGPHBFw1FMb.G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
@@ -66,7 +66,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			// byte, each in 0–255.
 			for (int num = 0; num < output.Length; num++)
 			{
-				text = (string)kcGQxWHrGPHBFw1FMb.V5fLv8tdwR2bcbq2DFH(text, (object)(char)output[num]);
+				text = (string)kcGQxWHrGPHBFw1FMb.ConcatTwo(text, (object)(char)output[num]);
 			}
 			return text;
 		}
@@ -106,7 +106,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			{
 				// The string is rebuilt one char at a time, so the cost grows with the square of
 				// the output length.
-				text = (string)kcGQxWHrGPHBFw1FMb.V5fLv8tdwR2bcbq2DFH(text, (object)kcGQxWHrGPHBFw1FMb.IEDPoptyNZkrMEDiT5U(array[index]));
+				text = (string)kcGQxWHrGPHBFw1FMb.ConcatTwo(text, (object)kcGQxWHrGPHBFw1FMb.IntToChar(array[index]));
 			}
 			return text;
 		}
@@ -398,13 +398,13 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue3()
 		{
-			return kcGQxWHrGPHBFw1FMb.hk7JBbqoBm();
+			return kcGQxWHrGPHBFw1FMb.GetPrimaryDeviceId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue4()
 		{
-			return kcGQxWHrGPHBFw1FMb.JqRJ1CkYcj();
+			return kcGQxWHrGPHBFw1FMb.GetSecondaryDeviceId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -422,19 +422,19 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue7()
 		{
-			return kcGQxWHrGPHBFw1FMb.APtJ48BpEh();
+			return kcGQxWHrGPHBFw1FMb.GetAdapterAddress();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue8()
 		{
-			return kcGQxWHrGPHBFw1FMb.e5eJ25u6uJ();
+			return kcGQxWHrGPHBFw1FMb.GetMachineAddress();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue9()
 		{
-			return kcGQxWHrGPHBFw1FMb.er5JLQmkd9();
+			return kcGQxWHrGPHBFw1FMb.GetCombinedId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -460,7 +460,7 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue10()
 		{
-			return kcGQxWHrGPHBFw1FMb.BQZJRvn9L8();
+			return kcGQxWHrGPHBFw1FMb.GetFullId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -574,7 +574,7 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object InvokeNestedFactory2()
 		{
-			return kcGQxWHrGPHBFw1FMb.TpS2VFrE2m0rFGhs00.WwLlWMmHj0();
+			return kcGQxWHrGPHBFw1FMb.DiskSerialReader.GetDiskSerialNumber();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -587,25 +587,25 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object InvokeNestedFactory3()
 		{
-			return kcGQxWHrGPHBFw1FMb.uQXjmquyEffbgZ6PMq.AUQG6gavfV();
+			return BribeRex.EVBELOR.AutoTestLib.Communications.NetworkMac.GetMacOnPC();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue13()
 		{
-			return kcGQxWHrGPHBFw1FMb.vWfJ7b4lV7();
+			return kcGQxWHrGPHBFw1FMb.GetCachedFirstValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue14()
 		{
-			return kcGQxWHrGPHBFw1FMb.TNuJZlqNkW();
+			return kcGQxWHrGPHBFw1FMb.GetCachedSecondValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue15()
 		{
-			return kcGQxWHrGPHBFw1FMb.MUkJmuiRvG();
+			return kcGQxWHrGPHBFw1FMb.GetCachedThirdValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

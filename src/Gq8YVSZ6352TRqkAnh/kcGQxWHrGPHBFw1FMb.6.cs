@@ -118,7 +118,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeFlagsHandler6(bool first, bool second, bool third, bool fourth)
 			{
-				return kcGQxWHrGPHBFw1FMb.dPDJOqLBra(first, second, third, fourth);
+				return kcGQxWHrGPHBFw1FMb.ComputeFingerprint(first, second, third, fourth);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -229,13 +229,13 @@ namespace Gq8YVSZ6352TRqkAnh
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeOuterGetter2()
 			{
-				return kcGQxWHrGPHBFw1FMb.e5eJ25u6uJ();
+				return kcGQxWHrGPHBFw1FMb.GetMachineAddress();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeNestedGetter()
 			{
-				return kcGQxWHrGPHBFw1FMb.uQXjmquyEffbgZ6PMq.AUQG6gavfV();
+				return BribeRex.EVBELOR.AutoTestLib.Communications.NetworkMac.GetMacOnPC();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -294,7 +294,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeOuterGetter4()
 			{
-				return kcGQxWHrGPHBFw1FMb.BQZJRvn9L8();
+				return kcGQxWHrGPHBFw1FMb.GetFullId();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -336,7 +336,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			public cJQs0hmvEmja93tMhy()
 			{
 				LKXObOLX5JxdtBUfjiT();
-				if (!AG0oKHLTsBQpZFkdoHX())
+				if (!AlwaysFalse())
 				{
 					aEbJufLKKA3KCqUQZ7H();
 				}
@@ -350,7 +350,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			{
 				aEbJufLKKA3KCqUQZ7H();
 				LKXObOLX5JxdtBUfjiT();
-				if (!AG0oKHLTsBQpZFkdoHX())
+				if (!AlwaysFalse())
 				{
 					t9jHkDLrM8EMlk5bvaw(this);
 				}

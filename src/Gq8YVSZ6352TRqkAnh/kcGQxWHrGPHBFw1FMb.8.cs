@@ -13,24 +13,24 @@ namespace Gq8YVSZ6352TRqkAnh
 {
     internal sealed partial class kcGQxWHrGPHBFw1FMb
     {
-        internal sealed partial class tZkZ14hevQva9L4ovM
+        internal sealed partial class KeyStore
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public tZkZ14hevQva9L4ovM(kcGQxWHrGPHBFw1FMb.cJQs0hmvEmja93tMhy a)
+            public KeyStore(kcGQxWHrGPHBFw1FMb.cJQs0hmvEmja93tMhy a)
             {
                 he02jIHQGdxGdypFBpr();
-                vkAluwcn0y = new byte[0];
-                DfXlsa5yWH = "";
+                keyBytes = new byte[0];
+                machineCode = "";
                 u5YcdBHeLmSSV50VpkU(this);
                 try
                 {
                     // Any exception, including the one for a null argument, is swallowed by the
-                    // empty catch, so construction never fails and ce1lgjKfiC then keeps its
+                    // empty catch, so construction never fails and isKeyImported then keeps its
                     // earlier value.
                     if (a == null)
                         throw new ArgumentNullException(m4bpguG5abU260W8Ln.iAGT7PZUW(14114));
                     RSrlwLl6Iw(a);
-                    ce1lgjKfiC = false;
+                    isKeyImported = false;
                 }
                 catch
                 {
@@ -45,19 +45,19 @@ namespace Gq8YVSZ6352TRqkAnh
                 {
                     // Lazily creates a default instance when none was set; any failure is
                     // swallowed and the field is returned as it is.
-                    if (BG0la6tOeg == null)
-                        BG0la6tOeg = new cJQs0hmvEmja93tMhy();
+                    if (keyCipher == null)
+                        keyCipher = new cJQs0hmvEmja93tMhy();
                 }
                 catch
                 {
                 }
 
-                return (cJQs0hmvEmja93tMhy)BG0la6tOeg;
+                return (cJQs0hmvEmja93tMhy)keyCipher;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             [SpecialName]
-            public void RSrlwLl6Iw(cJQs0hmvEmja93tMhy a) => BG0la6tOeg = a;
+            public void RSrlwLl6Iw(cJQs0hmvEmja93tMhy a) => keyCipher = a;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static bool pUhlH0hFu1(object a, object b, object e)
@@ -175,7 +175,7 @@ namespace Gq8YVSZ6352TRqkAnh
             internal static int KvikNC1qMGxpQTR5l98(object a, object b, int e, int m) => ((Stream)a).Read((byte[])b, e, m);
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static bool QyEMDE1Amfk2WHBcmVb(object a, object b, object e) => ((cJQs0hmvEmja93tMhy)a).V2Uds0WCQj((byte[])b, (byte[])e);
+            internal static bool QyEMDE1Amfk2WHBcmVb(object a, object b, object e) => ((cJQs0hmvEmja93tMhy)a).VerifyData((byte[])b, (byte[])e);
         }
 
         internal sealed partial class NBSFYDSqkuRjrv3ND8

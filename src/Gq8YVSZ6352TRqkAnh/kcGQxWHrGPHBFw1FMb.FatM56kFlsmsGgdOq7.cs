@@ -36,7 +36,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 EfKP8C03yP = true;
                 kRvPyWVBeu = true;
                 VEZPj1ORFi = true;
-                NH5PEHVwbD = new kcGQxWHrGPHBFw1FMb.tZkZ14hevQva9L4ovM();
+                NH5PEHVwbD = new kcGQxWHrGPHBFw1FMb.KeyStore();
                 M4nPKVW1mU = "";
                 iLIPQlQPCA = "";
                 VSuPNH4smn = "";

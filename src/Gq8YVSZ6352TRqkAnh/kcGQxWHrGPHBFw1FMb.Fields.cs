@@ -1,0 +1,91 @@
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace Gq8YVSZ6352TRqkAnh
+{
+	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	{
+		// The cached values of the fingerprint getters and their "already read" flags, in the
+		// order the static constructor resets them.
+		private static object MalJpqFS7A;
+		private static bool fbxJCAwLDa;
+		private static object dqWJvdqsoa;
+		private static bool GJaJcBZZac;
+		private static object MsgJXgBvR3;
+		private static bool zeDJxCQgSE;
+		private static object ecAJ6dih1o;
+		private static bool itvJ8AJOE7;
+		private static object g9jJyQ72Pp;
+		private static bool XIOJj9baxA;
+		private static object k1RJEsRlD3;
+		private static bool gAVJKg3jPh;
+		private static object tdHJQ3HTha;
+		private static bool ot5JN59aOa;
+		private static object RlkJVmMWiR;
+		private static bool O1MJkQxxR3;
+		private static object XoPJzbjRbK;
+		private static bool R3fdY0gElA;
+		private static object Ynbd3mxSfF;
+		private static bool WX1dJTs1eh;
+		private static object IO3ddkQAM5;
+		private static bool ilXdGKrHUJ;
+		private static object jEXdlPritr;
+		private static bool eV9d9S5Mrh;
+		private static object wHrdWkR1MI;
+		private static bool MF5deksTWV;
+		private static object m3udP4ydZx;
+		private static bool dHQd5D4Fvj;
+
+		internal partial class tNHDZYMWmtbLrMrOC8
+		{
+			private static object sIHd7F895A;
+			private static bool lx2dHKsWsC;
+			private static bool pKOdZiR0AZ;
+			private static bool UcKdMGUuRJ;
+			private static bool PhbdmE8BPm;
+			private static object aJkdDVkfgO;
+			private static object o1sdq8PAVI;
+			private static object gchdUSRp0m;
+			private static object Gb6dIQrtAy;
+			private static bool MwQdwLwEaM;
+		}
+
+		// Layouts of the storage-property query (IOCTL_STORAGE_QUERY_PROPERTY) that
+		// DiskSerialReader sends: property id, query type, and the device descriptor it reads back.
+		internal enum gP7Lx3oGYKMJpPhQpu
+		{
+			StorageDeviceProperty
+		}
+
+		internal enum CTVV0QAxLFJaNP4LHh
+		{
+			PropertyStandardQuery
+		}
+
+		[StructLayout(LayoutKind.Sequential)]
+		internal struct WlaTsCgl8oocV1hxgV
+		{
+			public gP7Lx3oGYKMJpPhQpu q55lGqfW23;
+			public CTVV0QAxLFJaNP4LHh B3lllwtcrV;
+			public byte AdditionalParameters;
+		}
+
+		[StructLayout(LayoutKind.Sequential)]
+		internal struct lJkDYRs5BuQ6XqWuns
+		{
+			public uint Version;
+			public uint Size;
+			public byte DeviceType;
+			public byte DeviceTypeModifier;
+			public byte RemovableMedia;
+			public byte CommandQueueing;
+			public uint VendorIdOffset;
+			public uint ProductIdOffset;
+			public uint ProductRevisionOffset;
+			public uint uxZlYMBb7O;
+			public uint BusType;
+			public uint RawPropertiesLength;
+			public byte RawDeviceProperties;
+		}
+	}
+}

@@ -1,0 +1,626 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Text.RegularExpressions;
+using CommonExtension;
+
+namespace Gq8YVSZ6352TRqkAnh
+{
+	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	{
+		// One-line wrappers the files call under obfuscated names. Each body is that of its
+		// readable twin in kcGQxWHrGPHBFw1FMb.5.cs / .6.cs where one exists (named in the comment).
+
+		// ConcatTwo
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object k2mkg8pjMrdIOB3bKg7(object a, object b)
+		{
+			return string.Concat((string)a, (string)b);
+		}
+
+		// ConcatTwo
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object AgWwMBlx9VPZEnVbHTY(object a, object b)
+		{
+			return string.Concat((string)a, (string)b);
+		}
+
+		// ConcatThree
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object hNQJSotaWARE1X5TFaL(object a, object b, object c)
+		{
+			return string.Concat((string)a, (string)b, (string)c);
+		}
+
+		// ConcatThree
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object h3WqbJlM5MCWD1DbGPo(object a, object b, object c)
+		{
+			return string.Concat((string)a, (string)b, (string)c);
+		}
+
+		// GetStringLength
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static int cdh62jpoxqQqtIEcfXc(object a)
+		{
+			return ((string)a).Length;
+		}
+
+		// GetStringLength
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static int n3DfHXlr2HhnpMdZutr(object a)
+		{
+			return ((string)a).Length;
+		}
+
+		// AlwaysTrue
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool SeiE9npxKhONLf0uhMV()
+		{
+			return true;
+		}
+
+		// AlwaysFalse
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool LJRUMSpEMyp5iWsGZPQ()
+		{
+			return false;
+		}
+
+		// SetRsaUseMachineKeyStore
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void JjjfU1t7WMw9Xb5ITRp(bool a)
+		{
+			RSACryptoServiceProvider.UseMachineKeyStore = a;
+		}
+
+		// GetUnicodeEncoding
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object dId7ospMpuecvDjNeu0()
+		{
+			return System.Text.Encoding.Unicode;
+		}
+
+		// EncodingGetBytes
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object z1in0xpHsFD462iMiwy(object a, object b)
+		{
+			return ((System.Text.Encoding)a).GetBytes((string)b);
+		}
+
+		// ComputeHash(CreateSha256(), a): a 32-byte digest.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object xjGtjMtFV62Ra5DYR7l(object a)
+		{
+			return ComputeHash(CreateSha256(), a);
+		}
+
+		// GetManagementInstances
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object kxYNeSpeJU9qwoCGgCB(object a)
+		{
+			return ((System.Management.ManagementClass)a).GetInstances();
+		}
+
+		// GetManagementEnumerator
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object nlUWMbpCWRl5qGkJ7Cd(object a)
+		{
+			return ((System.Management.ManagementObjectCollection)a).GetEnumerator();
+		}
+
+		// ManagementMoveNext
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool IvG1AZpbQQRCAiiqtxS(object a)
+		{
+			return ((System.Management.ManagementObjectCollection.ManagementObjectEnumerator)a).MoveNext();
+		}
+
+		// GetManagementCurrent
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object ooR1YspSiwrHv9cblHV(object a)
+		{
+			return ((System.Management.ManagementObjectCollection.ManagementObjectEnumerator)a).Current;
+		}
+
+		// GetManagementProperties
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object P6a1XlpBxalEZ5UxXyf(object a)
+		{
+			return ((System.Management.ManagementBaseObject)a).Properties;
+		}
+
+		// GetPropertyData
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object Olj3xLpkxTRsNVpBAxm(object a, object b)
+		{
+			return ((System.Management.PropertyDataCollection)a)[(string)b];
+		}
+
+		// GetPropertyValue
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object FkPgLxpVrIrrskcpfFI(object a)
+		{
+			return ((System.Management.PropertyData)a).Value;
+		}
+
+		// GetManagementItem
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object RXj611tEbkO7QeyuwCN(object a, object b)
+		{
+			return ((System.Management.ManagementBaseObject)a)[(string)b];
+		}
+
+		// DisposeObject
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void JNa71OpuZsaTkckQyG0(object a)
+		{
+			((IDisposable)a).Dispose();
+		}
+
+		// StringEquals
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool AiSiGetwZkZFeVFM2HY(object a, object b)
+		{
+			return (string)a == (string)b;
+		}
+
+		// StringNotEquals
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool THD6uttoxS7mdhPIERK(object a, object b)
+		{
+			return (string)a != (string)b;
+		}
+
+		// StringIndexOf
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static int Fnu3pZtD4TPnEpKT3Bw(object a, object b)
+		{
+			return ((string)a).IndexOf((string)b);
+		}
+
+		// StringTrim
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object JrsUpJtjRoB5nqc4UKH(object a)
+		{
+			return ((string)a).Trim();
+		}
+
+		// StringReplace
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object taxealttL5bvTW7bHP0(object a, object b, object c)
+		{
+			return ((string)a).Replace((string)b, (string)c);
+		}
+
+		// StringReplace
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object Jah3BjlnShavwcehyqm(object a, object b, object c)
+		{
+			return ((string)a).Replace((string)b, (string)c);
+		}
+
+		// IntToChar
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static char Fjr4UXtnXsLds4KCAiu(int a)
+		{
+			return Convert.ToChar(a);
+		}
+
+		// GetCharAt
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static char MZt5cSpla5ShryYETZ7(object a, int b)
+		{
+			return ((string)a)[b];
+		}
+
+		// tNHDZYMWmtbLrMrOC8.Substring
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object n3xdvwtToac2g98iLAv(object a, int b, int c)
+		{
+			return ((string)a).Substring(b, c);
+		}
+
+		// tNHDZYMWmtbLrMrOC8.ToByte
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static byte GPxH3mtKZMywI45LATd(object a)
+		{
+			return Convert.ToByte((string)a);
+		}
+
+		// WriteStream
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void Hkv5UWptrsex8iGmVmF(object a, object b, int c, int d)
+		{
+			((Stream)a).Write((byte[])b, c, d);
+		}
+
+		// WriteStream
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void a9BY0ilPGCbapDwGNug(object a, object b, int c, int d)
+		{
+			((Stream)a).Write((byte[])b, c, d);
+		}
+
+		// CloseStream
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void PMdCkQlJw0xbQgbLi0b(object a)
+		{
+			((Stream)a).Close();
+		}
+
+		// GetDirectoryName
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object q28Q8jlXMPrrwOBlUVF(object a)
+		{
+			return Path.GetDirectoryName((string)a);
+		}
+
+		// InvokeEntrySet
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void KuUK6Fl4HXM4Z6TF0q1(object a, object b, object c, object d)
+		{
+			((kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B)a).seFWD8eLjJ((string)b, (string)c, (string)d);
+		}
+
+		// InvokeNestedFactory
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object EmZHV1pdVHrMWnWgie9(object a)
+		{
+			return ((kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf)a).ovJ93h1KIQ();
+		}
+
+		// InvokeNestedFactory
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object UKgeMsltqgqfkMYhgd0(object a)
+		{
+			return ((kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf)a).ovJ93h1KIQ();
+		}
+
+		// InvokeAddEntry
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void RmQDfBpynqSW7tFI0YF(object a, object b)
+		{
+			((kcGQxWHrGPHBFw1FMb.XfGQmWEVrYMbFUWlId)a).xO9WhaMqMn((kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B)b);
+		}
+
+		// InvokeAddEntry
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void RUNvpWlLUZboRl4fWKL(object a, object b)
+		{
+			((kcGQxWHrGPHBFw1FMb.XfGQmWEVrYMbFUWlId)a).xO9WhaMqMn((kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B)b);
+		}
+
+		// InvokeWriteTo
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void NmZRvWlfiLMWwBLcYuH(object a, object b)
+		{
+			((kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf)a).BTslVFH5o9((TextWriter)b);
+		}
+
+		// The section of the given name in a document's sections (XspeVNXGEc casts the result).
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object IP4myclVnjsu4ajTo9r(object a, object b)
+		{
+			return ((kcGQxWHrGPHBFw1FMb.XfGQmWEVrYMbFUWlId)a)[(string)b];
+		}
+
+		// The value of the given key in a section; null when the key is absent (XspeVNXGEc tests for null).
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object VMt5THlImJDg4HpF5fs(object a, object b)
+		{
+			return ((kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B)a).GetValue((string)b);
+		}
+
+		// Writes a document to a file (f7yeQi96il's plain save).
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void n1U9Aflkyu0EtglOLt0(object a, object b)
+		{
+			((kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf)a).Save((string)b);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void G6q4cDtsuwOpUGgQw1g(object a, long b)
+		{
+			((Stream)a).Position = b;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void GoRriTJZ2d3CBOnhN9Q(object a, long b)
+		{
+			((Stream)a).Position = b;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void N13Px8llsEiAlIELyjF(object a)
+		{
+			((TextWriter)a).Close();
+		}
+
+		// The bytes as text, three decimal digits a byte (tEMJFHqtRZ); tICYQhlzv4ItntTGcKs reads it back.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object w8mh66l1hEIShKTcL1x(object a)
+		{
+			return tEMJFHqtRZ(a);
+		}
+
+		// Text of three decimal digits a byte back to bytes, as XspeVNXGEc reads its sub-document.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static byte[] tICYQhlzv4ItntTGcKs(object a)
+		{
+			string text = (string)a;
+			byte[] bytes = new byte[text.Length / 3];
+			for (int index = 0; index < bytes.Length; index++)
+			{
+				bytes[index] = Convert.ToByte(text.Substring(index * 3, 3));
+			}
+			return bytes;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object tFuuQxlsYC3ZA3i0JB7(object a, int b)
+		{
+			return ((string)a).Substring(b);
+		}
+
+		// Only backslashes at the start of the remainder are trimmed (axHeEd89Dj's comment).
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object C3HqcolQJYauGvJ6nQV(object a, object b)
+		{
+			return ((string)a).TrimStart((char[])b);
+		}
+
+		// The transform f7yeQi96il applies to one path field: StringTrim.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object k0VH7JlBGBH3bGr0mDE(object a)
+		{
+			return ((string)a).Trim();
+		}
+
+		// Values written with bool.ToString() are read back.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool qtUdJAld4bFSugg1K4K(object a)
+		{
+			return Convert.ToBoolean((string)a);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static int aDcACelyvW2a6cQskuH(object a)
+		{
+			return Convert.ToInt32((string)a);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static int QbFgqetepjtU9Bu05KT(object a)
+		{
+			return Convert.ToInt32((string)a);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static byte mB2gQYtrcl60pi5ts3m(int a)
+		{
+			return Convert.ToByte(a);
+		}
+
+		// ColorExt.ToRGBString
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object RXthoWlH3U8EC0Jjw5B(Color a)
+		{
+			return a.ToRGBString();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object LXWjS4lo63yHn34HmGF(object a)
+		{
+			return ((Hashtable)a).GetEnumerator();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object LLlVL9ljJa6vrljAst0(object a)
+		{
+			return ((IDictionaryEnumerator)a).Key;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object k0SaiYl3BlCDoa5ECQu(object a)
+		{
+			return ((IDictionaryEnumerator)a).Value;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void ltlX7vJOpSvqVGQmNe0(object a)
+		{
+			((Hashtable)a).Clear();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void VV4UywlY3D7VJGkDrD3(object a, object b, object c)
+		{
+			((Hashtable)a).Add(b, c);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void supi8r1trcjaD6ry7rY(object a, object b, object c)
+		{
+			((Hashtable)a).Add(b, c);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool gderD31m2c2qlVbVnJJ(object a, object b)
+		{
+			return ((Hashtable)a).ContainsKey(b);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object VV89ef1Lly4k9NQdbF1(object a, object b)
+		{
+			return ((Hashtable)a)[b];
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object lA44y013eiOPCTS7pXa(object a, object b, int c)
+		{
+			return ((Regex)a).Split((string)b, c);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object iMlvR11p5n1sp4XER61(object a, object b, object c)
+		{
+			return ((Regex)a).Replace((string)b, (string)c);
+		}
+
+		// Key-store members the licence record calls.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object q0svpplcBU2gMrJinQP(object a)
+		{
+			return ((KeyStore)a).GetKey();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object NAI9tdlE3DVDGZQOLdD(object a)
+		{
+			return ((KeyStore)a).ToMachineString();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void SIvFpClbMZvjD3HVjFU(object a, object b)
+		{
+			((KeyStore)a).LoadFromString((string)b);
+		}
+
+		// Fingerprint parts: the bodies of GetRuntimeValue2..12, by the order in which
+		// kcGQxWHrGPHBFw1FMb.5.cs lists the readable wrappers.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object ruNu5wtZNoAB3DHBGdw()
+		{
+			return kcGQxWHrGPHBFw1FMb.rHIJnbGY7r();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object z32ym2tAbuxulv821Ha()
+		{
+			return kcGQxWHrGPHBFw1FMb.GetPrimaryDeviceId();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object J0BTSCt2qW5hNBgKbm5()
+		{
+			return kcGQxWHrGPHBFw1FMb.GetSecondaryDeviceId();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object aTdJmltq6ThBOs6WVNp()
+		{
+			return kcGQxWHrGPHBFw1FMb.GetAdapterAddress();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object uxqt8mtRBCsD3WMDF5w()
+		{
+			return kcGQxWHrGPHBFw1FMb.GetMachineAddress();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object UvHeCvtN0gRNiMmYkJC()
+		{
+			return kcGQxWHrGPHBFw1FMb.GetFullId();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object lLNdHHtWFtMfqPSP68C()
+		{
+			return kcGQxWHrGPHBFw1FMb.mGnJim0jj0();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object iXBLvqt5QZfhC3xwPPV()
+		{
+			return kcGQxWHrGPHBFw1FMb.y6CJT6oMhU();
+		}
+
+		// Runtime-init and base-constructor calls of the obfuscator: nothing to do here.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void LKXObOLX5JxdtBUfjiT()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void aEbJufLKKA3KCqUQZ7H()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void RH7XoF1jXork5y3pcvd()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void u5YcdBHeLmSSV50VpkU(object a)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void TSYf5hHKQAaykbpmi5w(object a)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void yivwMM1nrUZNnKSgFiJ(object a)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void jDmR7t1FqHAiKrVD4Xr(object a)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void t9jHkDLrM8EMlk5bvaw(object a)
+		{
+		}
+
+		// Members whose body is in no file of the recovered source and that have no twin;
+		// nothing in src/ reaches them.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static string GZ5J9fNg9Z(bool includeFirst, bool includeSecond, bool includeThird, bool includeFourth)
+		{
+			throw new NotImplementedException();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static string LGKJWGXNUI(bool includeFirst, bool includeSecond, bool includeThird, bool includeFourth)
+		{
+			throw new NotImplementedException();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object jFAJJsatM5(object a)
+		{
+			throw new NotImplementedException();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal byte[] nXUJY3UHvi()
+		{
+			throw new NotImplementedException();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object v6WGretk9XLDDDFvwn2(object a)
+		{
+			throw new NotImplementedException();
+		}
+
+		internal partial class tNHDZYMWmtbLrMrOC8
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void nW5d17efrh()
+			{
+				throw new NotImplementedException();
+			}
+		}
+	}
+}
