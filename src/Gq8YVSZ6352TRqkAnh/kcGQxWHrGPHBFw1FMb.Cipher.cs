@@ -1,0 +1,50 @@
+using System.IO;
+using System.Runtime.CompilerServices;
+using VenderScriptLib;
+
+namespace Gq8YVSZ6352TRqkAnh
+{
+	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	{
+		/// <summary>
+		/// The instance cipher of this class is ScriptCipher (same methods, same hidden key ids):
+		/// these wrappers hand the stream on to it. The first argument, the caller's instance,
+		/// holds no state of its own.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object HO6AkKtCRbSNDvVahUW(object instance, object stream, bool useScriptKey)
+		{
+			return new ScriptCipher().EncryptStream((MemoryStream)stream, useScriptKey);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object NIgLaglvUk4P7o7SnUo(object instance, object stream, bool useScriptKey)
+		{
+			return new ScriptCipher().EncryptStream((MemoryStream)stream, useScriptKey);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object fOxbhFtQPKvJUPusrfr(object instance, object stream, bool useScriptKey)
+		{
+			return new ScriptCipher().DecryptStream((MemoryStream)stream, useScriptKey);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object dA9HIFJi3Ft8aPjJMw8(object instance, object stream, bool useScriptKey)
+		{
+			return new ScriptCipher().DecryptStream((MemoryStream)stream, useScriptKey);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object S27PARtBCXCSlevvtWj(object instance, object stream, object key, bool useScriptKey)
+		{
+			return new ScriptCipher().EncryptStreamWithKey((MemoryStream)stream, (byte[])key, useScriptKey);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object sSdZoetIfAAfwn1veBN(object instance, object stream, object key, bool useScriptKey)
+		{
+			return new ScriptCipher().EncryptStreamWithKey((MemoryStream)stream, (byte[])key, useScriptKey);
+		}
+	}
+}
