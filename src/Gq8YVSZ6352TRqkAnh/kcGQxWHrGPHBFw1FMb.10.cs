@@ -430,19 +430,19 @@ namespace Gq8YVSZ6352TRqkAnh
 				// Every line gets the current indent prefix, including section headers, comment
 				// lines and blank lines. A change to the width affects only lines written after
 				// it.
-				G2sFjNgeHkq3OYr0H3c(writer, YKoNo1gQvC4b8b07Los(indentText.ToString(), text));
+				G2sFjNgeHkq3OYr0H3c(writer, ConcatTwo(indentText.ToString(), text));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private void WriteLine(string text)
 			{
-				Write((string)YKoNo1gQvC4b8b07Los(text, eol));
+				Write((string)ConcatTwo(text, eol));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private string MassageValue(string text)
 			{
-				return (string)gQHCdvgCUlTsEZB2jot(text, m4bpguG5abU260W8Ln.iAGT7PZUW(10182), "");
+				return (string)StringReplace(text, m4bpguG5abU260W8Ln.iAGT7PZUW(10182), "");
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

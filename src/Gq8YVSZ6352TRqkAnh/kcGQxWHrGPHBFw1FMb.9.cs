@@ -3,20 +3,20 @@ using System.IO;
 using System.Text;
 
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace VenderScriptLib.Helper.Storage
 {
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class IniStorage
     {
-        internal partial class YMBIRWycVgMdtNUuJw : IDisposable
+        internal partial class IniReader : IDisposable
         {
             public bool MoveToNextSection()
             {
                 bool flag = false;
                 do
                 {
-                    flag = this.Uhp9HATEZJ();
+                    flag = this.MoveNext();
                 }
-                while (this.GeVWOfMItn != tGpYBd8ukTp8lKuCq4.Section && flag);
+                while (this.itemType != IniItemType.Section && flag);
 
                 return flag;
             }
@@ -27,14 +27,14 @@ namespace Gq8YVSZ6352TRqkAnh
                 bool flag = false;
                 do
                 {
-                    flag = this.Uhp9HATEZJ();
+                    flag = this.MoveNext();
 
                     // Stops with false on reaching a new section, so entries are only returned
                     // from the current section.
-                    if (this.GeVWOfMItn == tGpYBd8ukTp8lKuCq4.Section)
+                    if (this.itemType == IniItemType.Section)
                         return false;
 
-                    if (this.GeVWOfMItn == tGpYBd8ukTp8lKuCq4.Entry)
+                    if (this.itemType == IniItemType.Entry)
                         return flag;
                 }
                 while (flag);
@@ -46,12 +46,12 @@ namespace Gq8YVSZ6352TRqkAnh
             public void Close()
             {
                 this.ResetBuffers();
-                this.TxcWn1rBUy = Dp6VOC67eI5D8kH1Iu.None;
+                this.readState = ReadState.None;
 
-                if (this.o41WLg2O7i == null)
+                if (this.reader == null)
                     return;
 
-                ((TextReader)this.o41WLg2O7i).Close();
+                ((TextReader)this.reader).Close();
             }
 
 
@@ -69,7 +69,7 @@ namespace Gq8YVSZ6352TRqkAnh
 
             public char[] GetDelimiters()
             {
-                char[] delimiters = (char[])this.i1aW7WAjle;
+                char[] delimiters = (char[])this.assignmentDelimiters;
                 // Returns a copy so callers cannot change the delimiters in use.
                 char[] copy = new char[delimiters.Length];
 
@@ -83,7 +83,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 // An empty delimiter set is rejected because entry names could then never end.
                 if (delimiters.Length < 1)
                     throw new System.ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14548));
-                this.i1aW7WAjle = delimiters;
+                this.assignmentDelimiters = delimiters;
             }
 
 
@@ -93,7 +93,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 if (this.fyCWBUxmfG)
                     return;
 
-                ((TextReader)this.o41WLg2O7i).Close();
+                ((TextReader)this.reader).Close();
                 this.fyCWBUxmfG = true;
 
                 if (!disposing)
@@ -104,17 +104,17 @@ namespace Gq8YVSZ6352TRqkAnh
 
             private void ResetBuffers()
             {
-                StringBuilder name = (StringBuilder)this.LrsWT8HjJG;
+                StringBuilder name = (StringBuilder)this.name;
                 name.Remove(0, name.Length);
 
-                StringBuilder value = (StringBuilder)this.qipW0vuK7v;
+                StringBuilder value = (StringBuilder)this.value;
                 value.Remove(0, value.Length);
 
-                StringBuilder comment = (StringBuilder)this.intWiVtlqe;
+                StringBuilder comment = (StringBuilder)this.comment;
                 comment.Remove(0, comment.Length);
 
-                this.GeVWOfMItn = tGpYBd8ukTp8lKuCq4.None;
-                this.YDWWbML4ja = false;
+                this.itemType = IniItemType.None;
+                this.hasComment = false;
             }
 
             private bool ReadNextItem()
@@ -126,7 +126,7 @@ namespace Gq8YVSZ6352TRqkAnh
 
                 if (this.IsCommentChar(index))
                 {
-                    this.GeVWOfMItn = tGpYBd8ukTp8lKuCq4.None;
+                    this.itemType = IniItemType.None;
                     this.ReadChar();
                     this.ReadComment();
                     return flag;
@@ -136,7 +136,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 {
                     // End of input reports false and marks the reader state as end of file.
                     case -1:
-                        this.TxcWn1rBUy = Dp6VOC67eI5D8kH1Iu.EndOfFile;
+                        this.readState = ReadState.EndOfFile;
                         flag = false;
                         break;
                     // Leading whitespace is skipped and the item is read again; a carriage return
@@ -145,7 +145,7 @@ namespace Gq8YVSZ6352TRqkAnh
                     case '\r':
                     case ' ':
                         this.Juf9cTxaql();
-                        this.ReadNextItem();
+                        flag = this.ReadNextItem();
                         break;
                     // An empty line consumes its newline and yields no item, leaving the item kind
                     // None.
@@ -168,17 +168,18 @@ namespace Gq8YVSZ6352TRqkAnh
                 int index;
 
                 this.Juf9cTxaql();
-                this.YDWWbML4ja = true;
+                this.hasComment = true;
 
                 // The terminating line end is appended too and then removed by trimming.
                 do
                 {
                     index = this.ReadChar();
-                    ((StringBuilder)this.intWiVtlqe).Append((char)index);
+                    if (index != -1)
+                        ((StringBuilder)this.comment).Append((char)index);
                 }
                 while (!this.IvW9X2oxRR(index));
 
-                TrimBuilder((StringBuilder)this.intWiVtlqe);
+                TrimBuilder((StringBuilder)this.comment);
             }
 
             private void TrimBuilder(StringBuilder builder)
@@ -186,12 +187,12 @@ namespace Gq8YVSZ6352TRqkAnh
                 string text = builder.ToString();
 
                 builder.Remove(0, builder.Length);
-                builder.Append(QYYsI7fSkUT7smc8Owx(text, null));
+                builder.Append(Gq8YVSZ6352TRqkAnh.kcGQxWHrGPHBFw1FMb.StringTrim(text));
             }
 
             private void ReadEntry()
             {
-                this.GeVWOfMItn = tGpYBd8ukTp8lKuCq4.Entry;
+                this.itemType = IniItemType.Entry;
 
                 int index = this.PeekChar();
                 // The entry name runs up to the first delimiter character; reaching a line end
@@ -199,9 +200,9 @@ namespace Gq8YVSZ6352TRqkAnh
                 while (!this.IsDelimiter(index))
                 {
                     if (this.IvW9X2oxRR(index))
-                        throw new Woarcfc45N6mNLdwcJ(this, (string)Ii4PeOfkkBkU15G23DS(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14620), ((char[])this.i1aW7WAjle)[0]));
+                        throw new IniParseException(this, (string)Ii4PeOfkkBkU15G23DS(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14620), ((char[])this.assignmentDelimiters)[0]));
 
-                    ((StringBuilder)this.LrsWT8HjJG).Append((char)this.ReadChar());
+                    ((StringBuilder)this.name).Append((char)this.ReadChar());
                     index = this.PeekChar();
                 }
 
@@ -212,7 +213,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 // inline comment is either skipped or captured as the item's comment.
                 this.ReadLineRemainder();
 
-                TrimBuilder((StringBuilder)this.LrsWT8HjJG);
+                TrimBuilder((StringBuilder)this.name);
             }
 
             private void ReadValue()
@@ -246,7 +247,7 @@ namespace Gq8YVSZ6352TRqkAnh
 
                     // A line end inside an open quote is an error rather than an end of the value.
                     if (firstCharIsQuote && this.IvW9X2oxRR(index))
-                        throw new Woarcfc45N6mNLdwcJ(this, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14692));
+                        throw new IniParseException(this, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14692));
 
                     // A backslash followed only by whitespace up to the newline joins the next
                     // line onto this value; the whitespace and backslash are dropped and reading
@@ -270,30 +271,30 @@ namespace Gq8YVSZ6352TRqkAnh
                             continue;
                         }
 
-                        ((StringBuilder)this.qipW0vuK7v).Append(lstrBldr.ToString());
+                        ((StringBuilder)this.value).Append(lstrBldr.ToString());
                     }
 
                     // An inline comment character ends the value only when that option is set;
                     // otherwise it is kept as value text.
-                    if (this.fudW1DbHge && this.IsCommentChar(index))
+                    if (this.acceptCommentAfterKey && this.IsCommentChar(index))
                         break;
 
                     if (this.IvW9X2oxRR(index))
                         break;
 
-                    ((StringBuilder)this.qipW0vuK7v).Append((char)this.ReadChar());
+                    ((StringBuilder)this.value).Append((char)this.ReadChar());
                 }
 
                 // Quoted values keep their spaces as written; unquoted values are trimmed.
                 if (firstCharIsQuote)
                     return;
 
-                TrimBuilder((StringBuilder)this.qipW0vuK7v);
+                TrimBuilder((StringBuilder)this.value);
             }
 
             private void ReadSection()
             {
-                this.GeVWOfMItn = tGpYBd8ukTp8lKuCq4.Section;
+                this.itemType = IniItemType.Section;
                 this.ReadChar();
 
                 int index = this.PeekChar();
@@ -302,15 +303,15 @@ namespace Gq8YVSZ6352TRqkAnh
                 while (index != ']')
                 {
                     if (this.IvW9X2oxRR(index))
-                        throw new Woarcfc45N6mNLdwcJ(this, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14748));
+                        throw new IniParseException(this, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14748));
 
-                    ((StringBuilder)this.LrsWT8HjJG).Append((char)this.ReadChar());
+                    ((StringBuilder)this.name).Append((char)this.ReadChar());
                     index = this.PeekChar();
                 }
 
                 this.SkipLine();
 
-                TrimBuilder((StringBuilder)this.LrsWT8HjJG);
+                TrimBuilder((StringBuilder)this.name);
             }
 
             private void ReadLineRemainder()
@@ -345,18 +346,18 @@ namespace Gq8YVSZ6352TRqkAnh
 
             private int ReadChar()
             {
-                int index = ((TextReader)this.o41WLg2O7i).Read();
+                int index = ((TextReader)this.reader).Read();
 
                 // A newline moves to the next line and resets the column to 1; every other
                 // character, including end of input, advances the column.
                 if (index == '\n')
                 {
-                    this.eH2W57OBF6++;
-                    this.yPyWf0JjhN = 1;
+                    this.lineNumber++;
+                    this.linePosition = 1;
                 }
                 else
                 {
-                    this.yPyWf0JjhN++;
+                    this.linePosition++;
                 }
 
                 return index;
@@ -364,17 +365,17 @@ namespace Gq8YVSZ6352TRqkAnh
 
             private int PeekChar()
             {
-                return ((TextReader)this.o41WLg2O7i).Peek();
+                return ((TextReader)this.reader).Peek();
             }
 
             private bool IsCommentChar(int index)
             {
-                return Icx9CrEpXP((char[])this.XjWW2EZa2P, index);
+                return Icx9CrEpXP((char[])this.commentDelimiters, index);
             }
 
             private bool IsDelimiter(int index)
             {
-                return Icx9CrEpXP((char[])this.i1aW7WAjle, index);
+                return Icx9CrEpXP((char[])this.assignmentDelimiters, index);
             }
         }
     }

@@ -1,0 +1,189 @@
+using System;
+using System.Collections;
+using System.Collections.Specialized;
+using System.IO;
+using System.Runtime.CompilerServices;
+using VenderScriptLib.Helper.Storage;
+
+namespace Gq8YVSZ6352TRqkAnh
+{
+	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	{
+		/// <summary>Where the INI writer stands: keys are accepted only in Section.</summary>
+		internal enum TvtdldKvlh4govL9ZE
+		{
+			Start,
+			BeforeFirstSection,
+			Section,
+			Closed
+		}
+
+		internal partial class l9ewEAQeNveYVhcW6q
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void G2sFjNgeHkq3OYr0H3c(object textWriter, object text)
+			{
+				((TextWriter)textWriter).Write((string)text);
+			}
+
+			/// <summary>The obfuscator's call in place of the base-constructor call: nothing to do here.</summary>
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void msbtxrg1P2NTsEFe69v(object instance)
+			{
+			}
+		}
+
+		/// <summary>The sections of a document, by name, in the order they were added.</summary>
+		internal partial class XfGQmWEVrYMbFUWlId
+		{
+			private object store;
+
+			public XfGQmWEVrYMbFUWlId()
+			{
+				TyfvlRgoJsg5DFtAojj();
+				store = new HxIVRNNKqxyigN0ZTX();
+			}
+
+			public u12Clgj73xSPVDie4B this[int index] => (u12Clgj73xSPVDie4B)AVRb7xg7XRDVGbTnVN4(store, index);
+
+			/// <summary>The section of this name, or null.</summary>
+			public u12Clgj73xSPVDie4B this[string name] => (u12Clgj73xSPVDie4B)PQ2RQ7gFKbCnsmySm5T(store, name);
+
+			public int Count => FUX73PgapZcqhjIrydl(store);
+
+			public object SyncRoot => q77PoqgNH8a0se82Ikf(store);
+
+			public bool IsSynchronized => ak6mmSgWhqSfOkowvmy(store);
+
+			/// <summary>Adds the section under its name; an earlier section of that name is replaced.</summary>
+			public void xO9WhaMqMn(u12Clgj73xSPVDie4B section)
+			{
+				if (kLDCoMg5VG7BCPd0Iqp(store, rmH68Bgwonr2bHCUFyF(section)))
+				{
+					j5Q56ig4l0dskxUfUKx(store, rmH68Bgwonr2bHCUFyF(section));
+				}
+				dqMjWogDkO7HnbOiJd1(store, rmH68Bgwonr2bHCUFyF(section), section);
+			}
+
+			public void CopyTo(Array array, int index) => RgBWmFgc4xy24qIj7Hs(store, array, index);
+
+			public IEnumerator GetEnumerator() => (IEnumerator)fXYvUUgEwtJfVfD8X8N(store);
+		}
+
+		/// <summary>Keyed store that keeps its values in the order they were added.</summary>
+		internal class HxIVRNNKqxyigN0ZTX
+		{
+			private readonly OrderedDictionary items = new OrderedDictionary();
+
+			public object hE4eacOUVA(int index) => items[index];
+
+			/// <summary>The value of the key, or null.</summary>
+			public object this[object key] => items[key];
+
+			public int Count => items.Count;
+
+			public object SyncRoot => ((ICollection)items).SyncRoot;
+
+			public bool IsSynchronized => false;
+
+			public bool Contains(object key) => items.Contains(key);
+
+			public void Add(object key, object value) => items.Add(key, value);
+
+			public void Remove(object key) => items.Remove(key);
+
+			public void CopyTo(Array array, int index) => items.Values.CopyTo(array, index);
+
+			public IEnumerator BkGewhHU9m() => items.Values.GetEnumerator();
+		}
+
+		/// <summary>One INI section: its name and its entries in the order they were set.</summary>
+		internal class u12Clgj73xSPVDie4B
+		{
+			private readonly HxIVRNNKqxyigN0ZTX entries = new HxIVRNNKqxyigN0ZTX();
+
+			public u12Clgj73xSPVDie4B(string name)
+			{
+				Name = name;
+			}
+
+			public string Name { get; }
+
+			/// <summary>Sets the value and comment of the key, adding the entry when it is absent.</summary>
+			public void seFWD8eLjJ(string key, string value, string comment)
+			{
+				IniStorage.IniEntry entry = (IniStorage.IniEntry)entries[key];
+				if (entry == null)
+				{
+					entries.Add(key, new IniStorage.IniEntry(key, value, IniStorage.IniItemType.Entry, comment));
+					return;
+				}
+				entry.SetValue(value);
+				entry.SetComment(comment);
+			}
+
+			/// <summary>The value of the key, or null when the section has no such entry.</summary>
+			public string GetValue(string key) => ((IniStorage.IniEntry)entries[key])?.GetValue();
+
+			public IEnumerator GetEnumerator() => entries.BkGewhHU9m();
+		}
+
+		/// <summary>An INI document: its sections, read with the INI reader and written with the INI writer.</summary>
+		internal class a5VoDDvLrppUdj9tqf
+		{
+			private readonly XfGQmWEVrYMbFUWlId sections = new XfGQmWEVrYMbFUWlId();
+
+			public a5VoDDvLrppUdj9tqf()
+			{
+			}
+
+			/// <summary>
+			/// Reads the whole stream now (the caller closes it). Entries before the first section and
+			/// comment lines are not kept; a comment after a value is the entry's comment.
+			/// </summary>
+			public a5VoDDvLrppUdj9tqf(Stream stream)
+			{
+				IniStorage.IniReader reader = new IniStorage.IniReader(new StreamReader(stream));
+				reader.SetAcceptCommentAfterKey(true);
+				u12Clgj73xSPVDie4B section = null;
+				while (reader.MoveNext())
+				{
+					if (reader.GetItemType() == IniStorage.IniItemType.Section)
+					{
+						section = new u12Clgj73xSPVDie4B(reader.Name);
+						sections.xO9WhaMqMn(section);
+					}
+					else if (reader.GetItemType() == IniStorage.IniItemType.Entry && section != null)
+					{
+						section.seFWD8eLjJ(reader.Name, reader.GetValue(), reader.GetComment());
+					}
+				}
+			}
+
+			public XfGQmWEVrYMbFUWlId ovJ93h1KIQ() => sections;
+
+			/// <summary>Writes every section and its entries, then flushes; the text writer stays open.</summary>
+			public void BTslVFH5o9(TextWriter textWriter)
+			{
+				l9ewEAQeNveYVhcW6q writer = new l9ewEAQeNveYVhcW6q(textWriter);
+				foreach (u12Clgj73xSPVDie4B section in sections)
+				{
+					writer.hgiWyL9vZL(section.Name);
+					foreach (IniStorage.IniEntry entry in section)
+					{
+						writer.g8OWKsrPg5(entry.Name, entry.GetValue(), entry.GetComment());
+					}
+				}
+				writer.RXUW85yxro();
+			}
+
+			public void Save(string path)
+			{
+				using (StreamWriter textWriter = new StreamWriter(path))
+				{
+					BTslVFH5o9(textWriter);
+				}
+			}
+		}
+	}
+}
