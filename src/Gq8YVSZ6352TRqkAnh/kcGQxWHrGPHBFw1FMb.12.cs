@@ -241,9 +241,8 @@ namespace Gq8YVSZ6352TRqkAnh
                     object baseKey = StringToUpper(AgWwMBlx9VPZEnVbHTY(q28Q8jlXMPrrwOBlUVF(basePath), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23608)));
                     // The full path is cleaned, passed through the same helpers as the base path
                     // and given the same suffix before the comparison, so both keys are built
-                    // alike; a result of zero or more means the full path is taken as lying under
-                    // the base folder.
-                    if (StringIndexOf(fullKey, baseKey) >= 0)
+                    // alike; a result of zero means the full path lies under the base folder.
+                    if (StringIndexOf(fullKey, baseKey) == 0)
                     {
                         // The remainder is cut from the original full path, not from the cleaned
                         // key, so the returned text keeps the caller's spelling; its start index

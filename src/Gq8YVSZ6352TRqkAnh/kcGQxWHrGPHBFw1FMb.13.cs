@@ -47,10 +47,8 @@ namespace Gq8YVSZ6352TRqkAnh {
                 string savedPath2 = (string) this.UIKPLJtEgV;
                 string savedPath3 = (string) this.AKJPRK7ojR;
                 string savedPath4 = (string) this.D7JPStLoWY;
-                // ai2PCk6oJA is transformed before its snapshot, so the value restored afterwards
-                // is the transformed one, not the value on entry.
-                this.ai2PCk6oJA = k0VH7JlBGBH3bGr0mDE(this.ai2PCk6oJA);
                 string savedPath5 = (string) this.ai2PCk6oJA;
+                this.ai2PCk6oJA = k0VH7JlBGBH3bGr0mDE(this.ai2PCk6oJA);
 
                 // Only fields whose measured length is above zero are rewritten; empty ones keep
                 // their stored value.

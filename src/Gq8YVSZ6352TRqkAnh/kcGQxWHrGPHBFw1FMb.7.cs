@@ -289,6 +289,7 @@ namespace Gq8YVSZ6352TRqkAnh
                             {
                                 ((Byte[])keyBytes)[i] = (Byte)((Char[])Ao8VvjH9pxhubF5KaGG(keyText))[i];
                             }
+                            isKeyImported = true;
                         }
                         else if (yYixrBHYxEXj9BkSm8h(keyText) == 96)
                         {

@@ -1,0 +1,35 @@
+using System.Security.Cryptography;
+using System.Text;
+using Gq8YVSZ6352TRqkAnh;
+using Xunit;
+
+namespace VenderScriptLib.Tests.Licensing
+{
+    public class RsaVerifyTests
+    {
+        [Fact]
+        public void VerifiesDataSignedWithATestKeyAndRejectsAlteredData()
+        {
+            byte[] data = Encoding.UTF8.GetBytes("data signed in this test");
+            byte[] signature;
+            RSAParameters publicKey;
+            using (var signer = new RSACryptoServiceProvider(1024))
+            {
+                signature = signer.SignData(data, "MD5");
+                publicKey = signer.ExportParameters(false);
+            }
+            var verifier = new kcGQxWHrGPHBFw1FMb.cJQs0hmvEmja93tMhy();
+            verifier.ImportParameters(publicKey);
+
+            Assert.True(kcGQxWHrGPHBFw1FMb.KeyStore.pUhlH0hFu1(verifier, data, signature));
+
+            byte[] altered = (byte[])data.Clone();
+            altered[0] ^= 1;
+            Assert.False(kcGQxWHrGPHBFw1FMb.KeyStore.pUhlH0hFu1(verifier, altered, signature));
+            Assert.False(kcGQxWHrGPHBFw1FMb.KeyStore.pUhlH0hFu1(verifier, data, new byte[64]));
+            byte[] badSignature = (byte[])signature.Clone();
+            badSignature[127] ^= 1;
+            Assert.False(verifier.VerifyData(data, badSignature));
+        }
+    }
+}
