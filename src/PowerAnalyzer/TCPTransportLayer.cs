@@ -79,9 +79,16 @@ namespace PowerAnalyzer
             int end = -1;
             flag = ClientSocket.Connected;
             if (!flag) return;
-            // EndReceive throws once the socket is closed, and nothing here catches it, so a
-            // callback racing DisConnect ends in an unhandled exception on a pool thread.
-            end = ClientSocket.EndReceive(ar);
+            // EndReceive throws once the socket is closed: a callback racing DisConnect ends the
+            // receive loop here.
+            try
+            {
+                end = ClientSocket.EndReceive(ar);
+            }
+            catch (Exception)
+            {
+                return;
+            }
 
             if (end > 0)
             {
@@ -97,8 +104,9 @@ namespace PowerAnalyzer
                 //把字节列表中的数据传到帧处理器中，一帧一帧地进行处理，然后发出相应事件。
                 fireDataReceived(packetBuffer.ToArray());
             }
+            else return;
             // Each callback posts the next receive, so replies keep arriving until the socket
-            // closes; MsgBuffer is reused, which is why it is copied out first.
+            // closes (zero bytes); MsgBuffer is reused, which is why it is copied out first.
             ClientSocket.BeginReceive(MsgBuffer, 0, MsgBuffer.Length, SocketFlags.None, new AsyncCallback(ReceiveCallback), null);
 
         }
