@@ -378,13 +378,7 @@ namespace SmartFrameWork
         /// <summary>The open editor of this file (an MDI child whose FileName is fullName), or null.</summary>
         public Form IsOpened(string fullName)
         {
-            foreach (Form child in MdiChildren)
-            {
-                System.Reflection.PropertyInfo fileName = child.GetType().GetProperty("FileName");
-                if (fileName != null && fileName.GetValue(child, null) as string == fullName)
-                    return child;
-            }
-            return null;
+            return MdiChildren.OfType<FrameWorkEditor>().FirstOrDefault(editor => editor.FileName == fullName);
         }
 
         /// <summary>The view control of this name, or null.</summary>
