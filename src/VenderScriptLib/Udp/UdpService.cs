@@ -133,8 +133,8 @@ namespace VenderScriptLib.Udp
                 if (!IsUdpcRecvStart)
                 {
                     thrRecv = new Thread(new ParameterizedThreadStart(ReceiveMessage));
-                    thrRecv.Start();
                     IsUdpcRecvStart = true;
+                    thrRecv.Start();
                     Console.WriteLine("UDP Receive Start");
                 }
             }
