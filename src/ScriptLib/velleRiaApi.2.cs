@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using SmartFrameWork.Helper;
 
 namespace ScriptLib
 {
@@ -84,7 +84,7 @@ namespace ScriptLib
         public void velleria_Relay(int channel, bool OnOff)
         {
             byte[] cmd = new byte[] { 0xFE, 0x05, 0x00, (byte)(channel - 1), OnOff ? (byte)0xFF : (byte)0x00, 0x00 };
-            Send(AddCrc(cmd));
+            Send(ModbusCrc.GetCrcAndMergerArray(cmd));
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace ScriptLib
         public string velleRia_GetInplaceSignal()
         {
             string buf = "";
-            Send(AddCrc(new byte[] { 0xFE, 0x02, 0x00, 0x00, 0x00, 0x08 }));
+            Send(ModbusCrc.GetCrcAndMergerArray(new byte[] { 0xFE, 0x02, 0x00, 0x00, 0x00, 0x08 }));
             lock (listReceiveBytes)
             {
                 returnBytes = listReceiveBytes.ToArray();
@@ -112,27 +112,6 @@ namespace ScriptLib
                 }
             }
             return buf;
-        }
-
-        /// <summary>
-        /// Appends the Modbus CRC-16 (polynomial 0xA001, start 0xFFFF), low byte first.
-        /// </summary>
-        private static byte[] AddCrc(byte[] data)
-        {
-            ushort crc = 0xFFFF;
-            for (int i = 0; i < data.Length; i++)
-            {
-                crc ^= data[i];
-                for (int bit = 0; bit < 8; bit++)
-                {
-                    crc = (crc & 1) != 0 ? (ushort)((crc >> 1) ^ 0xA001) : (ushort)(crc >> 1);
-                }
-            }
-            byte[] frame = new byte[data.Length + 2];
-            Array.Copy(data, frame, data.Length);
-            frame[data.Length] = (byte)(crc & 0xFF);
-            frame[data.Length + 1] = (byte)(crc >> 8);
-            return frame;
         }
     }
 }
