@@ -28,18 +28,14 @@ namespace SmartFrameWork
     [AttributeUsage(AttributeTargets.All)]
     public class TextAttribute : Attribute
     {
-        public TextAttribute(string text) { Text = text; }
-
-        public string Text { get; }
+        public TextAttribute(string text) { }
     }
 
     /// <summary>Category of a property in the IDE's property grid.</summary>
     [AttributeUsage(AttributeTargets.All)]
     public class GroupAttribute : Attribute
     {
-        public GroupAttribute(string group) { Group = group; }
-
-        public string Group { get; }
+        public GroupAttribute(string group) { }
     }
 }
 
@@ -81,7 +77,6 @@ namespace CommonFunc
 namespace SmartLibrary.Misc { internal static class NamespacePlaceholder { } }
 namespace SmartCore.ScriptRunner { internal static class NamespacePlaceholder { } }
 namespace SmartCore.Foundation { internal static class NamespacePlaceholder { } }
-namespace SmartCore.MathLib { internal static class NamespacePlaceholder { } }
 namespace SmartCore.Auto { internal static class NamespacePlaceholder { } }
 namespace SmartFrameWork.Device { internal static class NamespacePlaceholder { } }
 namespace SmartFrameWork.SmartActions { internal static class NamespacePlaceholder { } }

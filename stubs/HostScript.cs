@@ -67,5 +67,4 @@ namespace SmartFrameWork
     }
 }
 
-namespace DevExpress.XtraEditors { internal static class ImportedNamespacePlaceholder { } }
 namespace DevExpress.Data.Utils.ServiceModel.Serialization { internal static class ImportedNamespacePlaceholder { } }

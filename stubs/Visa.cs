@@ -95,15 +95,15 @@ namespace NationalInstruments.Visa
                 if (asrl.Success)
                 {
                     string port = asrl.Groups[1].Value;
-                    return new SerialSession(resourceName, Regex.IsMatch(port, "^[0-9]+$") ? "COM" + port : port);
+                    return new SerialSession(Regex.IsMatch(port, "^[0-9]+$") ? "COM" + port : port);
                 }
                 if (socket.Success)
                 {
-                    return new TcpipSession(resourceName, socket.Groups[1].Value, int.Parse(socket.Groups[2].Value));
+                    return new TcpipSession(socket.Groups[1].Value, int.Parse(socket.Groups[2].Value));
                 }
                 if (instr.Success)
                 {
-                    return new TcpipSession(resourceName, instr.Groups[1].Value, 5025);
+                    return new TcpipSession(instr.Groups[1].Value, 5025);
                 }
             }
             catch (Exception ex) when (!(ex is VisaException))
@@ -121,14 +121,11 @@ namespace NationalInstruments.Visa
     /// <summary>A session to a message-based instrument: raw bytes and text lines ending in '\n'.</summary>
     public abstract class MessageBasedSession : IDisposable
     {
-        protected MessageBasedSession(string resourceName)
+        protected MessageBasedSession()
         {
-            ResourceName = resourceName;
             RawIO = new MessageBasedRawIO(this);
             FormattedIO = new MessageBasedFormattedIO(this);
         }
-
-        public string ResourceName { get; }
 
         public int TimeoutMilliseconds { get; set; } = 2000;
 
@@ -187,11 +184,6 @@ namespace NationalInstruments.Visa
             }
             return data.ToArray();
         }
-
-        public string ReadString()
-        {
-            return Encoding.ASCII.GetString(Read());
-        }
     }
 
     public class MessageBasedFormattedIO
@@ -224,7 +216,7 @@ namespace NationalInstruments.Visa
     {
         private readonly SerialPort port;
 
-        internal SerialSession(string resourceName, string portName) : base(resourceName)
+        internal SerialSession(string portName)
         {
             port = new SerialPort(portName, 9600, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One);
             port.Open();
@@ -272,7 +264,7 @@ namespace NationalInstruments.Visa
     {
         private readonly TcpClient client;
 
-        internal TcpipSession(string resourceName, string host, int port) : base(resourceName)
+        internal TcpipSession(string host, int port)
         {
             client = new TcpClient();
             client.Connect(host, port);
