@@ -15,14 +15,10 @@ namespace VenderScriptLib.Tests.ScriptLib
             Assert.True(plc.PLC_DisConnect());
             Assert.Null(plc.PLC_Read(5, 2, 2));
             Assert.False(plc.PLC_Write(5, 2, 2, 1));
-        }
 
-        [Fact]
-        public void ConnectRefusesAMalformedAddress()
-        {
-            var plc = new PLC_Api();
-            Assert.False(plc.PLC_Connect("not-an-address"));
-            Assert.True(plc.PLC_DisConnect());
+            var refused = new PLC_Api();
+            Assert.False(refused.PLC_Connect("not-an-address"));
+            Assert.True(refused.PLC_DisConnect());   // never connected
         }
     }
 }

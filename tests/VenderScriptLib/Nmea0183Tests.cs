@@ -29,7 +29,15 @@ namespace VenderScriptLib.Tests.VenderScriptLib
                 {
                     receiver.Start();
                     pty.Write(string.Concat(sentences));
-                    Thread.Sleep(600);
+                    // The receiver prints a pass's sentences once it has parsed them all.
+                    for (int i = 0; i < 100; i++)
+                    {
+                        lock (Console.Out)
+                        {
+                            if (output.ToString().Contains("Sentence " + sentences.Length + ":")) break;
+                        }
+                        Thread.Sleep(100);
+                    }
                     receiver.Stop();
                 }
                 finally
