@@ -4,8 +4,9 @@ using SmartFrameWork.Helper;
 namespace ScriptLib
 {
     /// <summary>
-    /// The board answers at address 0xFE in Modbus RTU frames: relays are coils 1..8 (red, yellow,
-    /// green, beep, left cylinder, right cylinder, then free relays), in-place signals are inputs 1..8.
+    /// Replies start with 0xFE (Receive trims to it); no protocol is named, so Modbus RTU at address
+    /// 0xFE is chosen: relays are coils 1..8 (red, yellow, green, beep, left cylinder, right
+    /// cylinder, then free relays), in-place signals are inputs 1..8.
     /// </summary>
     public partial class velleRiaApi
     {

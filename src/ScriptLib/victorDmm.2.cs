@@ -14,7 +14,7 @@ namespace ScriptLib
             return port != null && port.IsOpen;
         }
         /// <summary>
-        /// Puts the meter back on its first function and range: DC voltage, 0x30.
+        /// No reset command is named: this selects DC voltage at range 0x30, the default range of INS.
         /// </summary>
         public bool victorDmm_Reset()
         {

@@ -253,8 +253,9 @@ namespace ScriptLib
 		/// <returns></returns>
 		public object zqRelay_Read(int Addr = 1)
 		{
-			// 'R' (0x52) reads the eight channel states that 'W' (0x57) writes; the reply carries
-			// them at bytes 4..11. Returns false when no full reply arrived.
+			// No read command is named: 'R' (0x52) is chosen beside 'W' (0x57), which writes the
+			// eight channel states; the reply carries them at bytes 4..11. Returns false when no
+			// full reply arrived.
 			byte[] cmd = new byte[10] { (byte)Addr, 0x52, 0, 0, 0, 0, 0, 0, 0, 0 };
 			Send(cmd, true);
 			bool b = listReceiveBytes.Count >= 12;
