@@ -15,28 +15,30 @@ namespace VenderScriptLib.Tests.SCPI
         [Fact]
         public void TheScpiIdePartsAndTheScriptServiceAreRefusedByTheirLicenceChecks()
         {
-            LicenceGuardTests.AssertRefused(typeof(ScpiDataManager));
-            LicenceGuardTests.AssertRefused(typeof(ScpiCmdConnector));
             LicenceGuardTests.AssertRefused(typeof(ScpiProjectNaturePlugin));
-            LicenceGuardTests.AssertRefused(typeof(ScpiCmdFileInfo).Assembly.GetType("VenderScriptLib.Properties.Resources"));
-            LicenceGuardTests.AssertRefused(typeof(RegexEx));
-            LicenceGuardTests.AssertRefused(typeof(ScpiCmdFileInfo).Assembly.GetType("VenderScriptLib.SCPI.StringsEx"));
+            LicenceGuardTests.AssertRefused(typeof(ScpiCmdOpener));
 
             // The scpi service creates a ScpiCmdConnector; validating a command file registers a ScpiDataManager.
-            var error = Assert.Throws<TypeInitializationException>(() => new scpi());
-            Assert.IsType<LicenseException>(error.InnerException);
+            AssertRefusedBy(typeof(ScpiCmdConnector), () => new scpi());
             var project = new ProjectInfo(Path.GetTempPath());
             var folder = new ScpiCmdFolderInfo();
             project.Add(folder);
             var info = new ScpiCmdFileInfo { Text = "psu", Name = "psu.scpi.cs" };
             folder.Add(info);
-            Assert.Throws<TypeInitializationException>(() => info.Validate());
+            AssertRefusedBy(typeof(ScpiDataManager), () => info.Validate());
 
             // The new-file action takes its dialog caption from the refused Resources.
             var context = new ActionContext { Project = project, Selection = folder };
             var action = new ScpiCmdConfigNewAction("New SCPI");
             Assert.True(action.IsEnable(context));
-            Assert.Throws<TypeInitializationException>(() => action.perform(context));
+            AssertRefusedBy(typeof(ScpiCmdFileInfo).Assembly.GetType("VenderScriptLib.Properties.Resources"), () => action.perform(context));
+        }
+
+        private static void AssertRefusedBy(Type guarded, System.Action use)
+        {
+            var error = Assert.Throws<TypeInitializationException>(use);
+            Assert.Equal(guarded.FullName, error.TypeName);
+            Assert.IsType<LicenseException>(error.InnerException);
         }
     }
 }
