@@ -20,13 +20,11 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.Utils.Svg
 {
-    /// <summary>A vector image: the SVG document's bytes, as a resx carries them; its art is not drawn here.</summary>
+    /// <summary>A vector image, made from the SVG bytes a resx carries; its art is neither kept nor drawn here.</summary>
     [TypeConverter(typeof(SvgImageConverter))]
     public class SvgImage
     {
-        public SvgImage(byte[] data) { Data = data; }
-
-        public byte[] Data { get; }
+        public SvgImage(byte[] data) { }
     }
 
     public class SvgImageConverter : TypeConverter
@@ -69,9 +67,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButton
     {
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
-
-        public ButtonPredefines Kind { get; }
+        public EditorButton(ButtonPredefines kind) { }
     }
 }
 
@@ -112,16 +108,12 @@ namespace DevExpress.XtraBars
 
     public class BarShortcut
     {
-        public BarShortcut(Keys key) { Key = key; }
-
-        public Keys Key { get; }
+        public BarShortcut(Keys key) { }
     }
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item) { Item = item; }
-
-        public BarItem Item { get; }
+        public ItemClickEventArgs(BarItem item) { }
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
