@@ -456,6 +456,3 @@ namespace AppDataRecorder.Recorder
         }
     }
 }
-
-// Namespace the plug-in's SCPI files import without using a member of it.
-namespace DevExpress.XtraEditors { internal static class HostIdeNamespacePlaceholder { } }
