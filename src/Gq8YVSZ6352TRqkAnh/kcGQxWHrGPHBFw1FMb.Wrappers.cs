@@ -11,84 +11,73 @@ namespace Gq8YVSZ6352TRqkAnh
 {
 	internal sealed partial class kcGQxWHrGPHBFw1FMb
 	{
-		// One-line wrappers the files call under obfuscated names. Each body is that of its
-		// readable twin in kcGQxWHrGPHBFw1FMb.5.cs / .6.cs where one exists (named in the comment).
+		// One-line wrappers the files call under obfuscated names. Each calls its readable twin
+		// in kcGQxWHrGPHBFw1FMb.5.cs / .6.cs where one exists.
 
-		// ConcatTwo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object k2mkg8pjMrdIOB3bKg7(object a, object b)
 		{
-			return string.Concat((string)a, (string)b);
+			return ConcatTwo(a, b);
 		}
 
-		// ConcatTwo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object AgWwMBlx9VPZEnVbHTY(object a, object b)
 		{
-			return string.Concat((string)a, (string)b);
+			return ConcatTwo(a, b);
 		}
 
-		// ConcatThree
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object hNQJSotaWARE1X5TFaL(object a, object b, object c)
 		{
-			return string.Concat((string)a, (string)b, (string)c);
+			return ConcatThree(a, b, c);
 		}
 
-		// ConcatThree
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object h3WqbJlM5MCWD1DbGPo(object a, object b, object c)
 		{
-			return string.Concat((string)a, (string)b, (string)c);
+			return ConcatThree(a, b, c);
 		}
 
-		// GetStringLength
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static int cdh62jpoxqQqtIEcfXc(object a)
 		{
-			return ((string)a).Length;
+			return GetStringLength(a);
 		}
 
-		// GetStringLength
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static int n3DfHXlr2HhnpMdZutr(object a)
 		{
-			return ((string)a).Length;
+			return GetStringLength(a);
 		}
 
-		// AlwaysTrue
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool SeiE9npxKhONLf0uhMV()
 		{
-			return true;
+			return AlwaysTrue();
 		}
 
-		// AlwaysFalse
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool LJRUMSpEMyp5iWsGZPQ()
 		{
-			return false;
+			return AlwaysFalse();
 		}
 
-		// SetRsaUseMachineKeyStore
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void JjjfU1t7WMw9Xb5ITRp(bool a)
 		{
-			RSACryptoServiceProvider.UseMachineKeyStore = a;
+			SetRsaUseMachineKeyStore(a);
 		}
 
-		// GetUnicodeEncoding
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object dId7ospMpuecvDjNeu0()
 		{
-			return System.Text.Encoding.Unicode;
+			return GetUnicodeEncoding();
 		}
 
-		// EncodingGetBytes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object z1in0xpHsFD462iMiwy(object a, object b)
 		{
-			return ((System.Text.Encoding)a).GetBytes((string)b);
+			return EncodingGetBytes(a, b);
 		}
 
 		// ComputeHash(CreateSha256(), a): a 32-byte digest.
@@ -98,207 +87,178 @@ namespace Gq8YVSZ6352TRqkAnh
 			return ComputeHash(CreateSha256(), a);
 		}
 
-		// GetManagementInstances
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object kxYNeSpeJU9qwoCGgCB(object a)
 		{
-			return ((System.Management.ManagementClass)a).GetInstances();
+			return GetManagementInstances(a);
 		}
 
-		// GetManagementEnumerator
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object nlUWMbpCWRl5qGkJ7Cd(object a)
 		{
-			return ((System.Management.ManagementObjectCollection)a).GetEnumerator();
+			return GetManagementEnumerator(a);
 		}
 
-		// ManagementMoveNext
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool IvG1AZpbQQRCAiiqtxS(object a)
 		{
-			return ((System.Management.ManagementObjectCollection.ManagementObjectEnumerator)a).MoveNext();
+			return ManagementMoveNext(a);
 		}
 
-		// GetManagementCurrent
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object ooR1YspSiwrHv9cblHV(object a)
 		{
-			return ((System.Management.ManagementObjectCollection.ManagementObjectEnumerator)a).Current;
+			return GetManagementCurrent(a);
 		}
 
-		// GetManagementProperties
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object P6a1XlpBxalEZ5UxXyf(object a)
 		{
-			return ((System.Management.ManagementBaseObject)a).Properties;
+			return GetManagementProperties(a);
 		}
 
-		// GetPropertyData
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object Olj3xLpkxTRsNVpBAxm(object a, object b)
 		{
-			return ((System.Management.PropertyDataCollection)a)[(string)b];
+			return GetPropertyData(a, b);
 		}
 
-		// GetPropertyValue
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object FkPgLxpVrIrrskcpfFI(object a)
 		{
-			return ((System.Management.PropertyData)a).Value;
+			return GetPropertyValue(a);
 		}
 
-		// GetManagementItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object RXj611tEbkO7QeyuwCN(object a, object b)
 		{
-			return ((System.Management.ManagementBaseObject)a)[(string)b];
+			return GetManagementItem(a, b);
 		}
 
-		// DisposeObject
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void JNa71OpuZsaTkckQyG0(object a)
 		{
-			((IDisposable)a).Dispose();
+			DisposeObject(a);
 		}
 
-		// StringEquals
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool AiSiGetwZkZFeVFM2HY(object a, object b)
 		{
-			return (string)a == (string)b;
+			return StringEquals(a, b);
 		}
 
-		// StringNotEquals
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool THD6uttoxS7mdhPIERK(object a, object b)
 		{
-			return (string)a != (string)b;
+			return StringNotEquals(a, b);
 		}
 
-		// StringIndexOf
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static int Fnu3pZtD4TPnEpKT3Bw(object a, object b)
 		{
-			return ((string)a).IndexOf((string)b);
+			return StringIndexOf(a, b);
 		}
 
-		// StringTrim
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object JrsUpJtjRoB5nqc4UKH(object a)
 		{
-			return ((string)a).Trim();
+			return StringTrim(a);
 		}
 
-		// StringReplace
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object taxealttL5bvTW7bHP0(object a, object b, object c)
 		{
-			return ((string)a).Replace((string)b, (string)c);
+			return StringReplace(a, b, c);
 		}
 
-		// StringReplace
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object Jah3BjlnShavwcehyqm(object a, object b, object c)
 		{
-			return ((string)a).Replace((string)b, (string)c);
+			return StringReplace(a, b, c);
 		}
 
-		// IntToChar
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static char Fjr4UXtnXsLds4KCAiu(int a)
 		{
-			return Convert.ToChar(a);
+			return IntToChar(a);
 		}
 
-		// GetCharAt
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static char MZt5cSpla5ShryYETZ7(object a, int b)
 		{
-			return ((string)a)[b];
+			return GetCharAt(a, b);
 		}
 
-		// tNHDZYMWmtbLrMrOC8.Substring
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object n3xdvwtToac2g98iLAv(object a, int b, int c)
 		{
-			return ((string)a).Substring(b, c);
+			return tNHDZYMWmtbLrMrOC8.Substring(a, b, c);
 		}
 
-		// tNHDZYMWmtbLrMrOC8.ToByte
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static byte GPxH3mtKZMywI45LATd(object a)
 		{
-			return Convert.ToByte((string)a);
+			return tNHDZYMWmtbLrMrOC8.ToByte(a);
 		}
 
-		// WriteStream
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void Hkv5UWptrsex8iGmVmF(object a, object b, int c, int d)
 		{
-			((Stream)a).Write((byte[])b, c, d);
+			WriteStream(a, b, c, d);
 		}
 
-		// WriteStream
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void a9BY0ilPGCbapDwGNug(object a, object b, int c, int d)
 		{
-			((Stream)a).Write((byte[])b, c, d);
+			WriteStream(a, b, c, d);
 		}
 
-		// CloseStream
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void PMdCkQlJw0xbQgbLi0b(object a)
 		{
-			((Stream)a).Close();
+			CloseStream(a);
 		}
 
-		// GetDirectoryName
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object q28Q8jlXMPrrwOBlUVF(object a)
 		{
-			return Path.GetDirectoryName((string)a);
+			return GetDirectoryName(a);
 		}
 
-		// InvokeEntrySet
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void KuUK6Fl4HXM4Z6TF0q1(object a, object b, object c, object d)
 		{
-			((kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B)a).seFWD8eLjJ((string)b, (string)c, (string)d);
+			InvokeEntrySet(a, b, c, d);
 		}
 
-		// InvokeNestedFactory
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object EmZHV1pdVHrMWnWgie9(object a)
 		{
-			return ((kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf)a).ovJ93h1KIQ();
+			return InvokeNestedFactory(a);
 		}
 
-		// InvokeNestedFactory
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object UKgeMsltqgqfkMYhgd0(object a)
 		{
-			return ((kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf)a).ovJ93h1KIQ();
+			return InvokeNestedFactory(a);
 		}
 
-		// InvokeAddEntry
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void RmQDfBpynqSW7tFI0YF(object a, object b)
 		{
-			((kcGQxWHrGPHBFw1FMb.XfGQmWEVrYMbFUWlId)a).xO9WhaMqMn((kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B)b);
+			InvokeAddEntry(a, b);
 		}
 
-		// InvokeAddEntry
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void RUNvpWlLUZboRl4fWKL(object a, object b)
 		{
-			((kcGQxWHrGPHBFw1FMb.XfGQmWEVrYMbFUWlId)a).xO9WhaMqMn((kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B)b);
+			InvokeAddEntry(a, b);
 		}
 
-		// InvokeWriteTo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void NmZRvWlfiLMWwBLcYuH(object a, object b)
 		{
-			((kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf)a).BTslVFH5o9((TextWriter)b);
+			InvokeWriteTo(a, b);
 		}
 
 		// The section of the given name in a document's sections (XspeVNXGEc casts the result).
@@ -373,11 +333,10 @@ namespace Gq8YVSZ6352TRqkAnh
 			return ((string)a).TrimStart((char[])b);
 		}
 
-		// The transform f7yeQi96il applies to one path field: StringTrim.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object k0VH7JlBGBH3bGr0mDE(object a)
 		{
-			return ((string)a).Trim();
+			return StringTrim(a);
 		}
 
 		// Values written with bool.ToString() are read back.

@@ -28,17 +28,17 @@ namespace VenderScriptLib
 
         private static Encoding dId7ospMpuecvDjNeu0()
         {
-            return Encoding.Unicode;
+            return (Encoding)Gq8YVSZ6352TRqkAnh.kcGQxWHrGPHBFw1FMb.GetUnicodeEncoding();
         }
 
         private static object g3bImwp1vAFAwnovlMo(object path)
         {
-            return Path.GetDirectoryName((string)path);
+            return Gq8YVSZ6352TRqkAnh.kcGQxWHrGPHBFw1FMb.GetDirectoryName(path);
         }
 
         private static void an429Zpf70rnKy3flk3(object path)
         {
-            Directory.CreateDirectory((string)path);
+            Gq8YVSZ6352TRqkAnh.kcGQxWHrGPHBFw1FMb.CreateDirectory(path);
         }
     }
 }
