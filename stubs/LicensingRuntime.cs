@@ -19,9 +19,6 @@ namespace SmartFrameWork
 // Namespaces the licensing files import without using a member of them.
 namespace RVa1obpb3tXmLBSjPiE.zdrCCppbiyjsBTWHndF { internal static class LicensingNamespacePlaceholder { } }
 namespace DevExpress.Data.Helpers { internal static class LicensingNamespacePlaceholder { } }
-namespace DevExpress.Utils { internal static class LicensingNamespacePlaceholder { } }
-namespace DevExpress.XtraEditors { internal static class LicensingNamespacePlaceholder { } }
-namespace Snowball { internal static class LicensingNamespacePlaceholder { } }
 namespace Snowball.errInfor { internal static class LicensingNamespacePlaceholder { } }
 namespace SmartFrameWork.Slogging { internal static class LicensingNamespacePlaceholder { } }
 namespace SmartFrameWork.Echoer { internal static class LicensingNamespacePlaceholder { } }

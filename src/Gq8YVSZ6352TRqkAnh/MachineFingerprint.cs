@@ -152,11 +152,11 @@ namespace Gq8YVSZ6352TRqkAnh
                             {
                                 text = "";
                             }
-                            // The second property is upper-cased through StringToUpper
+                            // The second property is lower-cased through xT8m4Ht4qC8FIx0WReT
                             // before the substring test, so that match does not depend on case.
                             if (Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760)) != null
                                 && FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760))) != null
-                                && Fnu3pZtD4TPnEpKT3Bw(StringToUpper(FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760))).ToString()), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12782)) >= 0)
+                                && Fnu3pZtD4TPnEpKT3Bw(xT8m4Ht4qC8FIx0WReT(FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760))).ToString()), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12782)) >= 0)
                             {
                                 text = "";
                             }

@@ -220,7 +220,7 @@ namespace Gq8YVSZ6352TRqkAnh
                     XMu5oNH9mv = true;
                 }
                 // This must run after XMu5oNH9mv is read. When that switch is set, the stored
-                // property is ignored and the value comes from a fresh tZkZ14hevQva9L4ovM instead.
+                // property is ignored and the value comes from a fresh KeyStore instead.
                 if (XMu5oNH9mv)
                 {
                     sxL5A6rUVm = new KeyStore().GetKey();

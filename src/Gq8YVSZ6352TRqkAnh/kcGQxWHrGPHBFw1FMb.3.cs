@@ -97,7 +97,7 @@ namespace Gq8YVSZ6352TRqkAnh
                     // The raw address passes through an extra transformation before the separator
                     // removal, so its result can differ from GetAdapterAddress for the same
                     // adapter.
-                    address = (string) StringToUpper(RXj611tEbkO7QeyuwCN(current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13238)).ToString());
+                    address = (string) xT8m4Ht4qC8FIx0WReT(RXj611tEbkO7QeyuwCN(current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13238)).ToString());
                     address = (string) taxealttL5bvTW7bHP0(address, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(9652), "");
                   }
                 }

@@ -177,6 +177,13 @@ namespace Gq8YVSZ6352TRqkAnh
 			return StringReplace(a, b, c);
 		}
 
+		// Lower-cases (MachineFingerprint.cs: "lower-cased through xT8m4Ht4qC8FIx0WReT").
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object xT8m4Ht4qC8FIx0WReT(object a)
+		{
+			return ((string)a).ToLower();
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static char Fjr4UXtnXsLds4KCAiu(int a)
 		{
