@@ -457,54 +457,54 @@ namespace Gq8YVSZ6352TRqkAnh
 			((KeyStore)a).LoadFromString((string)b);
 		}
 
-		// Fingerprint parts: the bodies of GetRuntimeValue2..12, by the order in which
-		// kcGQxWHrGPHBFw1FMb.5.cs lists the readable wrappers.
+		// Fingerprint parts: GetRuntimeValue2..12 without 5, 6 and 9, in the order
+		// kcGQxWHrGPHBFw1FMb.5.cs lists them.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object ruNu5wtZNoAB3DHBGdw()
 		{
-			return kcGQxWHrGPHBFw1FMb.rHIJnbGY7r();
+			return GetRuntimeValue2();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object z32ym2tAbuxulv821Ha()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetPrimaryDeviceId();
+			return GetRuntimeValue3();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object J0BTSCt2qW5hNBgKbm5()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetSecondaryDeviceId();
+			return GetRuntimeValue4();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object aTdJmltq6ThBOs6WVNp()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetAdapterAddress();
+			return GetRuntimeValue7();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object uxqt8mtRBCsD3WMDF5w()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetMachineAddress();
+			return GetRuntimeValue8();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object UvHeCvtN0gRNiMmYkJC()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetFullId();
+			return GetRuntimeValue10();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object lLNdHHtWFtMfqPSP68C()
 		{
-			return kcGQxWHrGPHBFw1FMb.mGnJim0jj0();
+			return GetRuntimeValue11();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object iXBLvqt5QZfhC3xwPPV()
 		{
-			return kcGQxWHrGPHBFw1FMb.y6CJT6oMhU();
+			return GetRuntimeValue12();
 		}
 
 		// Runtime-init and base-constructor calls of the obfuscator: nothing to do here.
