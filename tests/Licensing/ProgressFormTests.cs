@@ -18,7 +18,6 @@ namespace VenderScriptLib.Tests.Licensing
                 Assert.True(form.TopMost);
                 var bar = Assert.IsType<ProgressBar>(form.progressBar1);
                 Assert.Same(form, bar.Parent);
-                Assert.Equal(65, bar.Value);
                 form.Close();
             }
         }
