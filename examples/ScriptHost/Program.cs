@@ -90,7 +90,8 @@ namespace ScriptHost
             ScriptContext.Window = window;
             try
             {
-                var natures = new List<ProjectNaturePlugin> { new ScpiProjectNaturePlugin() };
+                // The IDE registers the plug-in's project nature before it opens the plug-in's files.
+                new ScpiProjectNaturePlugin();
                 var folder = new ScpiCmdFolderInfo();
                 project.Add(folder);
                 var file = new ScpiCmdFileInfo { Name = Path.GetFileName(fullName), Text = Path.GetFileNameWithoutExtension(fullName) };

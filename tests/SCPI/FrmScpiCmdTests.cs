@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using SmartFrameWork;
 using SmartFrameWork.Utils;
 using VenderScriptLib.SCPI;
+using VenderScriptLib.Tests.Support;
 using Xunit;
 using Application = System.Windows.Forms.Application;
 

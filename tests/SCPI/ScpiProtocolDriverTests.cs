@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Sockets;
 using VenderScriptLib.SCPI;
+using VenderScriptLib.Tests.Support;
 using Xunit;
 
 namespace VenderScriptLib.Tests.SCPI

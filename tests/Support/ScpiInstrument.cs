@@ -5,7 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 
-namespace VenderScriptLib.Tests.SCPI
+namespace VenderScriptLib.Tests.Support
 {
     /// <summary>
     /// An instrument on 127.0.0.1 (port 0): takes one client, records each command line and sends
