@@ -1,5 +1,3 @@
-using System;
-using System.ComponentModel;
 using System.IO;
 using ScriptLib;
 using SmartCore;
@@ -19,26 +17,19 @@ namespace VenderScriptLib.Tests.SCPI
             LicenceGuardTests.AssertRefused(typeof(ScpiCmdOpener));
 
             // The scpi service creates a ScpiCmdConnector; validating a command file registers a ScpiDataManager.
-            AssertRefusedBy(typeof(ScpiCmdConnector), () => new scpi());
+            LicenceGuardTests.AssertRefusedBy(typeof(ScpiCmdConnector), () => new scpi());
             var project = new ProjectInfo(Path.GetTempPath());
             var folder = new ScpiCmdFolderInfo();
             project.Add(folder);
             var info = new ScpiCmdFileInfo { Text = "psu", Name = "psu.scpi.cs" };
             folder.Add(info);
-            AssertRefusedBy(typeof(ScpiDataManager), () => info.Validate());
+            LicenceGuardTests.AssertRefusedBy(typeof(ScpiDataManager), () => info.Validate());
 
             // The new-file action takes its dialog caption from the refused Resources.
             var context = new ActionContext { Project = project, Selection = folder };
             var action = new ScpiCmdConfigNewAction("New SCPI");
             Assert.True(action.IsEnable(context));
-            AssertRefusedBy(typeof(ScpiCmdFileInfo).Assembly.GetType("VenderScriptLib.Properties.Resources"), () => action.perform(context));
-        }
-
-        private static void AssertRefusedBy(Type guarded, System.Action use)
-        {
-            var error = Assert.Throws<TypeInitializationException>(use);
-            Assert.Equal(guarded.FullName, error.TypeName);
-            Assert.IsType<LicenseException>(error.InnerException);
+            LicenceGuardTests.AssertRefusedBy(typeof(ScpiCmdFileInfo).Assembly.GetType("VenderScriptLib.Properties.Resources"), () => action.perform(context));
         }
     }
 }

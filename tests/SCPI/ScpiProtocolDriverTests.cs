@@ -1,5 +1,3 @@
-using System.Net;
-using System.Net.Sockets;
 using VenderScriptLib.SCPI;
 using VenderScriptLib.Tests.Support;
 using Xunit;
@@ -29,11 +27,7 @@ namespace VenderScriptLib.Tests.SCPI
         [Fact]
         public void ConnectToAClosedPortFails()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int closedPort = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var driver = new ScpiProtocolDriver(new TCPTransportLayer("127.0.0.1", closedPort));
+            var driver = new ScpiProtocolDriver(new TCPTransportLayer("127.0.0.1", ScpiInstrument.ClosedPort()));
             Assert.False(driver.Connect());
             Assert.Equal("", driver.Read("MEAS:VOLT?", ""));
         }

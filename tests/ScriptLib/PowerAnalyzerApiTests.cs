@@ -1,5 +1,3 @@
-using System.Net;
-using System.Net.Sockets;
 using ScriptLib;
 using VenderScriptLib.Tests.Support;
 using Xunit;
@@ -27,12 +25,7 @@ namespace VenderScriptLib.Tests.ScriptLib
         {
             var api = new PowerAnalyzerApi();
             Assert.False(api.PaInit("127.0.0.1", "port"));
-
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int closedPort = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            Assert.False(api.PaInit("127.0.0.1", closedPort));
+            Assert.False(api.PaInit("127.0.0.1", ScpiInstrument.ClosedPort()));
         }
     }
 }

@@ -40,6 +40,16 @@ namespace VenderScriptLib.Tests.Support
 
         public int Port { get; }
 
+        /// <summary>A loopback port that nothing listens on.</summary>
+        public static int ClosedPort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
         /// <summary>The command lines, once the client has closed the connection.</summary>
         public string[] ReceivedUntilClosed()
         {

@@ -10,7 +10,14 @@ namespace VenderScriptLib.Tests.VenderScriptLib
     {
         internal static void AssertRefused(Type guarded)
         {
-            var error = Assert.Throws<TypeInitializationException>(() => RuntimeHelpers.RunClassConstructor(guarded.TypeHandle));
+            AssertRefusedBy(guarded, () => RuntimeHelpers.RunClassConstructor(guarded.TypeHandle));
+        }
+
+        /// <summary>The use fails because the guarded type's licence check refuses.</summary>
+        internal static void AssertRefusedBy(Type guarded, System.Action use)
+        {
+            var error = Assert.Throws<TypeInitializationException>(use);
+            Assert.Equal(guarded.FullName, error.TypeName);
             Assert.IsType<LicenseException>(error.InnerException);
         }
 
