@@ -222,15 +222,15 @@ namespace NationalInstruments.Visa
             port.Open();
         }
 
-        public int BaudRate { get => port.BaudRate; set => port.BaudRate = value; }
+        // The plug-in only sets the line settings, so they are write-only here.
+        public int BaudRate { set => port.BaudRate = value; }
 
-        public short DataBits { get => (short)port.DataBits; set => port.DataBits = value; }
+        public short DataBits { set => port.DataBits = value; }
 
-        public SerialParity Parity { get => (SerialParity)port.Parity; set => port.Parity = (System.IO.Ports.Parity)value; }
+        public SerialParity Parity { set => port.Parity = (System.IO.Ports.Parity)value; }
 
         public SerialStopBitsMode StopBits
         {
-            get => port.StopBits == System.IO.Ports.StopBits.Two ? SerialStopBitsMode.Two : port.StopBits == System.IO.Ports.StopBits.OnePointFive ? SerialStopBitsMode.OneAndOneHalf : SerialStopBitsMode.One;
             set => port.StopBits = value == SerialStopBitsMode.Two ? System.IO.Ports.StopBits.Two : value == SerialStopBitsMode.OneAndOneHalf ? System.IO.Ports.StopBits.OnePointFive : System.IO.Ports.StopBits.One;
         }
 
