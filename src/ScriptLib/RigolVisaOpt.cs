@@ -47,8 +47,7 @@ namespace ScriptLib
                 portOperatorBase = new VenderScriptLib.SCPI.LANPortOperator(m_strResourceName);
                 portOperatorBase.Open();
                 Console.WriteLine("连接成功！" + m_strResourceName, "");
-                // *CLS gives no reply, so an empty read here is reported as failure.
-                portOperatorBase.WriteLine("*CLS");
+                portOperatorBase.WriteLine("*IDN?");
                 resourceName = (string)portOperatorBase.ReadLine();
                 Console.WriteLine(resourceName, "");
                 // The port stays open and the name stays set even when false is returned.
@@ -74,7 +73,7 @@ namespace ScriptLib
         /// <param name="low">方波低压,诊断针电压为-0.2V</param>
         public void SQUareSet(double freq, double Duty, double high, double low)
         {
-			// Zero would make 1 / freq infinite; only a message is printed and nothing is sent.
+			// A zero frequency is refused; only a message is printed and nothing is sent.
 			if (freq == 0)
             {
                 Console.WriteLine("方波频率不能为0！", "");
@@ -82,8 +81,7 @@ namespace ScriptLib
             else
             {
                 portOperatorBase.WriteLine(":SOUR1:FUNCtion SQUare");
-                // Sends the period, not the frequency: 1000 Hz gives 0.001.
-                portOperatorBase.WriteLine("SOUR1:APPL:SQU " + (1 / freq).ToString());
+                portOperatorBase.WriteLine("SOUR1:APPL:SQU " + freq.ToString());
                 // ToString uses the current culture, so a comma decimal separator can appear in
                 // the command.
                 portOperatorBase.WriteLine(":SOUR1:FUNCtion:SQUare:DCYCle " + Duty.ToString());

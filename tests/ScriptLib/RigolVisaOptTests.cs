@@ -19,19 +19,20 @@ namespace VenderScriptLib.Tests.ScriptLib
             var rigol = new RigolVisaOpt();
 
             Assert.False(rigol.Open("192.0.2.1"));   // listed nowhere
-            // The generator gives no reply to *CLS: Open reports false but keeps the port open.
-            Assert.False(rigol.Open(port.ToString()));
+            var opened = System.Threading.Tasks.Task.Run(() => rigol.Open(port.ToString()));
             using (TcpClient generator = listener.AcceptTcpClient())
             using (var reader = new StreamReader(generator.GetStream()))
             using (var writer = new StreamWriter(generator.GetStream()) { AutoFlush = true, NewLine = "\n" })
             {
                 generator.ReceiveTimeout = 5000;
-                Assert.Equal("*CLS", reader.ReadLine());
+                Assert.Equal("*IDN?", reader.ReadLine());
+                writer.WriteLine("RIGOL,DG1022");
+                Assert.True(opened.Result);
 
                 rigol.SQUareSet(0, 0.5, 0.2, -0.2);   // frequency 0: nothing is sent
-                rigol.SQUareSet(1000, 0.5, 0.2, -0.2);
+                rigol.SQUareSet(2000, 0.5, 0.2, -0.2);
                 Assert.Equal(":SOUR1:FUNCtion SQUare", reader.ReadLine());
-                Assert.Equal("SOUR1:APPL:SQU 0.001", reader.ReadLine());
+                Assert.Equal("SOUR1:APPL:SQU 2000", reader.ReadLine());
                 Assert.Equal(":SOUR1:FUNCtion:SQUare:DCYCle 0.5", reader.ReadLine());
                 Assert.Equal(":SOUR1:VOLTage:LEVel:IMMediate:HIGH 0.2", reader.ReadLine());
                 Assert.Equal(":SOUR1:VOLTage:LEVel:IMMediate:LOW -0.2", reader.ReadLine());
