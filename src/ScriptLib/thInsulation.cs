@@ -19,7 +19,7 @@ namespace ScriptLib
 
             Connect(ComName);
 
-            Send("IDENTIFY_COMMAND");
+            Send("*IDN?");
 
             int timeout = 1000; // 연결 시도 타임아웃 (밀리초)
 

@@ -25,7 +25,7 @@ namespace VenderScriptLib.Tests.ScriptLib
                         string line;
                         try { line = pty.Device.ReadLine(); } catch (TimeoutException) { continue; }
                         heard.Add(line);
-                        if (line == "IDENTIFY_COMMAND") pty.Write("TH2683,V1.0\r\n");
+                        if (line == "*IDN?") pty.Write("TH2683,V1.0\r\n");
                         else if (line == "FETC?") pty.Write("1.25E+09,500.0\r\n");
                         else if (line == "FETV?" && volts.Count > 0) pty.Write(volts.Dequeue() + "\r\n");
                     }
@@ -41,7 +41,7 @@ namespace VenderScriptLib.Tests.ScriptLib
                 Assert.True(tester.thInsulation_DisConnect());
                 stop = true;
                 device.Join(5000);
-                Assert.Equal(new[] { "IDENTIFY_COMMAND", "DSPL:OVOL 500.0", "TIME:CHAR 5.0", "TIME:MEAS 3.0", "TIME:WAIT 1.0",
+                Assert.Equal(new[] { "*IDN?", "DSPL:OVOL 500.0", "TIME:CHAR 5.0", "TIME:MEAS 3.0", "TIME:WAIT 1.0",
                     "TIME:DISC 0.0", "*RST", "LIML OFF", "FETC?", "FETV?", "DISC OFF", "FETV?", "FETV?", "FETV?" }, heard);
             }
         }
