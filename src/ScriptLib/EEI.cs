@@ -404,7 +404,7 @@ namespace ScriptLib
 			{
 				udpService.StopReceive();
 			}
-			udpService = null;
+			this.DicUdpService.Remove(remote_ip);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void EeiUdpWrite(string remote_ip, string sendobj)

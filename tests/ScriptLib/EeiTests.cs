@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -178,7 +179,20 @@ namespace VenderScriptLib.Tests.ScriptLib
                 }
                 Assert.Equal("pong", reply);
                 eei.EeiUdpClose("127.0.0.1");
-                Assert.Equal("", eei.EeiUdpReadString("127.0.0.1"));
+                Assert.Throws<KeyNotFoundException>(() => eei.EeiUdpReadString("127.0.0.1"));
+
+                // A closed peer opens again as a new session.
+                Assert.True(eei.EeiUdpOpen("127.0.0.1", peerPort, "127.0.0.1", 0));
+                eei.EeiUdpWrite("127.0.0.1", "ping2");
+                Assert.Equal("ping2", Encoding.ASCII.GetString(peer.Receive(ref from)));
+                peer.Send(Encoding.ASCII.GetBytes("pong2"), 5, from);
+                for (int i = 0; i < 50 && reply != "pong2"; i++)
+                {
+                    Thread.Sleep(100);
+                    reply = eei.EeiUdpReadString("127.0.0.1");
+                }
+                Assert.Equal("pong2", reply);
+                eei.EeiUdpClose("127.0.0.1");
             }
         }
     }
