@@ -28,6 +28,8 @@ namespace VenderScriptLib.Tests.VenderScriptLib
                 try
                 {
                     receiver.Start();
+                    // A 1 Hz receiver leaves the line idle between sentences.
+                    Thread.Sleep(1200);
                     pty.Write(string.Concat(sentences));
                     // The receiver prints a pass's sentences once it has parsed them all.
                     for (int i = 0; i < 100; i++)
@@ -56,7 +58,8 @@ namespace VenderScriptLib.Tests.VenderScriptLib
                 Sentence("GPGGA,123519.00,4807.038,N,01131.000,E,1,08,0.9,545.4,M,46.9,M,,"));
 
             Assert.Contains("time0:12:35:19.00", shown);
-            Assert.Contains("N48度7.038分", shown);
+            Assert.Contains("\nN48度7.038分", shown);
+            Assert.Contains("\nE11度31.000分", shown);
             Assert.Contains("garmin speed:18.52KM", shown);
             Assert.Contains("course:84.4", shown);
             Assert.Contains("cap satellites:8", shown);

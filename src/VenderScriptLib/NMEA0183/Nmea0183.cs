@@ -110,11 +110,11 @@ namespace VenderScriptLib.NMEA0183
                 i = Com_Gps.BytesToRead;
                 // Put the data into the Bytes array
                 byte[] Bytes = new byte[i];
-                // BytesToRead may be zero. The read then requests zero bytes, and the buffer is
-                // left unchanged.
-                Com_Gps.Read(Bytes, 0, i);
+                // Read only when bytes are waiting: under Mono a zero-byte read waits the read
+                // timeout and throws.
                 if (i > 0)
                 {
+                    Com_Gps.Read(Bytes, 0, i);
                     rec_str = rec_str + Encoding.ASCII.GetString(Bytes, 0, i);
                 }
                 // Text before the first '$' lands in data[0] and is never parsed, which is why the
@@ -224,10 +224,10 @@ namespace VenderScriptLib.NMEA0183
 
                                     // Field 3 is read as degrees*100 plus minutes. For example,
                                     // 3958.1234 gives 39 degrees and 58.123 minutes.
-                                    gprmc_data.latitude = String.Format("{0}N{1}度{2:N3}分", fields[4], (int)(latitude / 100), (latitude % 100));
+                                    gprmc_data.latitude = String.Format("{0}{1}度{2:N3}分", fields[4], (int)(latitude / 100), (latitude % 100));
                                     show_rec_data = show_rec_data + gprmc_data.latitude + "\r\n";
 
-                                    gprmc_data.longitude = String.Format("{0}N{1}度{2:N3}分", fields[6], (int)(longitude / 100), (longitude % 100));
+                                    gprmc_data.longitude = String.Format("{0}{1}度{2:N3}分", fields[6], (int)(longitude / 100), (longitude % 100));
                                     show_rec_data = show_rec_data + gprmc_data.longitude + "\r\n";
 
                                     // Speed in field 7 is multiplied by 1.852 to give km/h. For
