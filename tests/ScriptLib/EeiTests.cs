@@ -165,34 +165,29 @@ namespace VenderScriptLib.Tests.ScriptLib
                 peer.Client.ReceiveTimeout = 5000;
                 int peerPort = ((IPEndPoint)peer.Client.LocalEndPoint).Port;
                 var eei = new EEI();
-                Assert.True(eei.EeiUdpOpen("127.0.0.1", peerPort, "127.0.0.1", 0));
-                eei.EeiUdpWrite("127.0.0.1", "ping");
                 var from = new IPEndPoint(IPAddress.Any, 0);
-                Assert.Equal("ping", Encoding.ASCII.GetString(peer.Receive(ref from)));
-
-                peer.Send(Encoding.ASCII.GetBytes("pong"), 4, from);
-                string reply = null;
-                for (int i = 0; i < 50 && reply != "pong"; i++)
+                // One session: open, write, get the peer's reply, close.
+                void Session(string ping, string pong)
                 {
-                    Thread.Sleep(100);
-                    reply = eei.EeiUdpReadString("127.0.0.1");
+                    Assert.True(eei.EeiUdpOpen("127.0.0.1", peerPort, "127.0.0.1", 0));
+                    eei.EeiUdpWrite("127.0.0.1", ping);
+                    Assert.Equal(ping, Encoding.ASCII.GetString(peer.Receive(ref from)));
+
+                    peer.Send(Encoding.ASCII.GetBytes(pong), pong.Length, from);
+                    string reply = null;
+                    for (int i = 0; i < 50 && reply != pong; i++)
+                    {
+                        Thread.Sleep(100);
+                        reply = eei.EeiUdpReadString("127.0.0.1");
+                    }
+                    Assert.Equal(pong, reply);
+                    eei.EeiUdpClose("127.0.0.1");
                 }
-                Assert.Equal("pong", reply);
-                eei.EeiUdpClose("127.0.0.1");
+
+                Session("ping", "pong");
                 Assert.Throws<KeyNotFoundException>(() => eei.EeiUdpReadString("127.0.0.1"));
-
                 // A closed peer opens again as a new session.
-                Assert.True(eei.EeiUdpOpen("127.0.0.1", peerPort, "127.0.0.1", 0));
-                eei.EeiUdpWrite("127.0.0.1", "ping2");
-                Assert.Equal("ping2", Encoding.ASCII.GetString(peer.Receive(ref from)));
-                peer.Send(Encoding.ASCII.GetBytes("pong2"), 5, from);
-                for (int i = 0; i < 50 && reply != "pong2"; i++)
-                {
-                    Thread.Sleep(100);
-                    reply = eei.EeiUdpReadString("127.0.0.1");
-                }
-                Assert.Equal("pong2", reply);
-                eei.EeiUdpClose("127.0.0.1");
+                Session("ping2", "pong2");
             }
         }
     }
