@@ -182,9 +182,9 @@ namespace PowerAnalyzer
         /// </summary>
         private void TP_DataReceived(object sender, byte[] ReceivedData)
         {
-            // Replies are read as ASCII, trimmed, and have line breaks removed, so a multi-line
-            // reply arrives as one line.
-            DataReceivedStr = System.Text.Encoding.ASCII.GetString(ReceivedData).Trim().Replace(Environment.NewLine,"");
+            // Replies are read as ASCII and appended, so a reply split across TCP segments is kept
+            // whole; SendCommand trims it and removes its line breaks.
+            DataReceivedStr += System.Text.Encoding.ASCII.GetString(ReceivedData);
         }
 
         /// <summary>
@@ -210,10 +210,10 @@ namespace PowerAnalyzer
 
                 if (forReturn)
                 {
-                    // Polls in 10 ms steps; with the default 1000 ms this is about 100 checks. If
-                    // nothing arrives in time, the empty string is returned, the same as for a
-                    // non-query or a failed send.
-                    while (DataReceivedStr == "")
+                    // Polls in 10 ms steps until the reply's line end arrives; with the default
+                    // 1000 ms this is about 100 checks. If it does not arrive in time, what came is
+                    // returned, or the empty string, the same as for a non-query or a failed send.
+                    while (!DataReceivedStr.EndsWith("\n"))
                     {
                         if (waitTime > 0)
                         {
@@ -222,7 +222,7 @@ namespace PowerAnalyzer
                         }
                         else break;
                     }
-                    return DataReceivedStr;
+                    return DataReceivedStr.Trim().Replace(Environment.NewLine,"");
                 }
                 return "";
             }
@@ -249,12 +249,12 @@ namespace PowerAnalyzer
             string s = SendCommand(sendStringCom);
             // Null, not an empty dictionary, means no reply arrived within the wait time.
             if (s == "") return null;
-            string[] values = s.Trim().Split(new char[]{';'});
+            string[] values = s.Trim().Split(new char[]{';'}, StringSplitOptions.RemoveEmptyEntries);
             for(int i=0;i<values.Length;i++)
             {
-                // Drops the first character of every field before splitting on ":". Only fields
-                // that split into exactly two non-empty parts are kept, and a repeated key makes
-                // Add throw.
+                // Empty fields are skipped; the first character of every other field is dropped
+                // before splitting on ":". Only fields that split into exactly two non-empty parts
+                // are kept, and a repeated key makes Add throw.
                 string[] values2 = values[i].Remove(0,1).Split(new string[]{":"},StringSplitOptions.RemoveEmptyEntries);
                 if (values2.Length ==2)
                     dic.Add(values2[0],values2[1]);

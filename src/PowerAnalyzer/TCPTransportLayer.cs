@@ -68,6 +68,7 @@ namespace PowerAnalyzer
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message, "");
+                if (ClientSocket != null) ClientSocket.Close();
                 return false;
             }
         }
