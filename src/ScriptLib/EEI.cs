@@ -365,7 +365,7 @@ namespace ScriptLib
 			// Only a frame whose address and function echo the request and whose byte count is
 			// 2*Count is decoded. Anything else, including a short or empty read, leaves every
 			// entry at 0.
-			if (ReadBuffer != null && ReadBuffer.Length >= 7 && ReadBuffer[0] == Address && ReadBuffer[1] == Function && ReadBuffer[2] == 2 * Count)
+			if (ReadBuffer != null && ReadBuffer.Length >= 5 + 2 * Count && ReadBuffer[0] == Address && ReadBuffer[1] == Function && ReadBuffer[2] == 2 * Count)
 			{
 				int i = 0;
 				while (i < Count)
@@ -460,13 +460,13 @@ namespace ScriptLib
 				WaitTotalTime -= 100;
 				ret = this.EeiSerialPortReadString(device);
 			}
-			if (!(ret.Length - 1 / checknum > 0))
+			if (!((ret.Length - 1) / checknum > 0))
 			{
 				return null;
 			}
 			List<double> ret_list = new List<double>();
 			int i = 0;
-			while (i < ret.Length / checknum)
+			while (i < (ret.Length - 1) / checknum)
 			{
                 string s_item = ret.Substring(checknum * i + 1, checknum);
 				ret_list.Add(Math.Round(Convert.ToDouble(s_item), 3));

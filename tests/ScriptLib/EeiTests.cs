@@ -112,6 +112,10 @@ namespace VenderScriptLib.Tests.ScriptLib
                 Assert.Equal(-1.0, eei.EeiModbus_GetTemp(pair.PortName));
                 Assert.Equal(new byte[] { 0x01, 0x03, 0x00, 0x00, 0x00, 0x01, 0x84, 0x0A }, slave.Result);
 
+                // Three registers asked, only 7 of the 11 reply bytes arrived in time: every value stays 0.
+                slave = Slave(pair, 8, new byte[] { 0x01, 0x03, 0x06, 0x00, 0x01, 0x00, 0x02 });
+                Assert.Equal(new[] { 0, 0, 0 }, eei.EeiModbusRTURead(1, 3, 0, 3, pair.PortName));
+
                 // Byte count 4 where one register (2 bytes) was asked: every value stays 0.
                 slave = Slave(pair, 8, new byte[] { 0x01, 0x03, 0x04, 0x12, 0x34, 0x00, 0x05, 0x00, 0x00 });
                 Assert.Equal(new[] { 0 }, eei.EeiModbusRTURead(1, 3, 0, 1, pair.PortName));
@@ -129,6 +133,10 @@ namespace VenderScriptLib.Tests.ScriptLib
                 Task<byte[]> module = Slave(pair, 4, Encoding.ASCII.GetBytes(">+01.234-02.500\r"));
                 Assert.Equal(new[] { 1.234, -2.5 }, eei.EeiAdamReadAllInputs(pair.PortName, "#01\r"));
                 Assert.Equal("#01\r", Encoding.ASCII.GetString(module.Result));
+
+                // A reply of seven characters holds no whole input after its '>': no inputs.
+                module = Slave(pair, 4, Encoding.ASCII.GetBytes(">+01.23"));
+                Assert.Null(eei.EeiAdamReadAllInputs(pair.PortName, "#01\r"));
                 eei.EeiSerialPortClose(pair.PortName);
             }
         }
