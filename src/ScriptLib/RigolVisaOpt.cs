@@ -45,15 +45,25 @@ namespace ScriptLib
             else
             {
                 portOperatorBase = new VenderScriptLib.SCPI.LANPortOperator(m_strResourceName);
-                portOperatorBase.Open();
-                Console.WriteLine("连接成功！" + m_strResourceName, "");
-                portOperatorBase.WriteLine("*IDN?");
-                resourceName = (string)portOperatorBase.ReadLine();
+                // A generator that cannot be opened or does not answer is released, so the next
+                // Open searches and asks again.
+                try
+                {
+                    portOperatorBase.Open();
+                    Console.WriteLine("连接成功！" + m_strResourceName, "");
+                    portOperatorBase.WriteLine("*IDN?");
+                    resourceName = (string)portOperatorBase.ReadLine();
+                }
+                catch (Exception)
+                {
+                    Release();
+                    throw;
+                }
                 Console.WriteLine(resourceName, "");
-                // The port stays open and the name stays set even when false is returned.
                 if (resourceName == "")
                 {
                     flag = false;
+                    Release();
                 }
                 else
                 {

@@ -19,8 +19,17 @@ namespace VenderScriptLib.Tests.ScriptLib
             var rigol = new RigolVisaOpt();
 
             Assert.False(rigol.Open("192.0.2.1"));   // listed nowhere
+            // A generator that does not answer *IDN? is not kept: the next Open asks again.
+            var silent = System.Threading.Tasks.Task.Run(() => rigol.Open(port.ToString()));
+            using (TcpClient mute = listener.AcceptTcpClient())
+            {
+                Assert.Equal("*IDN?", new StreamReader(mute.GetStream()).ReadLine());
+                Assert.False(silent.Result);
+            }
             var opened = System.Threading.Tasks.Task.Run(() => rigol.Open(port.ToString()));
-            using (TcpClient generator = listener.AcceptTcpClient())
+            var accepted = listener.AcceptTcpClientAsync();
+            Assert.True(accepted.Wait(5000));
+            using (TcpClient generator = accepted.Result)
             using (var reader = new StreamReader(generator.GetStream()))
             using (var writer = new StreamWriter(generator.GetStream()) { AutoFlush = true, NewLine = "\n" })
             {
