@@ -21,9 +21,10 @@ namespace ScriptLib
         {
             byte[] ReceiveBytes;//接收数据
             bool newData;
-            // The thread runs only while the port is open, so closing the port in
-            // velleRia_DisConnect ends it.
-            while (port != null?port.IsOpen:false)
+            SerialPort receivePort = port;
+            // The thread runs only while its own port is open and still the service's port, so
+            // closing the port in velleRia_DisConnect or connecting to another port ends it.
+            while (port == receivePort && receivePort.IsOpen)
             {
                 try
                 {
@@ -36,7 +37,6 @@ namespace ScriptLib
                         {
                             ReceiveBytes = new byte[port.BytesToRead];
                             port.Read(ReceiveBytes, 0, ReceiveBytes.Length);//读串口信息
-                            port.DiscardInBuffer();
                             listReceiveBytes.AddRange(ReceiveBytes);//把接收到的数据增加到接收的数据尾部
                             // Wait 10 ms between reads so the rest of a reply arriving at 9600
                             // baud is collected in the same pass; the loop ends only when a pass
@@ -69,6 +69,7 @@ namespace ScriptLib
                 }
                 catch (Exception)
                 {
+                    Thread.Sleep(10);
                 }
             }
         }
@@ -83,7 +84,10 @@ namespace ScriptLib
             }
             // Clear old replies before writing, so whatever collects afterwards belongs to this
             // command.
-            listReceiveBytes.Clear();
+            lock (listReceiveBytes)
+            {
+                listReceiveBytes.Clear();
+            }
             port.Write(cmd, 0, cmd.Length);
             // Wait 100 ms so the device can reply before the caller reads.
             Thread.Sleep(100);  //返回延时  
@@ -112,9 +116,8 @@ namespace ScriptLib
             buf = velleRia_GetInplaceSignal();
             SmartFrameWork.Console.WriteLine("z_GetInplaceSignal:原地反馈:" + buf, "");
             Thread.Sleep(100);
-            // This is a substring match on the reply text, so channel 1 also matches a reply that
-            // contains "10" or "21".
-            if (true == buf.Contains(channel.ToString()))
+            // The reply lists the set inputs comma-separated, so the channel must be one whole entry.
+            if (true == Array.Exists(buf.Split(','), s => s == channel.ToString()))
             {
                 ret = true;
             }
@@ -142,10 +145,10 @@ namespace ScriptLib
                         sta = true;
                         return sta;
                     }
+                    // Another open port is closed first, so it is not held and its reader ends.
+                    port.Close();
                 }
 
-                // A new port is made even when another port is still open, and the old port is not
-                // closed.
                 port = new SerialPort();
                 //串口配置,配置参数,串口名，波特率，奇偶校验，数据位，停止位
 
