@@ -37,7 +37,7 @@ namespace ScriptLib
 					}
 					if(listReceive.Count > 0)
 					{
-						lock (listReceiveBytes)
+						lock (receiveObj)
 						{
 							listReceiveBytes.AddRange(listReceive);
 							Console.WriteLine($"zqRelayApi Receive {ListBytes2String(listReceive.ToList())}", "");
@@ -50,6 +50,7 @@ namespace ScriptLib
 				}
 				catch (Exception)
 				{
+					Thread.Sleep(50);
 				}
 			}
 		}
@@ -286,7 +287,12 @@ namespace ScriptLib
 			if (bRet)
 				res = ListBytes2String(listReceiveBytes);
 			else
+			{
+				// Sent once more when no reply came; the reply to the repeat is returned the same way.
 				Send(cmd, false);
+				if (listReceiveBytes.Count > 0)
+					res = ListBytes2String(listReceiveBytes);
+			}
 			return res;
 		}
 
@@ -304,9 +310,13 @@ namespace ScriptLib
 		private string ListBytes2String(List<byte> data)
 		{
 			string str = "";
-			foreach (byte i in data)
+			// The reader thread adds to the receive list under this lock.
+			lock (receiveObj)
 			{
-				str += i.ToString("x2") + " ";
+				foreach (byte i in data)
+				{
+					str += i.ToString("x2") + " ";
+				}
 			}
 			return str;
 		}    
