@@ -11,6 +11,7 @@ namespace ScriptLib
     {
         private SerialPort port = null; // Serial port object for communication with the insulation tester
         private string DataReceivedStr = ""; // String to store data received from the serial port
+        private object receiveLock = new object(); // Lock shared by Receive and Send over DataReceivedStr
         private double totalTime = 0; // Total time for the test (in seconds)
 
         public bool thInsulation_Connect(string ComName = "COM1")
@@ -18,6 +19,12 @@ namespace ScriptLib
             bool isConnect = false;
 
             Connect(ComName);
+
+            // Connect only logs an open failure, so a port that did not open is reported here.
+            if (port == null || !port.IsOpen)
+            {
+                return isConnect;
+            }
 
             Send("*IDN?");
 
@@ -76,12 +83,13 @@ namespace ScriptLib
             // has finished.
             totalTime = CTIMe + MTIMe + WTIMe + DTIMe;
 
+            // Reset first, so it does not restore the defaults over the settings sent below.
+            thInsulation_SendComd("*RST");
             thInsulation_SendComd(string.Format("DSPL:OVOL {0:F1}", OVOLtage));
             thInsulation_SendComd(string.Format("TIME:CHAR {0:F1}", CTIMe));
             thInsulation_SendComd(string.Format("TIME:MEAS {0:F1}", MTIMe));
             thInsulation_SendComd(string.Format("TIME:WAIT {0:F1}", WTIMe));
             thInsulation_SendComd(string.Format("TIME:DISC {0:F1}", DTIMe));
-            thInsulation_SendComd("*RST");
             thInsulation_SendComd("LIML OFF");
         }
 
@@ -187,14 +195,14 @@ namespace ScriptLib
                 {
                     if (port.IsOpen)
                     {
-                        // An open port is reused only when the name matches. Otherwise a new
-                        // SerialPort replaces the reference without closing the old one, and a
-                        // second receive thread is started.
+                        // An open port is reused only when the name matches. Otherwise it is
+                        // closed, so its receive thread ends, and a new SerialPort replaces it.
                         if (port.PortName == COM)
                         {
                             SmartFrameWork.Console.WriteLine(string.Format("{0} is already open", COM), "");
                             return;
                         }
+                        port.Close();
                     }
                 }
 
@@ -210,22 +218,23 @@ namespace ScriptLib
 
                 SmartFrameWork.Console.WriteLine(string.Format("SRL::CONFIG=[{0},{1},{2},{3},{4}]", port.PortName, port.BaudRate, port.Parity, port.DataBits, port.StopBits), "");
 
-                // The receive thread exits by itself once port is null or closed.
+                // The receive thread exits by itself once its port is closed or replaced.
                 Thread tmpThread = new Thread(Receive);
                 tmpThread.IsBackground = true;
                 tmpThread.Start();
             }
             catch (Exception e)
             {
-                // Open failures are only logged, so the caller finds out only through the empty
-                // reply in thInsulation_Connect.
+                // Open failures are only logged here; thInsulation_Connect finds the port closed
+                // and returns false.
                 SmartFrameWork.Console.WriteLine("error=" + e.Message, "");
             }
         }
 
         private void Receive()
         {
-            while (port != null && port.IsOpen)
+            SerialPort receivePort = port;
+            while (port == receivePort && receivePort.IsOpen)
             {
                 try
                 {
@@ -253,10 +262,9 @@ namespace ScriptLib
                         byte[] buffer = new byte[nByte];
                         port.Read(buffer, 0, nByte);
 
-                        // The lock is taken on the current string instance, and both this append
-                        // and the reset in Send replace that instance, so two threads can end up
-                        // holding locks on different objects.
-                        lock (DataReceivedStr)
+                        // The lock is one object shared with Send, so the append and the reset
+                        // there never run at once.
+                        lock (receiveLock)
                         {
                             // The reply is appended with its surrounding whitespace and CR/LF
                             // removed, so a multi-part reply collapses into a single string with
@@ -269,6 +277,7 @@ namespace ScriptLib
                 }
                 catch (Exception)
                 {
+                    Thread.Sleep(10);
                 }
             }
         }
@@ -279,7 +288,7 @@ namespace ScriptLib
 
             buffer = ASCIIEncoding.ASCII.GetBytes(cmd + Environment.NewLine);
 
-            lock (DataReceivedStr)
+            lock (receiveLock)
             {
                 // The buffer is cleared before writing, so each reply read back belongs to the
                 // command just sent and not to an earlier one.

@@ -33,6 +33,7 @@ namespace VenderScriptLib.Tests.ScriptLib
                 device.Start();
 
                 var tester = new thInsulation();
+                Assert.False(tester.thInsulation_Connect(pty.PortName + "-absent"));   // does not open
                 Assert.True(tester.thInsulation_Connect(pty.PortName));
                 tester.thInsulation_Init(500);
                 // Above 10 V the tester is discharged and asked again.
@@ -41,8 +42,9 @@ namespace VenderScriptLib.Tests.ScriptLib
                 Assert.True(tester.thInsulation_DisConnect());
                 stop = true;
                 device.Join(5000);
-                Assert.Equal(new[] { "*IDN?", "DSPL:OVOL 500.0", "TIME:CHAR 5.0", "TIME:MEAS 3.0", "TIME:WAIT 1.0",
-                    "TIME:DISC 0.0", "*RST", "LIML OFF", "FETC?", "FETV?", "DISC OFF", "FETV?", "FETV?", "FETV?" }, heard);
+                // The reset comes before the settings, so it does not undo them.
+                Assert.Equal(new[] { "*IDN?", "*RST", "DSPL:OVOL 500.0", "TIME:CHAR 5.0", "TIME:MEAS 3.0", "TIME:WAIT 1.0",
+                    "TIME:DISC 0.0", "LIML OFF", "FETC?", "FETV?", "DISC OFF", "FETV?", "FETV?", "FETV?" }, heard);
             }
         }
     }
