@@ -16,13 +16,15 @@ namespace ScriptLib
         {
             try
             {
-                // Only the same open port name is reused; any other name builds a new port without
-                // closing the old one.
+                // Only the same open port name is reused; any other name closes the open port,
+                // so its reader ends, and builds a new one.
                 if (port != null && port.IsOpen && port.PortName == COM)
                 {
                     Console.WriteLine(string.Format("{0} is already open", COM), "");
                     return;
                 }
+                if (port != null && port.IsOpen)
+                    port.Close();
 
                 port = new System.IO.Ports.SerialPort();
                 {
@@ -35,7 +37,7 @@ namespace ScriptLib
                     Console.WriteLine(string.Format("Port={0},Baud={1},Parity={2},DataBits={3},StopBit={4}", port.PortName, port.BaudRate, port.Parity, port.DataBits, port.StopBits), "");
                 }
                 // The reader runs as a background thread so it never keeps the process alive, and
-                // it ends once the port is closed or nulled.
+                // it ends once its port is closed or replaced.
                 Thread receiveThread = new Thread(Receive);
                 receiveThread.IsBackground = true;
                 receiveThread.Start();
@@ -58,7 +60,8 @@ namespace ScriptLib
         List<byte> listReceiveBytes = new List<byte>();
         private void Receive()
         {
-            while (port != null && port.IsOpen)
+            System.IO.Ports.SerialPort receivePort = port;
+            while (port == receivePort && receivePort.IsOpen)
             {
                 try
                 {
@@ -82,7 +85,7 @@ namespace ScriptLib
                     }
                     Thread.Sleep(10);
                 }
-                catch { }
+                catch { Thread.Sleep(10); }
             }
         }
         private void Send(byte[] cmd)
@@ -92,8 +95,9 @@ namespace ScriptLib
             byte[] byteToWrite = new byte[cmd.Length + 4];
 
             // The buffer is cleared before each command so only the reply to this command
-            // collects; this clear takes no lock, unlike the reader.
-            listReceiveBytes.Clear();
+            // collects; the clear takes the reader's lock.
+            lock (listReceiveBytes)
+                listReceiveBytes.Clear();
             byteToWrite[0] = (byte)'#';
             byteToWrite[1] = (byte)'*';
             for (int cnt = 0; cnt < cmd.Length; cnt++)
