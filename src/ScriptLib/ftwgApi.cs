@@ -15,18 +15,19 @@ public ftwgApi() { port = null; listReceiveBytes = new List<byte>(); }
 /// bytes are waiting into the list, stopping once the newest byte is a line feed (0x0A). It then
 /// sleeps a second. Exceptions are swallowed so a read failure never ends the loop.
 /// </summary>
-private void Receive() { while (port != null && port.IsOpen) { try { lock (listReceiveBytes) { byte[] data; bool endFlag = false; while (port.BytesToRead > 0) { data = new byte[port.BytesToRead]; port.Read(data, 0, data.Length); port.DiscardInBuffer(); listReceiveBytes.AddRange(data); endFlag = listReceiveBytes.Last() == 0x0A; if (endFlag) break; Thread.Sleep(10); } } Thread.Sleep(1000); } catch (Exception) { } } }
+private void Receive() { while (port != null && port.IsOpen) { try { lock (listReceiveBytes) { byte[] data; bool endFlag = false; while (port.BytesToRead > 0) { data = new byte[port.BytesToRead]; port.Read(data, 0, data.Length); listReceiveBytes.AddRange(data); endFlag = listReceiveBytes.Last() == 0x0A; if (endFlag) break; Thread.Sleep(10); } } Thread.Sleep(1000); } catch (Exception) { Thread.Sleep(1000); } } }
 private void Send(string cmd) { var bytes = Encoding.ASCII.GetBytes(cmd).ToList(); bytes.Add(0x0A); Write(bytes.ToArray()); }
 /// <summary>
 /// Clears the collected reply before writing, so the list only holds bytes that arrive after this
 /// command. The 100 ms pause gives the device time to take each command.
 /// </summary>
-private void Write(byte[] cmd) { if (port == null || !port.IsOpen) { SmartFrameWork.Console.WriteLine("OP port closed, result:-1,description=ܿްοǶϿ", ""); return; } listReceiveBytes.Clear(); port.Write(cmd, 0, cmd.Length); Thread.Sleep(100); }
+private void Write(byte[] cmd) { if (port == null || !port.IsOpen) { SmartFrameWork.Console.WriteLine("OP port closed, result:-1,description=ܿްοǶϿ", ""); return; } lock (listReceiveBytes) { listReceiveBytes.Clear(); } port.Write(cmd, 0, cmd.Length); Thread.Sleep(100); }
 /// <summary>
-/// Reconnecting to the same open port returns true without reopening it. Settings are 115200 baud,
-/// 8 data bits, no parity and one stop bit. The receive thread starts only after a successful open.
+/// Reconnecting to the same open port returns true without reopening it; a port that is not open
+/// (never made, or its open failed) is made anew. Settings are 115200 baud, 8 data bits, no parity
+/// and one stop bit. The receive thread starts only after a successful open.
 /// </summary>
-public bool ftwgConnect(string COM) { bool result = false;try { if (port != null && port.IsOpen) { if (port.PortName == COM) { SmartFrameWork.Console.WriteLine(string.Format("op, port already connected, COM={0}", COM), "");result = true;return result;} } else if (port == null) { port = new SerialPort();port.PortName = COM;port.StopBits = StopBits.One;port.DataBits = 8;port.Parity = Parity.None;port.BaudRate = 115200;port.Open();SmartFrameWork.Console.WriteLine(string.Format("op, connect success, PortName={0}, BaudRate={1}, Parity={2}, DataBits={3}, StopBits={4}", port.PortName, port.BaudRate, port.Parity, port.DataBits, port.StopBits), "");var thread = new Thread(Receive);thread.Name = "ftwg_Receive";thread.IsBackground = true;thread.Start();} } catch (Exception ex) {SmartFrameWork.Console.WriteLine(ex.Message, "");};return port.IsOpen;}
+public bool ftwgConnect(string COM) { bool result = false;try { if (port != null && port.IsOpen) { if (port.PortName == COM) { SmartFrameWork.Console.WriteLine(string.Format("op, port already connected, COM={0}", COM), "");result = true;return result;} } else { port = new SerialPort();port.PortName = COM;port.StopBits = StopBits.One;port.DataBits = 8;port.Parity = Parity.None;port.BaudRate = 115200;port.Open();SmartFrameWork.Console.WriteLine(string.Format("op, connect success, PortName={0}, BaudRate={1}, Parity={2}, DataBits={3}, StopBits={4}", port.PortName, port.BaudRate, port.Parity, port.DataBits, port.StopBits), "");var thread = new Thread(Receive);thread.Name = "ftwg_Receive";thread.IsBackground = true;thread.Start();} } catch (Exception ex) {SmartFrameWork.Console.WriteLine(ex.Message, "");};return port.IsOpen;}
 public bool ftwgDisConnect() { bool result = false;if (port != null && port.IsOpen) {port.Close();port.Dispose();port = null;result = true;} else {result = false;};return result;}
 /// <summary>
 /// Zero-pads the type to two digits and the frequency to fourteen, so 5 becomes "S0+05". Amplitude

@@ -13,7 +13,8 @@ namespace VenderScriptLib.Tests.ScriptLib
             using (var pty = new PtyPair(115200))
             {
                 var generator = new ftwgApi();
-                Assert.True(generator.ftwgConnect(pty.PortName));
+                Assert.False(generator.ftwgConnect(pty.PortName + "-absent"));   // open fails
+                Assert.True(generator.ftwgConnect(pty.PortName));                 // the retry opens
                 Assert.True(generator.ftwgConnect(pty.PortName));   // same port: kept open
                 Assert.True(generator.ftwgSetOutput(5, 1000, 1.5, -0.25, 50, 90));
                 Assert.True(generator.ftwgStart());
