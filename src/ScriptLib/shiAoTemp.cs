@@ -25,8 +25,8 @@ namespace ScriptLib
             Thread th = null;
             try
             {
-                // Reusing an open port only when the name matches; otherwise a new port object is
-                // created without closing the old one.
+                // Reusing an open port only when the name matches; otherwise the old one is closed,
+                // so its reader ends, and a new port object is created.
                 if (port != null && port.IsOpen)
                 {
                     if (port.PortName == COM)
@@ -34,6 +34,7 @@ namespace ScriptLib
                         Console.WriteLine(string.Format("串口{0}已连接", COM), "");
                         return true;
                     }
+                    port.Close();
                 }
 
                 port = new SerialPort();
@@ -114,14 +115,17 @@ namespace ScriptLib
                 Thread.Sleep(10);
                 i++;
             }
-            if (listReceiveBytes.Count == 7)
+            lock (listReceiveBytes)
             {
-                // A valid reply starts with the same two header bytes Send writes, followed by the
-                // queried unit's address; the count must be exactly 7, so extra or missing bytes
-                // give -1.
-                if (listReceiveBytes[0] == 0x54 && listReceiveBytes[1] == 0x50 && listReceiveBytes[2] == (byte)Addr)
+                if (listReceiveBytes.Count == 7)
                 {
-                    type = true;
+                    // A valid reply starts with the same two header bytes Send writes, followed by
+                    // the queried unit's address; the count must be exactly 7, so extra or missing
+                    // bytes give -1.
+                    if (listReceiveBytes[0] == 0x54 && listReceiveBytes[1] == 0x50 && listReceiveBytes[2] == (byte)Addr)
+                    {
+                        type = true;
+                    }
                 }
             }
             
@@ -167,7 +171,10 @@ namespace ScriptLib
                 buffer[buffer.Length - 1] = check;
 
                 //清空缓存区;
-                listReceiveBytes.Clear();
+                lock (listReceiveBytes)
+                {
+                    listReceiveBytes.Clear();
+                }
 
 
                 port.Write(buffer, 0, buffer.Length);
@@ -186,14 +193,15 @@ namespace ScriptLib
             bool nf1 = false;
             bool nf2 = false;
 
-            // The thread ends once the port is closed or replaced by a closed one, so each Connect
-            // starts a new reader.
-            while (port?.IsOpen == true)
+            // The thread ends once its port is closed or replaced, so each Connect starts a new
+            // reader and the old one ends.
+            SerialPort receivePort = port;
+            while (port == receivePort && receivePort?.IsOpen == true)
             {
                 try
                 {
-                    // Holds the list while draining the port; Measure and Send read and clear it
-                    // without taking this lock.
+                    // Holds the list while draining the port; Measure and Send check and clear it
+                    // under the same lock.
                     lock (listReceiveBytes)
                     {
                         while (true)
@@ -224,7 +232,7 @@ namespace ScriptLib
                 }
                 catch
                 {
-
+                    Thread.Sleep(10);
                 }
             }
         }
