@@ -68,7 +68,7 @@ namespace VenderScriptLib.SCPI
 
                 if (ClientSocket.Connected == true)
                 {
-                    ClientSocket.BeginReceive(MsgBuffer, 0, MsgBuffer.Length, System.Net.Sockets.SocketFlags.None, new AsyncCallback(ReceiveCallback), null);
+                    ClientSocket.BeginReceive(MsgBuffer, 0, MsgBuffer.Length, System.Net.Sockets.SocketFlags.None, new AsyncCallback(ReceiveCallback), ClientSocket);
                     return true;
                 }
                 else
@@ -79,6 +79,9 @@ namespace VenderScriptLib.SCPI
             catch (Exception err)
             {
                 Console.WriteLine(err.Message, "");
+                // The socket of a failed attempt is closed, so retries leak no handles.
+                connected = false;
+                if (ClientSocket != null) ClientSocket.Close();
                 return false;
             }
         }
@@ -90,12 +93,14 @@ namespace VenderScriptLib.SCPI
                 bool connect;
                 int Num;
                 List<byte> Data;
-                connect = ClientSocket.Connected;
+                // Each receive carries its socket, so a late callback of a socket that a reconnect
+                // has replaced neither reads from nor closes the new one.
+                connect = ClientSocket.Connected && ar.AsyncState == ClientSocket;
                 if (connect == true)
                 {
                     Num = ClientSocket.EndReceive(ar);
-                    // Zero bytes means the peer closed the connection; nothing is raised, but the
-                    // receive is still re-armed.
+                    // Zero bytes means the peer closed the connection: the link is marked down and
+                    // closed, and the receive is not re-armed, so the next Connect opens a new one.
                     bool Response = Num > 0;
                     if (Response == true)
                     {
@@ -111,15 +116,25 @@ namespace VenderScriptLib.SCPI
                         // multi-line reply reaches listeners as one line.
                         fireDataReceived(Encoding.ASCII.GetString(Data.ToArray()).Trim().Replace(Environment.NewLine, ""));
                     }
+                    else
+                    {
+                        connected = false;
+                        ClientSocket.Close();
+                        return;
+                    }
 
                     // Re-arms the receive so replies keep arriving; it is skipped once the socket
-                    // reports disconnected, which ends the receive chain.
-                    ClientSocket.BeginReceive(MsgBuffer, 0, MsgBuffer.Length, System.Net.Sockets.SocketFlags.None, new AsyncCallback(ReceiveCallback), null);
+                    // reports disconnected or the peer closed, which ends the receive chain.
+                    ClientSocket.BeginReceive(MsgBuffer, 0, MsgBuffer.Length, System.Net.Sockets.SocketFlags.None, new AsyncCallback(ReceiveCallback), ClientSocket);
                 }
             }
             catch (Exception err)
             {
+                // A failed receive (for example a reset connection) ends the receive chain, so the
+                // link is marked down and closed and the next Connect opens a new one.
                 Console.WriteLine("接口Bug: " + err.Message, "");
+                connected = false;
+                ClientSocket.Close();
             }
         }
 
@@ -189,6 +204,7 @@ namespace VenderScriptLib.SCPI
                 int itimeout = 1000;
 
                 PingReply objreply = objpingsend.Send(ip, itimeout, objpingsendbbte, objpingoption);
+                objpingsend.Dispose();
                 if (objreply.Status == IPStatus.Success)
                 {
                     returnresult = true;
