@@ -70,14 +70,12 @@ namespace VenderScriptLib.SCPI
         /// <returns></returns>
         public bool Connect()
         {
-            if (TP != null && !TP.Connected)
+            if (TP != null && (TP.Connected || TP.Connect()))
             {                
-                if (TP.Connect())
-                {
-                    // The handler is subscribed only when this call opened the link; if TP was
-                    // already connected, replies never reach this driver and queries time out.
-                    TP.DataReceived += TP_DataReceived;
-                }
+                // The handler is subscribed whether this call opened the link or TP was already
+                // connected; removing it first keeps a single subscription across reconnects.
+                TP.DataReceived -= TP_DataReceived;
+                TP.DataReceived += TP_DataReceived;
             }
             if (TP == null) return false;
             // The probe query has a 1000 ms limit, and the message is printed only when it gets a
@@ -187,7 +185,7 @@ namespace VenderScriptLib.SCPI
         /// 发送指令以及指令数据，查询指令等待返回数据
         /// </summary>
         /// <param name="sendCom"></param>
-        /// <param name="waitTime">等待时间，从send之后开始等待，每过1ms递减</param>
+        /// <param name="waitTime">等待时间（毫秒），从send之后开始计时</param>
         /// <returns></returns>
         private string SendCommand(string sendCom, int waitTime = 1000)
         {
@@ -221,15 +219,14 @@ namespace VenderScriptLib.SCPI
                     if (isQuery)
                     {
                         // Polls in 1 ms steps while holding lockScpi, so a reply arrives only
-                        // through TP_DataReceived on another thread; with the default 1000 the
-                        // caller blocks up to about one second, and on timeout the empty string is
-                        // returned.
-                        while (DataReceivedStr == "" && waitTime > 0)
+                        // through TP_DataReceived on another thread; the wait is timed by a clock,
+                        // so with the default 1000 the caller blocks up to about one second on any
+                        // timer resolution, and on timeout the empty string is returned.
+                        System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+                        while (DataReceivedStr == "" && watch.ElapsedMilliseconds < waitTime)
                         {
                             ///会阻塞前台线程的运行，导致电脑卡顿
                             Thread.Sleep(1);
-                            ///指令响应每1ms对等待时间进行计时减少
-                            waitTime--;
                         }
                         // The extra 1 ms sleep lets a reply that arrived just as the loop ended
                         // settle before the buffer is read.
@@ -247,10 +244,11 @@ namespace VenderScriptLib.SCPI
                 }
                 return "";
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any exception, including TP being null, is turned into an empty string, so
-                // callers cannot tell a failure from a missing reply.
+                // Any exception, including TP being null, is logged and turned into an empty
+                // string.
+                logger.Error(ex);
                 return "";
             }
         }
