@@ -114,5 +114,31 @@ namespace VenderScriptLib.Tests.SCPI
                 Assert.True(info.ProtocolDriver.DisConnect());
             }
         }
+
+        [Fact]
+        public void StopAfterTheLinkDroppedWhilePollingLetsRunPollAgainOnTheNextLink()
+        {
+            using (var first = new ScpiInstrument(cmd => "1.5"))
+            using (var second = new ScpiInstrument(cmd => "2.5"))
+            {
+                var info = new ScpiCmdFileInfo { IPAddress = "127.0.0.1", SocketPort = first.Port, IntervalMilliseconds = 50 };
+                info.CommunicationMode = CommunicationMode.LAN;
+                var volt = new ScpiMeasureElement { Name = "volt", Index = 1, Value = 0.0 };
+                info.ScpiCmdFile.MeasureElements.Add(volt);
+                info.ScpiMeasureCmd = new List<ScpiCmd> { new ScpiCmd { Cmd = "MEAS:VOLT?" } };
+                foreach (ScpiInstrument instrument in new[] { first, second })
+                {
+                    info.SocketPort = instrument.Port;
+                    Assert.True(info.ProtocolDriver.Connect());
+                    info.Run();
+                    double expected = instrument == first ? 1.5 : 2.5;
+                    for (int i = 0; i < 200 && !expected.Equals(volt.Value); i++) Thread.Sleep(50);
+                    Assert.Equal(expected, volt.Value);
+                    Assert.True(info.ProtocolDriver.DisConnect());     // the link drops while polling
+                    info.Stop();
+                    Assert.False(info.MeasurementThreadRunning);
+                }
+            }
+        }
     }
 }

@@ -263,7 +263,7 @@ namespace VenderScriptLib.SCPI
         }
         private void ScpiSetPropertyVisibility(CommunicationMode mode)
         {
-            PropertyHelper.SetPropertyVisibility(this, "Rs232Port", mode == CommunicationMode.VISA);
+            PropertyHelper.SetPropertyVisibility(this, "Rs232Port", mode == CommunicationMode.Serial);
             PropertyHelper.SetPropertyVisibility(this, "Rs232Baudrate", mode == CommunicationMode.Serial);
             // Serial-only options are shown for Serial mode and for VISA ASRL resources.
             PropertyHelper.SetPropertyVisibility(this, "B_StartWithColon", mode == CommunicationMode.Serial || mode == CommunicationMode.VISA && ResourceName.Contains("ASRL"));
@@ -432,7 +432,9 @@ namespace VenderScriptLib.SCPI
 
         public void Stop()
         {
-            if (driver == null || driver.TP == null || !driver.TP.Connected)
+            // Stops the polling whether or not the link is still up, so a Run after a dropped
+            // connection starts a new thread.
+            if (driver == null || driver.TP == null)
                 return;
             readMeasurementThreadRunning = false;
             if (readMeasurementThread != null)
