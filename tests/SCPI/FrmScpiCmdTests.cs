@@ -145,6 +145,13 @@ namespace VenderScriptLib.Tests.SCPI
                 Assert.Equal(new[] { "Index,Name,Value,Unit,Description", "5,volt,,V,\"dc, rear\"", "7,curr,,A,ac" },
                     File.ReadAllLines(Path.Combine(dir, "out.csv")));
 
+                AnswerFileDialog(Path.Combine(dir, "UPPER.CSV"));
+                Click(form, "Export");
+                Assert.Equal(3, File.ReadAllLines(Path.Combine(dir, "UPPER.CSV")).Length);
+                AnswerFileDialog(Path.Combine(dir, "pull"), 1);        // the Excel filter adds its extension
+                Click(form, "Export");
+                Assert.True(File.Exists(Path.Combine(dir, "pull.xlsx")));
+
                 AnswerFileDialog(Path.Combine(dir, "out.xlsx"));
                 Click(form, "Export");
                 info.ScpiCmdFile.MeasureElements.Clear();
@@ -230,13 +237,17 @@ namespace VenderScriptLib.Tests.SCPI
             });
         }
 
-        /// <summary>Types the path into Mono's open/save file dialog and presses its Open/Save button.</summary>
-        private static void AnswerFileDialog(string path)
+        /// <summary>
+        /// Picks the filter at the given index in Mono's open/save file dialog, types the path into it
+        /// and presses its Open/Save button.
+        /// </summary>
+        private static void AnswerFileDialog(string path, int filter = 0)
         {
             const BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
             Answer(form =>
             {
                 if (!(form.GetType().GetField("owner", field)?.GetValue(form) is FileDialog dialog)) return false;
+                ((ComboBox)typeof(FileDialog).GetField("fileTypeComboBox", field).GetValue(dialog)).SelectedIndex = filter;
                 ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", field).GetValue(dialog)).Text = path;
                 ((Button)typeof(FileDialog).GetField("openSaveButton", field).GetValue(dialog)).PerformClick();
                 return true;

@@ -157,7 +157,9 @@ namespace VenderScriptLib.SCPI
         private void barbExport_ItemClick(object sender, ItemClickEventArgs e)
         {
             SaveFileDialog saveFileDialog = new SaveFileDialog();
-            saveFileDialog.Filter = "CSV(*.csv)|*.csv|Excel Files (*.xls; *.xlsx)|*.xls; *.xlsx";
+            // Only the formats written below are offered, so a name the Excel filter completes
+            // ends in ".xlsx".
+            saveFileDialog.Filter = "CSV(*.csv)|*.csv|Excel Files (*.xlsx)|*.xlsx";
             saveFileDialog.RestoreDirectory = true;
             DateTime now = DateTime.Now;
             saveFileDialog.FileName = "Pull_" + now.ToString("yyyy-MM-dd_HH-mm");
@@ -165,13 +167,12 @@ namespace VenderScriptLib.SCPI
             {
                 return;
             }
-            // The extension check is case sensitive. A name ending in ".xls" or ".CSV" matches
-            // neither branch and nothing is written.
-            if (saveFileDialog.FileName.EndsWith(".csv"))
+            // The extension check ignores case, so ".CSV" and ".XLSX" names are written too.
+            if (saveFileDialog.FileName.EndsWith(".csv", StringComparison.OrdinalIgnoreCase))
             {
                 this.gridViewMeas.ExportToCsv(saveFileDialog.FileName);
             }
-            else if (saveFileDialog.FileName.EndsWith(".xlsx"))
+            else if (saveFileDialog.FileName.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase))
             {
                 this.gridViewMeas.ExportToXlsx(saveFileDialog.FileName);
             }
@@ -233,7 +234,7 @@ namespace VenderScriptLib.SCPI
         /// measurement thread without any event from them. Connect and Disconnect are always
         /// opposite. Run needs a connection and an idle measurement thread, and Stop is enabled
         /// whenever Run is not. Send, Read and Send All share Run's state, so they are only usable
-        /// while connected and not measuring.
+        /// while connected, not measuring and no Send All batch is running.
         /// </summary>
         private void timerRefresh_Tick(object sender, EventArgs e)
         {
@@ -245,7 +246,7 @@ namespace VenderScriptLib.SCPI
             this.barbDisConnect.Enabled = !this.barbConnect.Enabled;
             this.barbRun.Enabled = this.barbDisConnect.Enabled && !this.Info.MeasurementThreadRunning;
             this.barbStop.Enabled = !this.barbRun.Enabled;
-            this.barbSend.Enabled = this.barbDisConnect.Enabled && this.barbRun.Enabled;
+            this.barbSend.Enabled = this.barbDisConnect.Enabled && this.barbRun.Enabled && (this.t == null || this.t.IsCompleted);
             this.barbRead.Enabled = this.barbSend.Enabled;
             this.barbSendAll.Enabled = this.barbSend.Enabled;
             // Import and Export are enabled only on the second tab (index 1, Measurements), and
