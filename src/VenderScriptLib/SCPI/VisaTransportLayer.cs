@@ -55,8 +55,13 @@ namespace VenderScriptLib.SCPI
 			try
 			{
 				// Checks run in order and the first match wins, so a name matching more than one
-				// test gets the GPIB operator first. With no match the operator from an earlier
-				// call is reused.
+				// test gets the GPIB operator first. With no match the operator from the
+				// constructor or an earlier call is reused only for the same resource name. An
+				// operator from an earlier call is closed before it is replaced or reopened.
+				if (portOperatorBase != null)
+				{
+					portOperatorBase.Close();
+				}
 				if (ResourceName.Contains(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3286)))
 				{
 					portOperatorBase = new GPIBPortOperator(ResourceName);
@@ -68,6 +73,10 @@ namespace VenderScriptLib.SCPI
 				else if (ResourceName.Contains(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3298)))
 				{
 					portOperatorBase = new USBPortOperator(ResourceName);
+				}
+				else if (portOperatorBase != null && portOperatorBase.Address != ResourceName)
+				{
+					portOperatorBase = null;
 				}
 				try
 				{
@@ -83,9 +92,9 @@ namespace VenderScriptLib.SCPI
 				}
 				catch (global::System.Exception ex)
 				{
-					// A failed Open is only logged: connected keeps its previous value and is what
-					// gets returned.
+					// A failed Open is logged and leaves the transport not connected.
 					SmartFrameWork.Console.WriteLine(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10400) + ex.Message, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3980));
+					connected = false;
 				}
 			}
 			catch (global::System.Exception ex2)
@@ -139,7 +148,10 @@ namespace VenderScriptLib.SCPI
 			}
 			catch (global::System.Exception ex)
 			{
+				// The failure is logged and passed on, so the caller does not wait for a reply to a
+				// command that was not sent.
 				SmartFrameWork.Console.WriteLine(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10516) + ex.Message, "");
+				throw;
 			}
 		}
 
