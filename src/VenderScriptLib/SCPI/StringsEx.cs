@@ -26,9 +26,10 @@ namespace VenderScriptLib.SCPI
             {
                 throw new System.ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(11508));
             }
-            // BitConverter.ToString writes bytes as uppercase pairs joined by hyphens, e.g. "AB"
-            // gives "41-42", and Replace then strips a separator from that text.
-            ar = ((IEnumerable<string>)asciiCommands).Select((string n) => Encoding.ASCII.GetBytes(n)).Select((byte[] m) => BitConverter.ToString(m).Replace(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100), "")).ToArray();
+            // Latin-1 turns each character into the byte of the same code, 0 to 255 as checked
+            // above. BitConverter.ToString writes bytes as uppercase pairs joined by hyphens, e.g.
+            // "AB" gives "41-42", and Replace then strips a separator from that text.
+            ar = ((IEnumerable<string>)asciiCommands).Select((string n) => Encoding.GetEncoding(28591).GetBytes(n)).Select((byte[] m) => BitConverter.ToString(m).Replace(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100), "")).ToArray();
 
             return ar;
         }
