@@ -107,7 +107,7 @@ namespace VenderScriptLib.SCPI
                 if (editor == null)
                 {
                     frmScpiCmd f = new frmScpiCmd();
-                    // A failure while setting up or showing the form is swallowed here, so the
+                    // A failure while setting up or showing the form is reported here, and the
                     // data view below still gets its tree.
                     try
                     {
@@ -117,8 +117,10 @@ namespace VenderScriptLib.SCPI
                         f.MdiParent = context.Window;
                         f.Show();
                     }
-                    catch (Exception)
+                    catch (Exception exc)
                     {
+                        DialogUtils.ShowError(U.U3YHU25JUJE, exc);
+                        Logger.Error(exc);
                     }
 
                 }
