@@ -59,8 +59,10 @@ namespace VenderScriptLib.NMEA0183
             //------ 3. If the receiving thread does not start, then start the receiving thread ------
             if (null != Read_Gps_Com_Th && false == Read_Gps_Com_Th.IsAlive)
             {
-                // A thread that has finished cannot be started again, so this check only stops a
-                // second Start while it is running.
+                // A thread that has finished cannot be started again, so each Start runs a fresh
+                // one; this check only stops a second Start while it is running.
+                Read_Gps_Com_Th = new Thread(Read_Gps_Com);
+                Read_Gps_Com_Th.IsBackground = true;
                 Read_Gps_Com_Th.Start();
             }
         }
@@ -69,17 +71,19 @@ namespace VenderScriptLib.NMEA0183
 		/// </summary>
         public void Stop()
         {
-            //------ 1. Close the serial port if it is turned on ---------
+            //------ 1. Turn off the receiving thread -------
+            if (null != Read_Gps_Com_Th && Read_Gps_Com_Th.IsAlive)
+            {
+                // Stop ends the receiving thread before it closes the port, so the thread never
+                // reads a closed port.
+                Read_Gps_Com_Th.Abort();
+                Read_Gps_Com_Th.Join();
+            }
+            //------ 2. Close the serial port if it is turned on ---------
             if (null != Com_Gps && Com_Gps.IsOpen)
             {
                 // closure
                 Com_Gps.Close();
-            }
-            //------ 2. Turn off the receiving thread -------
-            if (null != Read_Gps_Com_Th && Read_Gps_Com_Th.IsAlive)
-            {
-                // Stop closes the port first, then ends the receiving thread.
-                Read_Gps_Com_Th.Abort();
             }
         }
         /// <summary>
@@ -212,10 +216,10 @@ namespace VenderScriptLib.NMEA0183
                                     // skipped. gprmc_data then keeps its earlier values, with no
                                     // partial update.
                                     if (!DateTime.TryParseExact(tm1, "ddMMyyHHmmss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out timestamp)
-                                        || !double.TryParse(fields[3], out latitude)
-                                        || !double.TryParse(fields[5], out longitude)
-                                        || !double.TryParse(fields[7], out speed)
-                                        || !double.TryParse(fields[8], out course))
+                                        || !double.TryParse(fields[3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out latitude)
+                                        || !double.TryParse(fields[5], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out longitude)
+                                        || !double.TryParse(fields[7], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out speed)
+                                        || !double.TryParse(fields[8], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out course))
                                     {
                                         continue;
                                     }
@@ -247,7 +251,7 @@ namespace VenderScriptLib.NMEA0183
                                 // (altitude) both exist before they are parsed.
                                 if (fields.Length < 10
                                     || !Int32.TryParse(fields[7], out satellites)
-                                    || !double.TryParse(fields[9], out altitude))
+                                    || !double.TryParse(fields[9], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out altitude))
                                 {
                                     continue;
                                 }
@@ -265,9 +269,9 @@ namespace VenderScriptLib.NMEA0183
                         Console.WriteLine(show_rec_data);
                     }
                 }
-                // The buffer is cleared after every pass, so a sentence split across two reads is
-                // not joined with its remainder.
-                rec_str = "";
+                // The buffer is cleared after every pass, except for a last sentence that has not
+                // reached its line end yet: it is kept and joined with its remainder.
+                rec_str = (rec_str.EndsWith("\n") || rec_str.LastIndexOf('$') < 0) ? "" : rec_str.Substring(rec_str.LastIndexOf('$'));
             }
         }
     }
