@@ -167,10 +167,10 @@ namespace VenderScriptLib.Tests.ScriptLib
                 var eei = new EEI();
                 var from = new IPEndPoint(IPAddress.Any, 0);
                 // One session: open, write, get the peer's reply, close.
-                void Session(string ping, string pong)
+                void Session(string ping, string pong, string remote = "127.0.0.1")
                 {
-                    Assert.True(eei.EeiUdpOpen("127.0.0.1", peerPort, "127.0.0.1", 0));
-                    eei.EeiUdpWrite("127.0.0.1", ping);
+                    Assert.True(eei.EeiUdpOpen(remote, peerPort, "127.0.0.1", 0));
+                    eei.EeiUdpWrite(remote, ping);
                     Assert.Equal(ping, Encoding.ASCII.GetString(peer.Receive(ref from)));
 
                     peer.Send(Encoding.ASCII.GetBytes(pong), pong.Length, from);
@@ -178,16 +178,40 @@ namespace VenderScriptLib.Tests.ScriptLib
                     for (int i = 0; i < 50 && reply != pong; i++)
                     {
                         Thread.Sleep(100);
-                        reply = eei.EeiUdpReadString("127.0.0.1");
+                        reply = eei.EeiUdpReadString(remote);
                     }
                     Assert.Equal(pong, reply);
-                    eei.EeiUdpClose("127.0.0.1");
+                    eei.EeiUdpClose(remote);
                 }
 
                 Session("ping", "pong");
                 Assert.Throws<KeyNotFoundException>(() => eei.EeiUdpReadString("127.0.0.1"));
                 // A closed peer opens again as a new session.
                 Session("ping2", "pong2");
+                // The peer may be given by name.
+                Session("ping3", "pong3", "localhost");
+            }
+        }
+
+        [Fact]
+        public void UdpLeftOpenByAScriptDoesNotKeepTheHostRunning()
+        {
+            string here = Path.GetDirectoryName(typeof(EeiTests).Assembly.Location);
+            string script = Path.Combine(here, "udp-left-open.py");
+            File.WriteAllText(script, "print(EEI.EeiUdpOpen('127.0.0.1', 9, '127.0.0.1', 0))\n");
+            var start = new System.Diagnostics.ProcessStartInfo("mono", $"ScriptHost.exe script \"{script}\"")
+            {
+                WorkingDirectory = here,
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            using (System.Diagnostics.Process host = System.Diagnostics.Process.Start(start))
+            {
+                Task<string> output = host.StandardOutput.ReadToEndAsync();
+                bool exited = host.WaitForExit(30000);
+                if (!exited) host.Kill();
+                Assert.True(exited);
+                Assert.Contains("True", output.Result);
             }
         }
     }

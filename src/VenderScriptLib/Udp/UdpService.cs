@@ -112,11 +112,11 @@ namespace VenderScriptLib.Udp
             Local_IpAddress = local_ip;
             Local_Port = local_port;
 
-            // IPAddress.Parse accepts only literal addresses, so a domain name throws
-            // FormatException here. An empty local_ip goes through the getter and is replaced by
-            // the host's first IPv4 address.
+            // An empty local_ip goes through the getter and is replaced by the host's first IPv4
+            // address. The remote address may be a domain name: it is resolved to its first
+            // address of the local address's family, so the bound socket can send to it.
             localIpep = new IPEndPoint(IPAddress.Parse(Local_IpAddress), Local_Port);
-            remoteIpep = new IPEndPoint(IPAddress.Parse(Remote_IpAddress), Remote_Port);
+            remoteIpep = new IPEndPoint(Array.Find(Dns.GetHostAddresses(Remote_IpAddress), ip => ip.AddressFamily == localIpep.AddressFamily), Remote_Port);
 
             // This binds the local port at construction, so an occupied port makes the constructor
             // throw.
@@ -133,6 +133,8 @@ namespace VenderScriptLib.Udp
                 if (!IsUdpcRecvStart)
                 {
                     thrRecv = new Thread(new ParameterizedThreadStart(ReceiveMessage));
+                    // A background thread, so one blocked in Receive does not keep the process alive.
+                    thrRecv.IsBackground = true;
                     IsUdpcRecvStart = true;
                     thrRecv.Start();
                     Console.WriteLine("UDP Receive Start");
@@ -223,9 +225,8 @@ namespace VenderScriptLib.Udp
             try
             {
                 String msg = (String)obj;
-                // This encodes as ASCII while receiving decodes UTF-8, so non-ASCII characters are
-                // sent as '?'.
-                byte[] sendData = Encoding.ASCII.GetBytes(msg);
+                // Encoded as UTF-8, the encoding the receiving side decodes.
+                byte[] sendData = Encoding.UTF8.GetBytes(msg);
 
                 udpClient.Send(sendData, sendData.Length, remoteIpep);
             }
