@@ -7,12 +7,11 @@ namespace CommonExtension
     public static class ByteExt
     {
         /// <summary>
-        /// Array ToString yields only the type name, so this returns an empty string whatever the
-        /// contents.
+        /// The byte values as comma-separated decimal text, as StringToByte reads it.
         /// </summary>
         public static string ToByteString(this Byte[] Values)
         {
-            return Values.ToString().Replace("System.Byte[]", "");
+            return String.Join(",", Values);
         }
 
         /// <summary>
@@ -23,9 +22,8 @@ namespace CommonExtension
         /// <returns>字串</returns>
         public static string ToByteString(this Byte[] Values, int Tail)
         {
-            // Yields the tail number followed by "[]", e.g. Tail 5 gives "5[]"; the byte values
-            // never appear.
-            return Values.ToString().Replace("System.Byte", Tail.ToString());
+            // The tail follows the byte values as one more item, e.g. {1, 2} and 5 give "1,2,5".
+            return String.Join(",", Values) + "," + Tail.ToString();
         }
 
          /// <summary>

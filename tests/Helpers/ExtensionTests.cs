@@ -21,6 +21,8 @@ namespace VenderScriptLib.Tests.Helpers
         {
             Assert.Equal(new byte[] { 1, 2, 255 }, "1,2,255".StringToByte());
             Assert.Equal("1,2,255", new byte[] { 1, 2, 255 }.ByteToString());
+            Assert.Equal("1,2,255", new byte[] { 1, 2, 255 }.ToByteString());
+            Assert.Equal("1,2,255,5", new byte[] { 1, 2, 255 }.ToByteString(5));
             Assert.Equal("0", new byte[0].ByteToString());
             Assert.Equal("", new byte[17].ByteToString());
             Assert.Equal(new byte[] { 1, 2 }, Convert.ToBase64String(new byte[] { 1, 2 }).StringToByteBase64());
