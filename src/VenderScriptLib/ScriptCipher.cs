@@ -303,7 +303,8 @@ namespace VenderScriptLib
             catch
             {
             }
-            return new byte[1];
+            // A failed decryption gives no plaintext, not a one-byte array that passes for one.
+            return null;
         }
     }
 }

@@ -21,5 +21,12 @@ namespace VenderScriptLib.Tests.Helpers
             algorithm.Mode = CipherMode.CBC;
             Assert.Equal(data, algorithm.CreateDecryptor(key, iv).TransformFinalBlock(encrypted, 0, encrypted.Length));
         }
+
+        [Fact]
+        public void DecryptingWhatIsNotItsCipherTextGivesNoPlaintext()
+        {
+            var input = new System.IO.MemoryStream(Encoding.ASCII.GetBytes("print('plain')"));
+            Assert.Null(new global::VenderScriptLib.ScriptCipher().DecryptStream(input, true));
+        }
     }
 }
