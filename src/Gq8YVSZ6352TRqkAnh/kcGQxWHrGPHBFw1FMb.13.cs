@@ -77,28 +77,39 @@ namespace Gq8YVSZ6352TRqkAnh {
                     this.D7JPStLoWY = axHeEd89Dj(filePath, (string) this.D7JPStLoWY);
                 }
 
-                if (writeDefault)
+                try
                 {
-                    byte[] array = SToevaonOf();
-                    // FileMode.Create truncates an existing file, so default content fully
-                    // replaces what was there.
-                    FileStream stream = new FileStream(filePath, FileMode.Create, FileAccess.ReadWrite);
-                    a9BY0ilPGCbapDwGNug(stream, array, 0, array.Length);
-                    PMdCkQlJw0xbQgbLi0b(stream);
+                    if (writeDefault)
+                    {
+                        byte[] array = SToevaonOf();
+                        // FileMode.Create truncates an existing file, so default content fully
+                        // replaces what was there.
+                        FileStream stream = new FileStream(filePath, FileMode.Create, FileAccess.ReadWrite);
+                        try
+                        {
+                            a9BY0ilPGCbapDwGNug(stream, array, 0, array.Length);
+                        }
+                        finally
+                        {
+                            PMdCkQlJw0xbQgbLi0b(stream);
+                        }
+                    }
+                    else
+                    {
+                        n1U9Aflkyu0EtglOLt0(krhepdNAWr(false, false), filePath);
+                    }
                 }
-                else
+                finally
                 {
-                    n1U9Aflkyu0EtglOLt0(krhepdNAWr(false, false), filePath);
+                    // The restore is in a finally block, so the rewritten paths are put back even
+                    // when writing throws.
+                    this.VcmPVjGgCy = savedPath6;
+                    this.RtvPOVN4wO = savedPath1;
+                    this.D7JPStLoWY = savedPath4;
+                    this.ai2PCk6oJA = savedPath5;
+                    this.UIKPLJtEgV = savedPath2;
+                    this.AKJPRK7ojR = savedPath3;
                 }
-
-                // This restore is not in a finally block; if writing throws, the rewritten paths
-                // stay in the fields.
-                this.VcmPVjGgCy = savedPath6;
-                this.RtvPOVN4wO = savedPath1;
-                this.D7JPStLoWY = savedPath4;
-                this.ai2PCk6oJA = savedPath5;
-                this.UIKPLJtEgV = savedPath2;
-                this.AKJPRK7ojR = savedPath3;
             }
         }
     }
