@@ -188,9 +188,15 @@ namespace Gq8YVSZ6352TRqkAnh
                 data = YcSeyLcx7t(data);
                 // FileMode.Create replaces any existing file of this name.
                 var fileStream = new FileStream(filePath, FileMode.Create, FileAccess.ReadWrite);
-                a9BY0ilPGCbapDwGNug(fileStream, data, 0, data.Length);
-                // The file stream is not closed if the write throws.
-                PMdCkQlJw0xbQgbLi0b(fileStream);
+                try
+                {
+                    a9BY0ilPGCbapDwGNug(fileStream, data, 0, data.Length);
+                }
+                finally
+                {
+                    // The file stream is closed even if the write throws.
+                    PMdCkQlJw0xbQgbLi0b(fileStream);
+                }
             }
 
             /// <summary>
@@ -222,8 +228,14 @@ namespace Gq8YVSZ6352TRqkAnh
             {
                 byte[] data = SToevaonOf();
                 var fileStream = new FileStream(filePath, FileMode.Create, FileAccess.ReadWrite);
-                a9BY0ilPGCbapDwGNug(fileStream, data, 0, data.Length);
-                PMdCkQlJw0xbQgbLi0b(fileStream);
+                try
+                {
+                    a9BY0ilPGCbapDwGNug(fileStream, data, 0, data.Length);
+                }
+                finally
+                {
+                    PMdCkQlJw0xbQgbLi0b(fileStream);
+                }
             }
 
             /// <summary>
