@@ -139,6 +139,7 @@ namespace VenderScriptLib.Tests.SCPI
                 Click(form, "Import");
                 Assert.Equal(new[] { "5 volt V dc, rear", "7 curr A ac" },
                     info.ScpiCmdFile.MeasureElements.Select(m => m.Index + " " + m.Name + " " + m.Unit + " " + m.Description));
+                Pump(() => All<DataGridView>(form).Last().Rows.Count == 2);   // the timer shows the imported rows
 
                 AnswerFileDialog(Path.Combine(dir, "out.csv"));
                 Click(form, "Export");
