@@ -206,7 +206,7 @@ namespace VenderScriptLib.NMEA0183
                                     {
                                         continue;
                                     }
-                                    string tm1 = fields[9] + fields[1].Substring(0, 6);
+                                    string dateTimeText = fields[9] + fields[1].Substring(0, 6);
                                     DateTime timestamp;
                                     double latitude;
                                     double longitude;
@@ -215,7 +215,7 @@ namespace VenderScriptLib.NMEA0183
                                     // If any one value fails to parse, the whole sentence is
                                     // skipped. gprmc_data then keeps its earlier values, with no
                                     // partial update.
-                                    if (!DateTime.TryParseExact(tm1, "ddMMyyHHmmss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out timestamp)
+                                    if (!DateTime.TryParseExact(dateTimeText, "ddMMyyHHmmss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out timestamp)
                                         || !double.TryParse(fields[3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out latitude)
                                         || !double.TryParse(fields[5], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out longitude)
                                         || !double.TryParse(fields[7], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out speed)
