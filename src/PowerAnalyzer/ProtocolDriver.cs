@@ -114,7 +114,7 @@ namespace PowerAnalyzer
             }
         }
       
-        DevType ap;
+        DevType devType;
 
         [Text("类型")]
         [GroupAttribute("设备信息")]
@@ -122,8 +122,8 @@ namespace PowerAnalyzer
         [XmlAttribute]
         public DevType DevType
         {
-            get { return ap; }
-            set { ap = value; }
+            get { return devType; }
+            set { devType = value; }
         }
 
         /// <summary>
@@ -255,9 +255,9 @@ namespace PowerAnalyzer
                 // Empty fields are skipped; the first character of every other field is dropped
                 // before splitting on ":". Only fields that split into exactly two non-empty parts
                 // are kept, and a repeated key makes Add throw.
-                string[] values2 = values[i].Remove(0,1).Split(new string[]{":"},StringSplitOptions.RemoveEmptyEntries);
-                if (values2.Length ==2)
-                    dic.Add(values2[0],values2[1]);
+                string[] keyAndValue = values[i].Remove(0,1).Split(new string[]{":"},StringSplitOptions.RemoveEmptyEntries);
+                if (keyAndValue.Length ==2)
+                    dic.Add(keyAndValue[0],keyAndValue[1]);
             }
             return dic;
         }
