@@ -132,13 +132,11 @@ namespace PowerAnalyzer
         /// <returns></returns>
         public bool Connect()
         {
-            Boolean Result;
             if (TP != null)
             {
                 if (!TP.Connected)
                 {
-                    Result = TP.Connect();
-                    if (Result)
+                    if (TP.Connect())
                     {
                         // The receive handler is attached only after a successful connect.
                         // DisConnect removes it, which avoids attaching it twice when connecting
@@ -161,14 +159,12 @@ namespace PowerAnalyzer
         /// <returns></returns>
         public bool DisConnect()
         {
-            Boolean Result;
             if (TP != null)
             {
                 if (TP.Connected)
                 {
                     TP.DataReceived -= new TransportLayer.PacketReceived(TP_DataReceived);
-                    Result = TP.DisConnect();
-                    if (Result)
+                    if (TP.DisConnect())
                     {
                         SmartFrameWork.Console.WriteLine("Console：Disconnect " + TP.ToString(), "");
                     }
@@ -199,11 +195,9 @@ namespace PowerAnalyzer
                 // Cleared before sending so the wait loop below can only end early on a reply to
                 // this command, not on text left over from an earlier one.
                 DataReceivedStr = "";
-                byte[] b;
                 sendCom = sendCom + Environment.NewLine;
                 
-                b = System.Text.Encoding.ASCII.GetBytes(sendCom);
-                TP.TPDataSend(b);
+                TP.TPDataSend(System.Text.Encoding.ASCII.GetBytes(sendCom));
                 // Any command containing "?" is treated as a query and always waits for a reply,
                 // even when forReturn is false.
                 if (sendCom.Contains("?")) forReturn = true;
@@ -263,10 +257,10 @@ namespace PowerAnalyzer
         }
         public string[] GetListResult(string sendStringCom, char split = ',')
         {
-            string s = default(string);
+            string s = SendCommand(sendStringCom);
             // Null means no reply; otherwise the trimmed reply is split on the given separator,
             // which defaults to a comma.
-            if ((s=SendCommand(sendStringCom)) == "") return null;
+            if (s == "") return null;
             return s.Trim().Split(new char[] { split });
         }
     }
