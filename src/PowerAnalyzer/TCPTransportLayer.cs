@@ -51,7 +51,7 @@ namespace PowerAnalyzer
                     // ReceiveTimeout affects only blocking Receive calls, not the BeginReceive
                     // loop below.
                     ClientSocket.ReceiveTimeout = 1000;
-                    connected = ClientSocket.Connected; ;
+                    connected = ClientSocket.Connected;
                 }
                 else//已经连接了就返回结果。
                 {
@@ -76,10 +76,8 @@ namespace PowerAnalyzer
 
         void ReceiveCallback(IAsyncResult ar)
         {
-            bool flag = false;
             int end = -1;
-            flag = ClientSocket.Connected;
-            if (!flag) return;
+            if (!ClientSocket.Connected) return;
             // EndReceive throws once the socket is closed: a callback racing DisConnect ends the
             // receive loop here.
             try
@@ -122,8 +120,7 @@ namespace PowerAnalyzer
 
                 System.Threading.Thread.Sleep(300);
 
-                bool isListening;
-                if (ListenThread != null && (isListening = ListenThread.IsAlive) == true)
+                if (ListenThread != null && ListenThread.IsAlive)
                 {
                     ListenThread.Abort();
                 }
