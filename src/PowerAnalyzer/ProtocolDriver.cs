@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Text;
 using System.ComponentModel;
-using System.Windows.Forms.Design;
 using System.Xml.Serialization;
 using SmartFrameWork;
 

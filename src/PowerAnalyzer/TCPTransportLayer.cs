@@ -4,7 +4,6 @@ using System.Net;
 using System.Threading;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using SmartFrameWork;
 using Console = SmartFrameWork.Console;
 
 namespace PowerAnalyzer
