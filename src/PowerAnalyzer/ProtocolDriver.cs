@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Text;
 using System.ComponentModel;
-using System.Windows.Forms.Design;
 using System.Xml.Serialization;
 using SmartFrameWork;
 
@@ -114,7 +111,7 @@ namespace PowerAnalyzer
             }
         }
       
-        DevType ap;
+        DevType devType;
 
         [Text("类型")]
         [GroupAttribute("设备信息")]
@@ -122,8 +119,8 @@ namespace PowerAnalyzer
         [XmlAttribute]
         public DevType DevType
         {
-            get { return ap; }
-            set { ap = value; }
+            get { return devType; }
+            set { devType = value; }
         }
 
         /// <summary>
@@ -132,13 +129,11 @@ namespace PowerAnalyzer
         /// <returns></returns>
         public bool Connect()
         {
-            Boolean Result;
             if (TP != null)
             {
                 if (!TP.Connected)
                 {
-                    Result = TP.Connect();
-                    if (Result)
+                    if (TP.Connect())
                     {
                         // The receive handler is attached only after a successful connect.
                         // DisConnect removes it, which avoids attaching it twice when connecting
@@ -161,14 +156,12 @@ namespace PowerAnalyzer
         /// <returns></returns>
         public bool DisConnect()
         {
-            Boolean Result;
             if (TP != null)
             {
                 if (TP.Connected)
                 {
                     TP.DataReceived -= new TransportLayer.PacketReceived(TP_DataReceived);
-                    Result = TP.DisConnect();
-                    if (Result)
+                    if (TP.DisConnect())
                     {
                         SmartFrameWork.Console.WriteLine("Console：Disconnect " + TP.ToString(), "");
                     }
@@ -199,11 +192,9 @@ namespace PowerAnalyzer
                 // Cleared before sending so the wait loop below can only end early on a reply to
                 // this command, not on text left over from an earlier one.
                 DataReceivedStr = "";
-                byte[] b;
                 sendCom = sendCom + Environment.NewLine;
                 
-                b = System.Text.Encoding.ASCII.GetBytes(sendCom);
-                TP.TPDataSend(b);
+                TP.TPDataSend(System.Text.Encoding.ASCII.GetBytes(sendCom));
                 // Any command containing "?" is treated as a query and always waits for a reply,
                 // even when forReturn is false.
                 if (sendCom.Contains("?")) forReturn = true;
@@ -255,18 +246,18 @@ namespace PowerAnalyzer
                 // Empty fields are skipped; the first character of every other field is dropped
                 // before splitting on ":". Only fields that split into exactly two non-empty parts
                 // are kept, and a repeated key makes Add throw.
-                string[] values2 = values[i].Remove(0,1).Split(new string[]{":"},StringSplitOptions.RemoveEmptyEntries);
-                if (values2.Length ==2)
-                    dic.Add(values2[0],values2[1]);
+                string[] keyAndValue = values[i].Remove(0,1).Split(new string[]{":"},StringSplitOptions.RemoveEmptyEntries);
+                if (keyAndValue.Length ==2)
+                    dic.Add(keyAndValue[0],keyAndValue[1]);
             }
             return dic;
         }
         public string[] GetListResult(string sendStringCom, char split = ',')
         {
-            string s = default(string);
+            string s = SendCommand(sendStringCom);
             // Null means no reply; otherwise the trimmed reply is split on the given separator,
             // which defaults to a comma.
-            if ((s=SendCommand(sendStringCom)) == "") return null;
+            if (s == "") return null;
             return s.Trim().Split(new char[] { split });
         }
     }
