@@ -129,7 +129,6 @@ namespace ScriptLib
         {
             lockScpi = new Object();
             connector = new ScpiCmdConnector();
-            EuiWEK2J1NMxn83QOgI(this);
         }
     }
 }
