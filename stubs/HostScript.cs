@@ -1,6 +1,5 @@
 // Stand-in for the host's script helpers that EEI calls (SmartCore.MathLib's MathCalculate, the
-// host's ModbusCrc and StaticMethod), which are the maker's and not to be had; plus namespaces
-// the plug-in's files import without using a member of them.
+// host's ModbusCrc and StaticMethod), which are the maker's and not to be had.
 using System;
 using System.ComponentModel;
 using IronPython.Runtime;
@@ -66,5 +65,3 @@ namespace SmartFrameWork
         }
     }
 }
-
-namespace DevExpress.Data.Utils.ServiceModel.Serialization { internal static class ImportedNamespacePlaceholder { } }

@@ -1,5 +1,4 @@
 using PowerAnalyzer;
-using SmartCore.ScriptRunner;
 
 namespace ScriptLib
 {

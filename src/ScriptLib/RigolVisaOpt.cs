@@ -1,6 +1,4 @@
 using System;
-using DevExpress.Data.Utils.ServiceModel.Serialization;
-using SmartCore.ScriptRunner;
 using SmartFrameWork;
 using Console = SmartFrameWork.Console;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.Remoting.Contexts;
 using System.Threading;
 using System.Windows.Forms;
-using SmartFrameWork.Device;
 using Console = SmartFrameWork.Console;
 namespace ScriptLib
 {
