@@ -435,7 +435,7 @@ namespace ScriptLib
 		public double EeiModbus_GetTemp(string device)
 		{
             // Reads one holding register (function 3) at address 0 from slave 1.
-            int num = EeiModbusRTURead(1, 3, 0, 1, device)[0];
+            int num = EeiModbusRTURead(1, (int)VenderScriptLib.MODBUS.FunctionCode.ReadRegiterAdd, 0, 1, device)[0];
 			// Folds the unsigned 16-bit register into a signed value. For example, 65436 becomes
 			// -100.
 			while (num >= 32768)

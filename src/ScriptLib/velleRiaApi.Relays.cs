@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using SmartFrameWork.Helper;
+using VenderScriptLib.MODBUS;
 
 namespace ScriptLib
 {
@@ -84,7 +85,7 @@ namespace ScriptLib
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void velleria_Relay(int channel, bool OnOff)
         {
-            byte[] cmd = new byte[] { 0xFE, 0x05, 0x00, (byte)(channel - 1), OnOff ? (byte)0xFF : (byte)0x00, 0x00 };
+            byte[] cmd = new byte[] { 0xFE, (byte)FunctionCode.WriteCoilAdd, 0x00, (byte)(channel - 1), OnOff ? (byte)0xFF : (byte)0x00, 0x00 };
             Send(ModbusCrc.GetCrcAndMergerArray(cmd));
         }
 

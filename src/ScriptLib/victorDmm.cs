@@ -118,11 +118,11 @@ namespace ScriptLib
         /// </summary>
         public bool victorDmm_INS_DCV(int range = 0x30)
         {
-            return victorDmm_INS(0x30, (byte)range);
+            return victorDmm_INS((int)VictorFunction.DCV, (byte)range);
         }
         public bool victorDmm_INS_DCI(int range = 0x30)
         {
-            return victorDmm_INS(0x32, (byte)range);
+            return victorDmm_INS((int)VictorFunction.DCI, (byte)range);
         }
         public bool victorDmm_Set_DCV_Range(String range = "50mV")
         {
@@ -154,7 +154,7 @@ namespace ScriptLib
                 default:
                     break;
             }
-            bRet = victorDmm_INS(0x30, bRange);
+            bRet = victorDmm_INS((int)VictorFunction.DCV, bRange);
 
             return bRet;
         }
@@ -186,7 +186,7 @@ namespace ScriptLib
                 default:
                     break;
             }
-            bRet = victorDmm_INS(0x32, bRange);
+            bRet = victorDmm_INS((int)VictorFunction.DCI, bRange);
 
             return bRet;
         }
