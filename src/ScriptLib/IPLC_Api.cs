@@ -1,6 +1,3 @@
-using System;
-using System.Runtime.CompilerServices;
-
 namespace ScriptLib
 {
     public interface IPLC_Api : IService

@@ -1,7 +1,3 @@
-using System;
-using System.Net.Sockets;
-using CookComputing.XmlRpc;
-
 namespace ScriptLib
 {
     public interface IS7Api : IService

@@ -1,7 +1,3 @@
-using System.IO.Ports;
-using CookComputing.XmlRpc;
-using System.Net.Sockets;
-
 namespace ScriptLib
 {
     /// <summary>

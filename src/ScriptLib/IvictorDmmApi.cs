@@ -1,4 +1,3 @@
-using System.IO.Ports;
 using CookComputing.XmlRpc;
 
 namespace ScriptLib

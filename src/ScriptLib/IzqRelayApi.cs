@@ -1,5 +1,4 @@
 using System;
-using System.IO.Ports;
 using CookComputing.XmlRpc;
 
 namespace ScriptLib

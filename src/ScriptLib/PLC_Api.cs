@@ -1,13 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using CookComputing.XmlRpc;
-using System.Net.NetworkInformation;
-using System.Timers;
 using SmartFrameWork.Helper;
-using log4net;
-using System.Windows.Forms;
-using System.Data.Odbc;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using Sharp7;
 
 namespace ScriptLib

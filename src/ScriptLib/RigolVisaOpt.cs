@@ -1,5 +1,4 @@
 using System;
-using SmartFrameWork;
 using Console = SmartFrameWork.Console;
 
 namespace ScriptLib

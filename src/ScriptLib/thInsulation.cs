@@ -2,8 +2,6 @@ using System;
 using System.IO.Ports;
 using System.Text;
 using System.Threading;
-using SmartFrameWork;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 namespace ScriptLib
 {

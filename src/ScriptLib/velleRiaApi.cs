@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Threading;
-using SmartFrameWork;
 
 /// <summary>
 /// 电子负载脚本

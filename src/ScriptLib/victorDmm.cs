@@ -1,10 +1,7 @@
-using CookComputing.XmlRpc;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.Remoting.Contexts;
 using System.Threading;
-using System.Windows.Forms;
 using Console = SmartFrameWork.Console;
 namespace ScriptLib
 {

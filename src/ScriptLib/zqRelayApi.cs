@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using System.Windows.Forms;
 using System.IO.Ports;
-using SmartFrameWork;
-using SmartCore;
 using Console = SmartFrameWork.Console;
 
 /*继电器控制 */
