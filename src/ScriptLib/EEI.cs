@@ -372,7 +372,7 @@ namespace ScriptLib
 				{
 					// Each register is two bytes, high byte first, after the 3-byte header. For
 					// example, data bytes 0x12 0x34 give 0x1234 = 4660.
-					returndata[i] = ((int)ReadBuffer[3 + 2 * i] << 8) + (int)ReadBuffer[4 + 2 * i];
+					returndata[i] = (ReadBuffer[3 + 2 * i] << 8) + ReadBuffer[4 + 2 * i];
 					i++;
 				}
 			}
@@ -443,7 +443,7 @@ namespace ScriptLib
 				num -= 65536;
 			}
 			// The register holds hundredths, so -100 gives -1.00 and 2534 gives 25.34.
-			return (double)num / 100.0;
+			return num / 100.0;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public double[] EeiAdamReadAllInputs(string device, string sendcmd)

@@ -22,7 +22,7 @@ namespace ScriptLib
                 return flag;
             }
             //搜索端口
-            string[] valid_ids = (string[])VenderScriptLib.SCPI.PortUltility.FindAddresses(VenderScriptLib.SCPI.PortType.LAN);
+            string[] valid_ids = VenderScriptLib.SCPI.PortUltility.FindAddresses(VenderScriptLib.SCPI.PortType.LAN);
             string resourceName = "";
             int i;
             // The first LAN address containing name wins; an empty name matches the first address.
@@ -49,7 +49,7 @@ namespace ScriptLib
                     portOperatorBase.Open();
                     Console.WriteLine("连接成功！" + m_strResourceName, "");
                     portOperatorBase.WriteLine("*IDN?");
-                    resourceName = (string)portOperatorBase.ReadLine();
+                    resourceName = portOperatorBase.ReadLine();
                 }
                 catch (Exception)
                 {
@@ -118,7 +118,7 @@ namespace ScriptLib
             // Only commands containing "?" read a reply; others return an empty string.
             if (Cmd.Contains("?"))
             {
-                ret = (string)portOperatorBase.ReadLine();
+                ret = portOperatorBase.ReadLine();
             }
             else
             {

@@ -37,7 +37,7 @@ namespace ScriptLib
 						lock (receiveObj)
 						{
 							listReceiveBytes.AddRange(listReceive);
-							Console.WriteLine($"zqRelayApi Receive {ListBytes2String(listReceive.ToList())}", "");
+							Console.WriteLine($"zqRelayApi Receive {ListBytes2String(listReceive)}", "");
 						}
 					}
 					else
