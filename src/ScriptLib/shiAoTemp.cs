@@ -70,14 +70,14 @@ namespace ScriptLib
         /// <returns></returns>
         public bool shiAoTemp_DisConnect()
         {
-            bool type = false;
+            bool closed = false;
             if (port != null && port.IsOpen)
             {
                 port.Close();
-                type = true;
+                closed = true;
             }
 
-            return type;
+            return closed;
         }
         /// <summary>
         /// 修改地址
@@ -105,7 +105,7 @@ namespace ScriptLib
             byte[] cmd = new byte[] { (byte)Addr, 0xf1 };
             
             Send(cmd);
-            bool type = false;
+            bool valid = false;
 
             int i = 0;
             // Polls up to 50 times at 10 ms, so at most about 0.5 s beyond the 50 ms pause inside
@@ -124,14 +124,14 @@ namespace ScriptLib
                     // bytes give -1.
                     if (listReceiveBytes[0] == 0x54 && listReceiveBytes[1] == 0x50 && listReceiveBytes[2] == (byte)Addr)
                     {
-                        type = true;
+                        valid = true;
                     }
                 }
             }
             
 
             double tem = -1;
-            if (type)
+            if (valid)
             {
                 // Bytes 4 and 5 form a big-endian value in tenths of a degree, e.g. 0x01, 0x2C
                 // gives 300, returned as 30.0.
@@ -190,8 +190,6 @@ namespace ScriptLib
         private void Receive()
         {
             int num;
-            bool nf1 = false;
-            bool nf2 = false;
 
             // The thread ends once its port is closed or replaced, so each Connect starts a new
             // reader and the old one ends.
@@ -206,13 +204,13 @@ namespace ScriptLib
                     {
                         while (true)
                         {
-                            if ((nf2 = port.BytesToRead > 0) == false)
+                            if (port.BytesToRead <= 0)
                             {
                                 break;
                             }
 
                             num = port.ReadByte();
-                            if ((nf1 = (num >= 0)) == false)
+                            if (num < 0)
                             {
                                 continue;
                             }
