@@ -187,43 +187,28 @@ namespace ScriptLib
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void EeiVisaWrite(object buffer, string device)
 		{
-            bool isString;
-            bool isBytes;
-            bool isList;
             byte[] array = null;
-            bool queryResult;
             if (string.IsNullOrEmpty(device) || device == "")
             {
                 device = this.DicVisaDevices.Keys.First<string>();
             }
-            if (this.DicVisaDevices.ContainsKey(device))
-            {
-                queryResult = this.DicVisaDevices[device].IsPortOpen;
-            }
-            else
-            {
-                queryResult = false;
-            }
-            if (!queryResult)
+            if (!(this.DicVisaDevices.ContainsKey(device) && this.DicVisaDevices[device].IsPortOpen))
             {
                 return;
             }
             // Strings, byte arrays and IronPython lists are sent. A list is sent only if every
             // item converts to a byte. Any other type is silently ignored.
-            isString = (buffer is string);
-            if (isString)
+            if (buffer is string)
             {
                 this.DicVisaDevices[device].Write(buffer.ToString());
                 return;
             }
-            isBytes = (buffer is byte[]);
-            if (isBytes)
+            if (buffer is byte[])
             {
                 this.DicVisaDevices[device].Write(buffer as byte[]);
                 return;
             }
-            isList = buffer is PythonList;
-            if (isList)
+            if (buffer is PythonList)
             {
                 if (MathCalculate.TryParseToByteArray(buffer as PythonList, ref array))
                 {
@@ -234,27 +219,24 @@ namespace ScriptLib
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void EeiSerialPortOpen(string PortName, int BaudRate)
 		{
-			bool flag;
 			if (!this.DicSerialPort.ContainsKey(PortName))
 			{
-				SerialPort oCommonPlan = new SerialPort();
-                oCommonPlan.PortName = PortName;
-                oCommonPlan.BaudRate = BaudRate;
-                oCommonPlan.Parity = Parity.None;                        //defalut
-                oCommonPlan.DataBits = 8;                                     //defalut
-                oCommonPlan.StopBits = StopBits.One;                      //defalut
+				SerialPort serialPort = new SerialPort();
+                serialPort.PortName = PortName;
+                serialPort.BaudRate = BaudRate;
+                serialPort.Parity = Parity.None;                        //default
+                serialPort.DataBits = 8;                                     //default
+                serialPort.StopBits = StopBits.One;                      //default
                 // A 2000 ms read timeout. The read methods here only take bytes already buffered.
-                oCommonPlan.ReadTimeout = 2000;
-				this.DicSerialPort.Add(PortName, oCommonPlan);
+                serialPort.ReadTimeout = 2000;
+				this.DicSerialPort.Add(PortName, serialPort);
 			}
 			// This check only matters for a null entry. A port created here is never null.
-			flag = (this.DicSerialPort[PortName] == null);
-			if (flag)
+			if (this.DicSerialPort[PortName] == null)
 			{
 				return;
 			}
-			flag = this.DicSerialPort[PortName].IsOpen;
-			if (!flag)
+			if (!this.DicSerialPort[PortName].IsOpen)
 			{
 				this.DicSerialPort[PortName].Open();
 				SmartFrameWork.Console.WriteLine(string.Format("{0} {1} {2} {3} {4}", new object[]
@@ -278,8 +260,7 @@ namespace ScriptLib
 		{
 			if (this.DicSerialPort.ContainsKey(PortName))
 			{
-				bool flag = this.DicSerialPort[PortName] != null;
-				if (flag && this.DicSerialPort[PortName].IsOpen)
+				if (this.DicSerialPort[PortName] != null && this.DicSerialPort[PortName].IsOpen)
 				{
 					this.DicSerialPort[PortName].Close();
 				}
