@@ -12,7 +12,7 @@ namespace ScriptLib
 	{
 		private SerialPort port = null;
 		private List<byte> listReceiveBytes = new List<byte>();
-		private object receiveObj = new object();
+		private object receiveLock = new object();
 		private Thread thread;
 
 		private void Receive()
@@ -34,7 +34,7 @@ namespace ScriptLib
 					}
 					if(listReceive.Count > 0)
 					{
-						lock (receiveObj)
+						lock (receiveLock)
 						{
 							listReceiveBytes.AddRange(listReceive);
 							Console.WriteLine($"zqRelayApi Receive {ListBytes2String(listReceive)}", "");
@@ -91,7 +91,7 @@ namespace ScriptLib
 				{
 					// Stale input is dropped before writing so the receive list afterwards holds
 					// only the reply to this command.
-					lock (receiveObj)
+					lock (receiveLock)
 					{
 						port.DiscardInBuffer();
 						listReceiveBytes.Clear();
@@ -158,8 +158,7 @@ namespace ScriptLib
 				}
 				else
 				{
-					bool bRet = thread.IsAlive;
-					if (bRet)
+					if (thread.IsAlive)
 						Console.WriteLine(string.Format("串口{0}已打开", COM), "");
 				}
 			}
@@ -221,9 +220,8 @@ namespace ScriptLib
 			Send(cmd, true);
 			// Returns false when nothing arrived, otherwise the reply bytes as space-separated hex
 			// text.
-			bool b = listReceiveBytes.Count > 0;
 			object res = false;
-			if (b)
+			if (listReceiveBytes.Count > 0)
 				res = ListBytes2String(listReceiveBytes);
 			return res;
 		}
@@ -237,9 +235,8 @@ namespace ScriptLib
 		{
 			byte[] cmd = new byte[10] { (byte)Addr, 0x57, 1, 1, 1, 1, 1, 1, 1, 1 };
 			Send(cmd, true);
-			bool b = listReceiveBytes.Count > 0;
 			object res = false;
-			if (b)
+			if (listReceiveBytes.Count > 0)
 				res = ListBytes2String(listReceiveBytes);
 			return res;
 		}
@@ -256,9 +253,8 @@ namespace ScriptLib
 			// full reply arrived.
 			byte[] cmd = new byte[10] { (byte)Addr, 0x52, 0, 0, 0, 0, 0, 0, 0, 0 };
 			Send(cmd, true);
-			bool b = listReceiveBytes.Count >= 12;
 			object res = false;
-			if (b)
+			if (listReceiveBytes.Count >= 12)
 				res = ListBytes2IntArray(listReceiveBytes);
 			return res;
 		}
@@ -279,9 +275,8 @@ namespace ScriptLib
 			cmd[3] = Onoff ? (byte)0x01 : (byte)0x00;
 			cmd[4] = 0x00;
 			Send(cmd, false);
-			bool bRet = listReceiveBytes.Count > 0;
 			object res = false;
-			if (bRet)
+			if (listReceiveBytes.Count > 0)
 				res = ListBytes2String(listReceiveBytes);
 			else
 			{
@@ -308,7 +303,7 @@ namespace ScriptLib
 		{
 			string str = "";
 			// The reader thread adds to the receive list under this lock.
-			lock (receiveObj)
+			lock (receiveLock)
 			{
 				foreach (byte i in data)
 				{
