@@ -116,7 +116,7 @@ namespace ScriptLib
             SmartFrameWork.Console.WriteLine("z_GetInplaceSignal:原地反馈:" + buf, "");
             Thread.Sleep(100);
             // The reply lists the set inputs comma-separated, so the channel must be one whole entry.
-            if (true == Array.Exists(buf.Split(','), s => s == channel.ToString()))
+            if (Array.Exists(buf.Split(','), s => s == channel.ToString()))
             {
                 ret = true;
             }
