@@ -43,17 +43,11 @@ namespace ScriptLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool PLC_DisConnect()
         {
-            int retValue;
-            bool result;
-
             // When never connected this skips straight to returning true.
             if (Connected)
             {
-                retValue = client.Disconnect();
-                result = retValue == 0;
-
                 // A failed disconnect keeps the flag set, so the method reports false.
-                if (result)
+                if (client.Disconnect() == 0)
                 {
                     Connected = false;
                 }

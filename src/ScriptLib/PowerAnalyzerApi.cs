@@ -14,12 +14,10 @@ namespace ScriptLib
         {
 			// The 9988 start value is overwritten by TryParse, which sets 0 on failure.
 			int intPort = 9988;
-            bool tryFlag = false;
             bool resultFlag;
 
-            tryFlag = int.TryParse(port, out intPort);
             // A non-numeric port returns false without touching the driver.
-            if (tryFlag == false)
+            if (!int.TryParse(port, out intPort))
             {
                 resultFlag = false;
             }
@@ -33,16 +31,12 @@ namespace ScriptLib
 
         public bool PaInit(string ip, int port)
         {
-			bool resultFlag;
-
             // Address, port and transport must be set before Connect uses them.
             protocolDriver.IPAddress = ip;
             protocolDriver.Port = port;
             protocolDriver.TransportLayerType = TransportLayerType.Ethernet;
 
-            resultFlag = protocolDriver.Connect();
-
-            return resultFlag;
+            return protocolDriver.Connect();
         }
 
         public string PaSendCommand(string sendCom, bool forReturn = true, int waitTime = 1000)

@@ -46,12 +46,10 @@ namespace ScriptLib
         }
         public bool victorDmm_DisConnect()
         {
-            bool bRet = false;
             if (port != null && port.IsOpen)
                 port.Close();
             // Returns true whether or not a port was open.
-            bRet = true;
-            return bRet;
+            return true;
         }
         List<byte> listReceiveBytes = new List<byte>();
         private void Receive()
@@ -106,9 +104,6 @@ namespace ScriptLib
             // A fixed 100 ms pause gives the meter time to answer before the caller reads; nothing
             // waits for the line end itself.
             Thread.Sleep(100);
-
-            return;
-
         }
         /// <summary>
         /// The int range is cast to byte, so values above 255 keep only their low 8 bits.
@@ -123,7 +118,6 @@ namespace ScriptLib
         }
         public bool victorDmm_Set_DCV_Range(String range = "50mV")
         {
-            bool bRet = false;
             byte bRange = 0x30;
             // Names map to codes 0x30 upward in range order; an unknown name falls back to 0x30,
             // the lowest range, without error.
@@ -151,13 +145,10 @@ namespace ScriptLib
                 default:
                     break;
             }
-            bRet = victorDmm_INS((int)VictorFunction.DCV, bRange);
-
-            return bRet;
+            return victorDmm_INS((int)VictorFunction.DCV, bRange);
         }
         public bool victorDmm_Set_DCI_Range(String range = "500uA")
         {
-            bool bRet = false;
             byte bRange = 0x30;
             switch (range)
             {
@@ -183,9 +174,7 @@ namespace ScriptLib
                 default:
                     break;
             }
-            bRet = victorDmm_INS((int)VictorFunction.DCI, bRange);
-
-            return bRet;
+            return victorDmm_INS((int)VictorFunction.DCI, bRange);
         }
 
     }
