@@ -5,7 +5,7 @@ using VenderScriptLib.SCPI;
 
 namespace ScriptLib
 {
-    public partial class scpi : MarshalByRefObject, IscpiScriptApi, IService
+    public class scpi : MarshalByRefObject, IscpiScriptApi, IService
     {
         object lockScpi;
 
