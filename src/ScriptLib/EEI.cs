@@ -40,7 +40,7 @@ namespace ScriptLib
 			{
 				source = VenderScriptLib.SCPI.PortUltility.FindAddresses();
 			}
-			return source.ToList<string>();
+			return source.ToList();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool IsIP4(string toTest)
@@ -155,7 +155,7 @@ namespace ScriptLib
             // none has been opened.
             if (string.IsNullOrEmpty(device) || device == "")
 			{
-				device = this.DicVisaDevices.Keys.First<string>();
+				device = this.DicVisaDevices.Keys.First();
 			}
 			if (this.DicVisaDevices.ContainsKey(device) && this.DicVisaDevices[device].IsPortOpen)
 			{
@@ -176,7 +176,7 @@ namespace ScriptLib
             string data = "";
 			if (string.IsNullOrEmpty(device) || device == "")
 			{
-				device = this.DicVisaDevices.Keys.First<string>();
+				device = this.DicVisaDevices.Keys.First();
 			}
 			if (this.DicVisaDevices.ContainsKey(device) && this.DicVisaDevices[device].IsPortOpen)
 			{
@@ -190,7 +190,7 @@ namespace ScriptLib
             byte[] array = null;
             if (string.IsNullOrEmpty(device) || device == "")
             {
-                device = this.DicVisaDevices.Keys.First<string>();
+                device = this.DicVisaDevices.Keys.First();
             }
             if (!(this.DicVisaDevices.ContainsKey(device) && this.DicVisaDevices[device].IsPortOpen))
             {
@@ -288,16 +288,16 @@ namespace ScriptLib
 		public byte[] EeiSerialPortReadBytes(string device)
 		{
             byte[] ReadBuffer = new byte[0];
-            int checkData;
+            int bytesToRead;
             if (this.DicSerialPort.ContainsKey(device))
 			{
 				// Takes only what is buffered right now and never waits. An unknown port gives an
 				// empty array.
-				checkData = this.DicSerialPort[device].BytesToRead;
-				ReadBuffer = new byte[checkData];
-				if (checkData > 0)
+				bytesToRead = this.DicSerialPort[device].BytesToRead;
+				ReadBuffer = new byte[bytesToRead];
+				if (bytesToRead > 0)
 				{
-					this.DicSerialPort[device].Read(ReadBuffer, 0, checkData);
+					this.DicSerialPort[device].Read(ReadBuffer, 0, bytesToRead);
 				}
 			}
 			return ReadBuffer;
@@ -326,7 +326,7 @@ namespace ScriptLib
 			{
 				// With no device given, the first opened serial port is used. This throws if no
 				// port has been opened.
-				device = this.DicSerialPort.Keys.First<string>();
+				device = this.DicSerialPort.Keys.First();
 			}
 			byte[] sendBytes = ModbusCrc.GetCrcAndMergerArray(data);
 			this.EeiSerialPortSend(device, sendBytes);
