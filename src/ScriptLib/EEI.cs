@@ -40,7 +40,7 @@ namespace ScriptLib
 			{
 				source = VenderScriptLib.SCPI.PortUltility.FindAddresses();
 			}
-			return source.ToList<string>();
+			return source.ToList();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool IsIP4(string toTest)
@@ -155,7 +155,7 @@ namespace ScriptLib
             // none has been opened.
             if (string.IsNullOrEmpty(device) || device == "")
 			{
-				device = this.DicVisaDevices.Keys.First<string>();
+				device = this.DicVisaDevices.Keys.First();
 			}
 			if (this.DicVisaDevices.ContainsKey(device) && this.DicVisaDevices[device].IsPortOpen)
 			{
@@ -176,7 +176,7 @@ namespace ScriptLib
             string data = "";
 			if (string.IsNullOrEmpty(device) || device == "")
 			{
-				device = this.DicVisaDevices.Keys.First<string>();
+				device = this.DicVisaDevices.Keys.First();
 			}
 			if (this.DicVisaDevices.ContainsKey(device) && this.DicVisaDevices[device].IsPortOpen)
 			{
@@ -187,43 +187,28 @@ namespace ScriptLib
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void EeiVisaWrite(object buffer, string device)
 		{
-            bool isString;
-            bool isBytes;
-            bool isList;
             byte[] array = null;
-            bool queryResult;
             if (string.IsNullOrEmpty(device) || device == "")
             {
-                device = this.DicVisaDevices.Keys.First<string>();
+                device = this.DicVisaDevices.Keys.First();
             }
-            if (this.DicVisaDevices.ContainsKey(device))
-            {
-                queryResult = this.DicVisaDevices[device].IsPortOpen;
-            }
-            else
-            {
-                queryResult = false;
-            }
-            if (!queryResult)
+            if (!(this.DicVisaDevices.ContainsKey(device) && this.DicVisaDevices[device].IsPortOpen))
             {
                 return;
             }
             // Strings, byte arrays and IronPython lists are sent. A list is sent only if every
             // item converts to a byte. Any other type is silently ignored.
-            isString = (buffer is string);
-            if (isString)
+            if (buffer is string)
             {
                 this.DicVisaDevices[device].Write(buffer.ToString());
                 return;
             }
-            isBytes = (buffer is byte[]);
-            if (isBytes)
+            if (buffer is byte[])
             {
                 this.DicVisaDevices[device].Write(buffer as byte[]);
                 return;
             }
-            isList = buffer is PythonList;
-            if (isList)
+            if (buffer is PythonList)
             {
                 if (MathCalculate.TryParseToByteArray(buffer as PythonList, ref array))
                 {
@@ -234,27 +219,24 @@ namespace ScriptLib
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void EeiSerialPortOpen(string PortName, int BaudRate)
 		{
-			bool flag;
 			if (!this.DicSerialPort.ContainsKey(PortName))
 			{
-				SerialPort oCommonPlan = new SerialPort();
-                oCommonPlan.PortName = PortName;
-                oCommonPlan.BaudRate = BaudRate;
-                oCommonPlan.Parity = Parity.None;                        //defalut
-                oCommonPlan.DataBits = 8;                                     //defalut
-                oCommonPlan.StopBits = StopBits.One;                      //defalut
+				SerialPort serialPort = new SerialPort();
+                serialPort.PortName = PortName;
+                serialPort.BaudRate = BaudRate;
+                serialPort.Parity = Parity.None;                        //default
+                serialPort.DataBits = 8;                                     //default
+                serialPort.StopBits = StopBits.One;                      //default
                 // A 2000 ms read timeout. The read methods here only take bytes already buffered.
-                oCommonPlan.ReadTimeout = 2000;
-				this.DicSerialPort.Add(PortName, oCommonPlan);
+                serialPort.ReadTimeout = 2000;
+				this.DicSerialPort.Add(PortName, serialPort);
 			}
 			// This check only matters for a null entry. A port created here is never null.
-			flag = (this.DicSerialPort[PortName] == null);
-			if (flag)
+			if (this.DicSerialPort[PortName] == null)
 			{
 				return;
 			}
-			flag = this.DicSerialPort[PortName].IsOpen;
-			if (!flag)
+			if (!this.DicSerialPort[PortName].IsOpen)
 			{
 				this.DicSerialPort[PortName].Open();
 				SmartFrameWork.Console.WriteLine(string.Format("{0} {1} {2} {3} {4}", new object[]
@@ -278,8 +260,7 @@ namespace ScriptLib
 		{
 			if (this.DicSerialPort.ContainsKey(PortName))
 			{
-				bool flag = this.DicSerialPort[PortName] != null;
-				if (flag && this.DicSerialPort[PortName].IsOpen)
+				if (this.DicSerialPort[PortName] != null && this.DicSerialPort[PortName].IsOpen)
 				{
 					this.DicSerialPort[PortName].Close();
 				}
@@ -307,16 +288,16 @@ namespace ScriptLib
 		public byte[] EeiSerialPortReadBytes(string device)
 		{
             byte[] ReadBuffer = new byte[0];
-            int checkData;
+            int bytesToRead;
             if (this.DicSerialPort.ContainsKey(device))
 			{
 				// Takes only what is buffered right now and never waits. An unknown port gives an
 				// empty array.
-				checkData = this.DicSerialPort[device].BytesToRead;
-				ReadBuffer = new byte[checkData];
-				if (checkData > 0)
+				bytesToRead = this.DicSerialPort[device].BytesToRead;
+				ReadBuffer = new byte[bytesToRead];
+				if (bytesToRead > 0)
 				{
-					this.DicSerialPort[device].Read(ReadBuffer, 0, checkData);
+					this.DicSerialPort[device].Read(ReadBuffer, 0, bytesToRead);
 				}
 			}
 			return ReadBuffer;
@@ -345,7 +326,7 @@ namespace ScriptLib
 			{
 				// With no device given, the first opened serial port is used. This throws if no
 				// port has been opened.
-				device = this.DicSerialPort.Keys.First<string>();
+				device = this.DicSerialPort.Keys.First();
 			}
 			byte[] sendBytes = ModbusCrc.GetCrcAndMergerArray(data);
 			this.EeiSerialPortSend(device, sendBytes);
@@ -372,7 +353,7 @@ namespace ScriptLib
 				{
 					// Each register is two bytes, high byte first, after the 3-byte header. For
 					// example, data bytes 0x12 0x34 give 0x1234 = 4660.
-					returndata[i] = ((int)ReadBuffer[3 + 2 * i] << 8) + (int)ReadBuffer[4 + 2 * i];
+					returndata[i] = (ReadBuffer[3 + 2 * i] << 8) + ReadBuffer[4 + 2 * i];
 					i++;
 				}
 			}
@@ -435,7 +416,7 @@ namespace ScriptLib
 		public double EeiModbus_GetTemp(string device)
 		{
             // Reads one holding register (function 3) at address 0 from slave 1.
-            int num = EeiModbusRTURead(1, 3, 0, 1, device)[0];
+            int num = EeiModbusRTURead(1, (int)VenderScriptLib.MODBUS.FunctionCode.ReadRegiterAdd, 0, 1, device)[0];
 			// Folds the unsigned 16-bit register into a signed value. For example, 65436 becomes
 			// -100.
 			while (num >= 32768)
@@ -443,7 +424,7 @@ namespace ScriptLib
 				num -= 65536;
 			}
 			// The register holds hundredths, so -100 gives -1.00 and 2534 gives 25.34.
-			return (double)num / 100.0;
+			return num / 100.0;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public double[] EeiAdamReadAllInputs(string device, string sendcmd)

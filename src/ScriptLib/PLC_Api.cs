@@ -1,13 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using CookComputing.XmlRpc;
-using System.Net.NetworkInformation;
-using System.Timers;
 using SmartFrameWork.Helper;
-using log4net;
-using System.Windows.Forms;
-using System.Data.Odbc;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using Sharp7;
 
 namespace ScriptLib
@@ -50,17 +43,11 @@ namespace ScriptLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool PLC_DisConnect()
         {
-            int retValue;
-            bool result;
-
             // When never connected this skips straight to returning true.
             if (Connected)
             {
-                retValue = client.Disconnect();
-                result = retValue == 0;
-
                 // A failed disconnect keeps the flag set, so the method reports false.
-                if (result)
+                if (client.Disconnect() == 0)
                 {
                     Connected = false;
                 }

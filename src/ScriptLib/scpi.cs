@@ -5,7 +5,7 @@ using VenderScriptLib.SCPI;
 
 namespace ScriptLib
 {
-    public partial class scpi : MarshalByRefObject, IscpiScriptApi, IService
+    public class scpi : MarshalByRefObject, IscpiScriptApi, IService
     {
         object lockScpi;
 
@@ -129,7 +129,6 @@ namespace ScriptLib
         {
             lockScpi = new Object();
             connector = new ScpiCmdConnector();
-            EuiWEK2J1NMxn83QOgI(this);
         }
     }
 }

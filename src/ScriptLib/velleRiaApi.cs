@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Threading;
-using SmartFrameWork;
 
 /// <summary>
 /// 电子负载脚本
@@ -117,7 +116,7 @@ namespace ScriptLib
             SmartFrameWork.Console.WriteLine("z_GetInplaceSignal:原地反馈:" + buf, "");
             Thread.Sleep(100);
             // The reply lists the set inputs comma-separated, so the channel must be one whole entry.
-            if (true == Array.Exists(buf.Split(','), s => s == channel.ToString()))
+            if (Array.Exists(buf.Split(','), s => s == channel.ToString()))
             {
                 ret = true;
             }

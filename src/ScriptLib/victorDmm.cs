@@ -1,11 +1,7 @@
-using CookComputing.XmlRpc;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.Remoting.Contexts;
 using System.Threading;
-using System.Windows.Forms;
-using SmartFrameWork.Device;
 using Console = SmartFrameWork.Console;
 namespace ScriptLib
 {
@@ -50,12 +46,10 @@ namespace ScriptLib
         }
         public bool victorDmm_DisConnect()
         {
-            bool bRet = false;
             if (port != null && port.IsOpen)
                 port.Close();
             // Returns true whether or not a port was open.
-            bRet = true;
-            return bRet;
+            return true;
         }
         List<byte> listReceiveBytes = new List<byte>();
         private void Receive()
@@ -110,24 +104,20 @@ namespace ScriptLib
             // A fixed 100 ms pause gives the meter time to answer before the caller reads; nothing
             // waits for the line end itself.
             Thread.Sleep(100);
-
-            return;
-
         }
         /// <summary>
         /// The int range is cast to byte, so values above 255 keep only their low 8 bits.
         /// </summary>
         public bool victorDmm_INS_DCV(int range = 0x30)
         {
-            return victorDmm_INS(0x30, (byte)range);
+            return victorDmm_INS((int)VictorFunction.DCV, (byte)range);
         }
         public bool victorDmm_INS_DCI(int range = 0x30)
         {
-            return victorDmm_INS(0x32, (byte)range);
+            return victorDmm_INS((int)VictorFunction.DCI, (byte)range);
         }
         public bool victorDmm_Set_DCV_Range(String range = "50mV")
         {
-            bool bRet = false;
             byte bRange = 0x30;
             // Names map to codes 0x30 upward in range order; an unknown name falls back to 0x30,
             // the lowest range, without error.
@@ -155,13 +145,10 @@ namespace ScriptLib
                 default:
                     break;
             }
-            bRet = victorDmm_INS(0x30, bRange);
-
-            return bRet;
+            return victorDmm_INS((int)VictorFunction.DCV, bRange);
         }
         public bool victorDmm_Set_DCI_Range(String range = "500uA")
         {
-            bool bRet = false;
             byte bRange = 0x30;
             switch (range)
             {
@@ -187,9 +174,7 @@ namespace ScriptLib
                 default:
                     break;
             }
-            bRet = victorDmm_INS(0x32, bRange);
-
-            return bRet;
+            return victorDmm_INS((int)VictorFunction.DCI, bRange);
         }
 
     }
