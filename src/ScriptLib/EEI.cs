@@ -34,11 +34,11 @@ namespace ScriptLib
 			// An unrecognised port type name falls back to searching all addresses.
 			if (Enum.TryParse<VenderScriptLib.SCPI.PortType>(_portType.ToUpper(), out portType))
 			{
-				source = VenderScriptLib.SCPI.PortUltility.FindAddresses(portType);
+				source = VenderScriptLib.SCPI.PortUtility.FindAddresses(portType);
 			}
 			else
 			{
-				source = VenderScriptLib.SCPI.PortUltility.FindAddresses();
+				source = VenderScriptLib.SCPI.PortUtility.FindAddresses();
 			}
 			return source.ToList<string>();
 		}
@@ -88,7 +88,7 @@ namespace ScriptLib
 			// stored under the string the caller passed.
 			if (this.IsIP4(device))
 			{
-				VenderScriptLib.SCPI.PortUltility.OpenIPAddress(device, out portAddr);
+				VenderScriptLib.SCPI.PortUtility.OpenIPAddress(device, out portAddr);
 			}
 			else
 			{

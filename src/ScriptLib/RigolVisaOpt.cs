@@ -25,7 +25,7 @@ namespace ScriptLib
                 return flag;
             }
             //搜索端口
-            string[] valid_ids = (string[])VenderScriptLib.SCPI.PortUltility.FindAddresses(VenderScriptLib.SCPI.PortType.LAN);
+            string[] valid_ids = (string[])VenderScriptLib.SCPI.PortUtility.FindAddresses(VenderScriptLib.SCPI.PortType.LAN);
             string resourceName = "";
             int i;
             // The first LAN address containing name wins; an empty name matches the first address.

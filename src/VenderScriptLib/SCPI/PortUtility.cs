@@ -6,7 +6,7 @@ namespace VenderScriptLib.SCPI
     /// <summary>
     /// VISA resource search.
     /// </summary>
-    internal static class PortUltility
+    internal static class PortUtility
     {
         /// <summary>
         /// Resource names of one port type; None gives all.
