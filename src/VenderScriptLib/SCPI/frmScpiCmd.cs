@@ -73,7 +73,7 @@ namespace VenderScriptLib.SCPI
 
         /// <summary>
         /// The setter guarantees that ScpiCmdFile is never null after assignment, so Load and the
-        /// handlers can cast and use it directly. Info must be set before the form loads.
+        /// handlers can use it directly. Info must be set before the form loads.
         /// </summary>
         public ScpiCmdFileInfo Info
         {
@@ -103,17 +103,17 @@ namespace VenderScriptLib.SCPI
         private void frmScpiCmd_Load(object sender, EventArgs e)
         {
             this.gridViewScpiCmds.IndicatorWidth = 50;
-            this.bindingSourceScpiCmds.DataSource = (object)((ScpiCmdFile)this.info.ScpiCmdFile).CmdElements;
-            this.bindingSourceMeasurements.DataSource = (object)((ScpiCmdFile)this.info.ScpiCmdFile).MeasureElements;
+            this.bindingSourceScpiCmds.DataSource = this.info.ScpiCmdFile.CmdElements;
+            this.bindingSourceMeasurements.DataSource = this.info.ScpiCmdFile.MeasureElements;
             // The Root combo box lists the ScpiCmdRoot enum names, so chosen values are stored as
             // those names.
-            this.repositoryItemComboBoxRoot.Items.AddRange((object[])Enum.GetNames(typeof(ScpiCmdRoot)));
+            this.repositoryItemComboBoxRoot.Items.AddRange(Enum.GetNames(typeof(ScpiCmdRoot)));
         }
 
         public override void Save(string fileName)
         {
             XMLParser<ScpiCmdFile> xmlParser = new XMLParser<ScpiCmdFile>();
-            xmlParser.Save(fileName, (ScpiCmdFile)this.info.ScpiCmdFile);
+            xmlParser.Save(fileName, this.info.ScpiCmdFile);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace VenderScriptLib.SCPI
             {
                 return;
             }
-            ((ScpiCmdFile)this.Info.ScpiCmdFile).MeasureElements.Clear();
+            this.Info.ScpiCmdFile.MeasureElements.Clear();
             DataTable dt = NPOIHelper.ExcelToTable(openFileDialog.FileName);
             for (int index = 0; index < dt.Rows.Count; ++index)
             {
@@ -150,7 +150,7 @@ namespace VenderScriptLib.SCPI
                 scpiMeasureElement.Name = dt.Rows[index]["name"].ToString();
                 scpiMeasureElement.Unit = dt.Rows[index]["unit"].ToString();
                 scpiMeasureElement.Description = dt.Rows[index]["description"].ToString();
-                ((ScpiCmdFile)this.Info.ScpiCmdFile).MeasureElements.Add(scpiMeasureElement);
+                this.Info.ScpiCmdFile.MeasureElements.Add(scpiMeasureElement);
             }
         }
 
@@ -184,7 +184,7 @@ namespace VenderScriptLib.SCPI
             if (this.gridViewScpiCmds.SelectedRowsCount == 1)
             {
                 ScpiCmdEle row = this.gridViewScpiCmds.GetRow(this.gridViewScpiCmds.FocusedRowHandle) as ScpiCmdEle;
-                ((ScpiCmdFile)this.info.ScpiCmdFile).CmdElements.Remove(row);
+                this.info.ScpiCmdFile.CmdElements.Remove(row);
             }
             this.gridViewScpiCmds.RefreshData();
         }
@@ -200,17 +200,17 @@ namespace VenderScriptLib.SCPI
             string inputName = (string)nameDialog.InputName;
             // Names must be unique within the command list. The comparison is exact and case
             // sensitive, so "MEAS" and "meas" can both exist.
-            foreach (ScpiCmdEle current in ((ScpiCmdFile)this.info.ScpiCmdFile).CmdElements)
+            foreach (ScpiCmdEle current in this.info.ScpiCmdFile.CmdElements)
             {
                 if (current.Name == inputName)
                 {
-                    DialogUtils.ShowError(string.Format("{0} already exist in list", (object)current.Name));
+                    DialogUtils.ShowError(string.Format("{0} already exist in list", current.Name));
                     return;
                 }
             }
             // New commands take the file's setting for a leading colon.
             ScpiCmdEle scpiCmdEle = new ScpiCmdEle(inputName, this.info.B_StartWithColon);
-            ((ScpiCmdFile)this.info.ScpiCmdFile).CmdElements.Add(scpiCmdEle);
+            this.info.ScpiCmdFile.CmdElements.Add(scpiCmdEle);
             this.gridViewScpiCmds.RefreshData();
         }
 
@@ -240,9 +240,7 @@ namespace VenderScriptLib.SCPI
         {
             this.gridControlCmd.RefreshDataSource();
             this.gridControlMeasurement.RefreshDataSource();
-            // This cast assumes the driver is a ScpiProtocolDriver, so a different driver type
-            // throws on every tick.
-            this.barbConnect.Enabled = !((ScpiProtocolDriver)this.Info.ProtocolDriver).TP.Connected;
+            this.barbConnect.Enabled = !this.Info.ProtocolDriver.TP.Connected;
             this.barbDisConnect.Enabled = !this.barbConnect.Enabled;
             this.barbRun.Enabled = this.barbDisConnect.Enabled && !this.Info.MeasurementThreadRunning;
             this.barbStop.Enabled = !this.barbRun.Enabled;
@@ -263,12 +261,12 @@ namespace VenderScriptLib.SCPI
 
         private void barbConnect_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ((ScpiProtocolDriver)this.Info.ProtocolDriver).Connect();
+            this.Info.ProtocolDriver.Connect();
         }
 
         private void barbDisConnect_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ((ScpiProtocolDriver)this.Info.ProtocolDriver).DisConnect();
+            this.Info.ProtocolDriver.DisConnect();
         }
 
         public override void Run()
@@ -299,7 +297,7 @@ namespace VenderScriptLib.SCPI
                 ScpiCmdEle scpiCmdEle = this.gridViewScpiCmds.GetRow(index) as ScpiCmdEle;
                 if (scpiCmdEle != null && scpiCmdEle.Check)
                 {
-                    ((ScpiProtocolDriver)this.Info.ProtocolDriver).Write(scpiCmdEle.Value.ToString(), "");
+                    this.Info.ProtocolDriver.Write(scpiCmdEle.Value.ToString(), "");
                     System.Threading.Thread.Sleep(sleepMilliseconds);
                 }
             }
@@ -322,7 +320,7 @@ namespace VenderScriptLib.SCPI
             {
                 return;
             }
-            ((ScpiProtocolDriver)this.Info.ProtocolDriver).Write(row.Value.ToString(), "");
+            this.Info.ProtocolDriver.Write(row.Value.ToString(), "");
         }
 
         private void barbRead_ItemClick(object sender, ItemClickEventArgs e)
@@ -332,7 +330,7 @@ namespace VenderScriptLib.SCPI
             {
                 return;
             }
-            string str = (string)((ScpiProtocolDriver)this.Info.ProtocolDriver).Read(row.Value.ToString(), "");
+            this.Info.ProtocolDriver.Read(row.Value.ToString(), "");
         }
 
         /// <summary>
@@ -349,7 +347,7 @@ namespace VenderScriptLib.SCPI
         {
             try
             {
-                this.Invoke((Delegate)action);
+                this.Invoke(action);
             }
             catch
             {
@@ -875,19 +873,19 @@ namespace VenderScriptLib.SCPI
         /// </summary>
         private void SendAllCommands()
         {
-            this.InvokeToForm((System.Action)(() =>
+            this.InvokeToForm(() =>
             {
                 this.barbSendAll.Enabled = false;
                 this.barbRead.Enabled = false;
                 this.barbSend.Enabled = false;
-            }));
+            });
             this.PrepareRun(100);
-            this.InvokeToForm((System.Action)(() =>
+            this.InvokeToForm(() =>
             {
                 this.barbSendAll.Enabled = true;
                 this.barbRead.Enabled = true;
                 this.barbSend.Enabled = true;
-            }));
+            });
         }
     }
 }
