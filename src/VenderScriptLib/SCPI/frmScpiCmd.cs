@@ -26,7 +26,7 @@ namespace VenderScriptLib.SCPI
     public class frmScpiCmd : FrameWorkEditor
     {
         private ScpiCmdFileInfo info;
-        private Task t;
+        private Task sendAllTask;
         private IContainer components;
         private BarManager barManager1;
         private Bar bar1;
@@ -120,7 +120,7 @@ namespace VenderScriptLib.SCPI
         /// Shows 1-based row numbers in the indicator. Negative handles, such as the auto filter
         /// row, are left as they are.
         /// </summary>
-        private void gridViewEnvironmentVariables_CustomDrawRowIndicator(
+        private void gridViewScpiCmds_CustomDrawRowIndicator(
           object sender,
           RowIndicatorCustomDrawEventArgs e)
         {
@@ -244,7 +244,7 @@ namespace VenderScriptLib.SCPI
             this.barbDisConnect.Enabled = !this.barbConnect.Enabled;
             this.barbRun.Enabled = this.barbDisConnect.Enabled && !this.Info.MeasurementThreadRunning;
             this.barbStop.Enabled = !this.barbRun.Enabled;
-            this.barbSend.Enabled = this.barbDisConnect.Enabled && this.barbRun.Enabled && (this.t == null || this.t.IsCompleted);
+            this.barbSend.Enabled = this.barbDisConnect.Enabled && this.barbRun.Enabled && (this.sendAllTask == null || this.sendAllTask.IsCompleted);
             this.barbRead.Enabled = this.barbSend.Enabled;
             this.barbSendAll.Enabled = this.barbSend.Enabled;
             // Import and Export are enabled only on the second tab (index 1, Measurements), and
@@ -335,9 +335,9 @@ namespace VenderScriptLib.SCPI
 
         /// <summary>
         /// Runs on a worker thread so the 100 ms pauses between commands do not freeze the form.
-        /// The task is kept in t, but its completion is not awaited here.
+        /// The task is kept in sendAllTask, but its completion is not awaited here.
         /// </summary>
-        private void barbSendAll_ItemClick(object sender, ItemClickEventArgs e) => this.t = Task.Factory.StartNew(new System.Action(this.SendAllCommands));
+        private void barbSendAll_ItemClick(object sender, ItemClickEventArgs e) => this.sendAllTask = Task.Factory.StartNew(new System.Action(this.SendAllCommands));
 
         /// <summary>
         /// Any exception from Invoke is swallowed. For example, if the form closes while Send All
@@ -645,7 +645,7 @@ namespace VenderScriptLib.SCPI
             this.gridViewScpiCmds.Name = "gridViewScpiCmds";
             this.gridViewScpiCmds.OptionsView.ShowAutoFilterRow = true;
             this.gridViewScpiCmds.OptionsView.ShowGroupPanel = false;
-            this.gridViewScpiCmds.CustomDrawRowIndicator += new RowIndicatorCustomDrawEventHandler(this.gridViewEnvironmentVariables_CustomDrawRowIndicator);
+            this.gridViewScpiCmds.CustomDrawRowIndicator += new RowIndicatorCustomDrawEventHandler(this.gridViewScpiCmds_CustomDrawRowIndicator);
             this.gridViewScpiCmds.SelectionChanged += new SelectionChangedEventHandler(this.gridViewScpiCmds_SelectionChanged);
             // 
             // gridColumnCheck
