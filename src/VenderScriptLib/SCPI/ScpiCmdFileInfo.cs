@@ -216,27 +216,23 @@ namespace VenderScriptLib.SCPI
             {
                 mode = value;
                 ScpiSetPropertyVisibility(mode);
-                bool flag1 = mode == CommunicationMode.LAN;
-                bool flag2 = mode == CommunicationMode.Serial;
-                bool flag3 = mode == CommunicationMode.VISA;
-                if (flag1)
+                if (mode == CommunicationMode.LAN)
                 {
                     // Each mode change builds a new driver from the stored settings. Set the
                     // address, port or resource before the mode.
                     driver = new ScpiProtocolDriver(new TCPTransportLayer(IPAddress, SocketPort));
                     Image = "SCPI.bmp";
                 }
-                else if (flag2)
+                else if (mode == CommunicationMode.Serial)
                 {
                     driver = new ScpiProtocolDriver(new SerialTransportLayer(Rs232Port, Rs232Baudrate, Parity, stopBits, dataBits));
                     Image = "SCPI_com.bmp";
                 }
-                else if (flag3)
+                else if (mode == CommunicationMode.VISA)
                 {
                     // An ASRL VISA resource is a serial line, so it also receives the baud rate,
                     // parity, stop bits and data bits.
-                    bool flag4 = ResourceName.Contains("ASRL");
-                    if (flag4)
+                    if (ResourceName.Contains("ASRL"))
                     {
                         driver = new ScpiProtocolDriver(new VisaTransportLayer(ResourceName, Rs232Baudrate, Parity, stopBits, dataBits));
                         Image = "SCPI_com.bmp";
@@ -403,7 +399,7 @@ namespace VenderScriptLib.SCPI
                 // the polling keeps a fixed cadence. If a read overruns, the wait is skipped until
                 // the schedule catches up. With 100 ms and a 250 ms read, the next two cycles run
                 // without sleeping.
-                DateTime now2 = now1.AddMilliseconds((double)IntervalMilliseconds);
+                DateTime now2 = now1.AddMilliseconds(IntervalMilliseconds);
                 TimeSpan timeSpan = now2 - DateTime.Now;
                 // A zero or negative remaining span means the target has already passed.
                 // Thread.Sleep is never given a negative value.
