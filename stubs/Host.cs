@@ -79,4 +79,3 @@ namespace SmartCore.ScriptRunner { internal static class NamespacePlaceholder { 
 namespace SmartCore.Foundation { internal static class NamespacePlaceholder { } }
 namespace SmartCore.Auto { internal static class NamespacePlaceholder { } }
 namespace SmartFrameWork.Device { internal static class NamespacePlaceholder { } }
-namespace SmartFrameWork.SmartActions { internal static class NamespacePlaceholder { } }

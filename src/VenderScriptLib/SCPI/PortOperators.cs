@@ -1,7 +1,3 @@
-using System.Windows.Forms;
-using System.IO.Ports;
-
-using DevExpress.XtraEditors;
 using Ivi.Visa;
 
 namespace VenderScriptLib.SCPI

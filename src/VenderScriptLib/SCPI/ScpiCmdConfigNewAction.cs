@@ -1,7 +1,5 @@
-using DevExpress.XtraEditors;
 using SmartCore;
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace VenderScriptLib.SCPI

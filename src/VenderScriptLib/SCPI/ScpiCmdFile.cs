@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.ComponentModel.Design;
 using System.Xml.Serialization;
 using SmartCore;
 namespace VenderScriptLib.SCPI

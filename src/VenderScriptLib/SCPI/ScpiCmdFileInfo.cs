@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Linq;
 using System.Text.RegularExpressions;
 
 using System.Threading;
-
-using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using Ivi.Visa;

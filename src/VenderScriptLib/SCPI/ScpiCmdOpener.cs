@@ -4,9 +4,7 @@ using SmartFrameWork;
 using SmartCore;
 using System.Windows.Forms;
 using AppDataRecorder.Recorder;
-using SmartFrameWork.SmartActions;
 using SmartFrameWork.Utils;
-using System.Reflection;
 using log4net;
 using System.ComponentModel;
 

@@ -1,8 +1,6 @@
 using SmartCore;
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Linq;
 
 namespace VenderScriptLib.SCPI
 {

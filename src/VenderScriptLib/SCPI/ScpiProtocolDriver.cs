@@ -1,5 +1,4 @@
 using log4net;
-using SmartFrameWork;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

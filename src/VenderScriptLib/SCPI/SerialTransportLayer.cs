@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Text;
 using System.Threading;
-using System.Windows.Forms;
 using Console = SmartFrameWork.Console;
 
 namespace VenderScriptLib.SCPI

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Xml.Serialization;
-using SmartFrameWork;
 using Console = SmartFrameWork.Console;
 
 namespace VenderScriptLib.SCPI

@@ -1,5 +1,4 @@
 using System.IO.Ports;
-using log4net;
 
 namespace VenderScriptLib.SCPI
 {
