@@ -1,5 +1,9 @@
 #pragma warning disable 1591
 
+using System;
+using System.Threading.Tasks;
+using Ivi.Visa;
+
 namespace VenderScriptLib.SCPI
 {
 	/// <summary>
@@ -12,7 +16,7 @@ namespace VenderScriptLib.SCPI
 
 		private string strResourceName;
 
-		private global::System.Threading.Tasks.Task t;
+		private Task t;
 
 		public VisaTransportLayer(string resourceName)
 		{
@@ -23,7 +27,7 @@ namespace VenderScriptLib.SCPI
 		/// A serial (ASRL) resource: its operator carries the line settings, and Connect keeps it
 		/// when the name matches none of its other kinds.
 		/// </summary>
-		public VisaTransportLayer(string resourceName, int baudRate, global::Ivi.Visa.SerialParity parity, global::Ivi.Visa.SerialStopBitsMode stopBits, int dataBits)
+		public VisaTransportLayer(string resourceName, int baudRate, SerialParity parity, SerialStopBitsMode stopBits, int dataBits)
 		{
 			strResourceName = resourceName;
 			portOperatorBase = new RS232PortOperator(resourceName, baudRate, parity, stopBits, dataBits);
@@ -31,19 +35,16 @@ namespace VenderScriptLib.SCPI
 
 		public string ResourceName
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return strResourceName;
 			}
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				strResourceName = value;
 			}
 		}
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override bool Connect()
 		{
 			if (string.IsNullOrEmpty(ResourceName))
@@ -90,14 +91,14 @@ namespace VenderScriptLib.SCPI
 						connected = false;
 					}
 				}
-				catch (global::System.Exception ex)
+				catch (Exception ex)
 				{
 					// A failed Open is logged and leaves the transport not connected.
 					SmartFrameWork.Console.WriteLine(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10400) + ex.Message, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3980));
 					connected = false;
 				}
 			}
-			catch (global::System.Exception ex2)
+			catch (Exception ex2)
 			{
 				SmartFrameWork.Console.WriteLine(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10436) + ex2.Message, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3980));
 				connected = false;
@@ -105,7 +106,6 @@ namespace VenderScriptLib.SCPI
 			return connected;
 		}
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override bool DisConnect()
 		{
 			try
@@ -115,7 +115,7 @@ namespace VenderScriptLib.SCPI
 				portOperatorBase.Close();
 				connected = false;
 			}
-			catch (global::System.Exception ex)
+			catch (Exception ex)
 			{
 				SmartFrameWork.Console.WriteLine(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10478) + ex.Message, "");
 			}
@@ -123,7 +123,6 @@ namespace VenderScriptLib.SCPI
 			return !connected;
 		}
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void TPDataSend(string sendCmd)
 		{
 			// Null or empty commands are dropped without writing anything.
@@ -142,11 +141,11 @@ namespace VenderScriptLib.SCPI
 						// Only commands containing the marker expect a reply; a background task
 						// reads one line so the caller is not blocked. Each new query replaces t
 						// without waiting for an earlier read.
-						t = global::System.Threading.Tasks.Task.Factory.StartNew(new global::System.Action(ReceiveData));
+						t = Task.Factory.StartNew(new Action(ReceiveData));
 					}
 				}
 			}
-			catch (global::System.Exception ex)
+			catch (Exception ex)
 			{
 				// The failure is logged and passed on, so the caller does not wait for a reply to a
 				// command that was not sent.
@@ -155,13 +154,11 @@ namespace VenderScriptLib.SCPI
 			}
 		}
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
 			return string.Format(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10552), ResourceName);
 		}
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void ReceiveData()
 		{
 			try
@@ -171,7 +168,7 @@ namespace VenderScriptLib.SCPI
 				// thread.
 				fireDataReceived(@string);
 			}
-			catch (global::System.Exception ex)
+			catch (Exception ex)
 			{
 				SmartFrameWork.Console.WriteLine(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(10566) + ex.Message, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3980));
 			}
