@@ -16,7 +16,7 @@ namespace VenderScriptLib.SCPI
 
 		private string strResourceName;
 
-		private Task t;
+		private Task readTask;
 
 		public VisaTransportLayer(string resourceName)
 		{
@@ -139,9 +139,9 @@ namespace VenderScriptLib.SCPI
 					if (sendCmd.Contains(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(88)))
 					{
 						// Only commands containing the marker expect a reply; a background task
-						// reads one line so the caller is not blocked. Each new query replaces t
+						// reads one line so the caller is not blocked. Each new query replaces readTask
 						// without waiting for an earlier read.
-						t = Task.Factory.StartNew(new Action(ReceiveData));
+						readTask = Task.Factory.StartNew(new Action(ReceiveData));
 					}
 				}
 			}
@@ -163,10 +163,10 @@ namespace VenderScriptLib.SCPI
 		{
 			try
 			{
-				string @string = portOperatorBase.ReadLine();
+				string reply = portOperatorBase.ReadLine();
 				// Runs on a pool thread, so data-received handlers are called off the sender's
 				// thread.
-				fireDataReceived(@string);
+				fireDataReceived(reply);
 			}
 			catch (Exception ex)
 			{
