@@ -41,7 +41,7 @@ namespace VenderScriptLib.SCPI
         {
             // This wraps the single command in a one-element array so it passes the same
             // validation as a batch.
-            return (string)((object[])ConvertToHex(new string[] { (string)asciiCommand }))[0];
+            return ToHexString(new string[] { (string)asciiCommand })[0];
         }
         /// <summary>
         /// Convert the hex string to ASCII string.
@@ -84,8 +84,7 @@ namespace VenderScriptLib.SCPI
                 // An empty command yields no bytes and decodes to an empty string.
                 array[index] = (string)DecodeBytes(GetAsciiEncoding(), ToByteArray(listResult));
             }
-            string[] array1 = array;
-            return array1;
+            return array;
         }
         /// <summary>
         /// Convert the hex string to ASCII string.
@@ -95,15 +94,10 @@ namespace VenderScriptLib.SCPI
         {
             // This also wraps the single command in a one-element array so it passes the same
             // validation as a batch.
-            return (string)((object[])ConvertToAscii(new string[] { (string)hexCommand }))[0];
+            return ToAsciiString(new string[] { (string)hexCommand })[0];
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         static StringsEx() => ValidateLicense(ResolveType(typeof(StringsEx).TypeHandle));
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ConvertToHex(object a)
-        {
-            return ToHexString(a);
-        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static char CharAt(object a, int b) => ((string)a)[b];
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -122,11 +116,6 @@ namespace VenderScriptLib.SCPI
         internal static object ToByteArray(object a) => ((List<byte>)a).ToArray();
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object DecodeBytes(object a, object b) => ((Encoding)a).GetString((byte[])b);
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ConvertToAscii(object a)
-        {
-            return ToAsciiString(a);
-        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.Type ResolveType(System.RuntimeTypeHandle a)
         {
