@@ -76,9 +76,9 @@ namespace VenderScriptLib.SCPI
             if (element != null)
                 return string.Format(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(11292), element.Type, Info.Text, element.Root, element.Name);
 
-            var similarelement = data as ScpiMeasureElement;
-            if (similarelement != null)
-                return string.Format(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(11266), similarelement.Type, Info.Text, similarelement.Name);
+            var measureElement = data as ScpiMeasureElement;
+            if (measureElement != null)
+                return string.Format(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(11266), measureElement.Type, Info.Text, measureElement.Name);
             else
                 return null;
 
@@ -110,11 +110,11 @@ namespace VenderScriptLib.SCPI
         /// <param name="config">配置文件</param>
         private TreeNode BuildTree(string name, ScpiCmdFile config)
         {
-            TreeNode bandnode = new TreeNode();
-            bandnode.Text = name;
-            bandnode.Name = name;
-            bandnode.Tag = config;
-            bandnode.SelectedImageKey = bandnode.ImageKey = fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(11326);
+            TreeNode fileNode = new TreeNode();
+            fileNode.Text = name;
+            fileNode.Name = name;
+            fileNode.Tag = config;
+            fileNode.SelectedImageKey = fileNode.ImageKey = fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(11326);
 
             Dictionary<string, TreeNode> folders = new Dictionary<string, TreeNode>();
             if (config != null)
@@ -128,7 +128,7 @@ namespace VenderScriptLib.SCPI
                         root.SelectedImageKey = root.ImageKey = fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(11354);
                         root.Tag = ele.Root;
                         folders.Add(ele.Root, root);
-                        bandnode.Nodes.Add(root);
+                        fileNode.Nodes.Add(root);
                     }
                 }
 
@@ -144,7 +144,7 @@ namespace VenderScriptLib.SCPI
                         node.SelectedImageKey = node.ImageKey = fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(11380);
                         node.Tag = ele;
                         folders.Add(ele.Name, node);
-                        bandnode.Nodes.Add(node);
+                        fileNode.Nodes.Add(node);
                     }
                 }
 
@@ -163,7 +163,7 @@ namespace VenderScriptLib.SCPI
                 }
             }
 
-            return bandnode;
+            return fileNode;
         }
 
     }
