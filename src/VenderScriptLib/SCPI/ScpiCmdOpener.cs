@@ -132,7 +132,7 @@ namespace VenderScriptLib.SCPI
                 {
                     ScpiCmdTreeBuilder builder = new ScpiCmdTreeBuilder();
                     builder.Info = ascmd;
-                    TreeNode node = builder.BuildTree(ascmd.FullName) as TreeNode;
+                    TreeNode node = builder.BuildTree(ascmd.FullName);
                     if (node != null)
                     {
                         // The builder travels with the node as its Tag, so the data view keeps the
