@@ -65,7 +65,7 @@ namespace VenderScriptLib.SCPI
                 ClientSocket.ReceiveTimeout = 1000;
                 connected = ClientSocket.Connected;
 
-                if (ClientSocket.Connected == true)
+                if (ClientSocket.Connected)
                 {
                     ClientSocket.BeginReceive(MsgBuffer, 0, MsgBuffer.Length, System.Net.Sockets.SocketFlags.None, new AsyncCallback(ReceiveCallback), ClientSocket);
                     return true;
@@ -89,21 +89,16 @@ namespace VenderScriptLib.SCPI
         {
             try
             {
-                bool connect;
-                int Num;
-                List<byte> Data;
                 // Each receive carries its socket, so a late callback of a socket that a reconnect
                 // has replaced neither reads from nor closes the new one.
-                connect = ClientSocket.Connected && ar.AsyncState == ClientSocket;
-                if (connect == true)
+                if (ClientSocket.Connected && ar.AsyncState == ClientSocket)
                 {
-                    Num = ClientSocket.EndReceive(ar);
+                    int Num = ClientSocket.EndReceive(ar);
                     // Zero bytes means the peer closed the connection: the link is marked down and
                     // closed, and the receive is not re-armed, so the next Connect opens a new one.
-                    bool Response = Num > 0;
-                    if (Response == true)
+                    if (Num > 0)
                     {
-                        Data = new List<byte>();
+                        List<byte> Data = new List<byte>();
                         Data.AddRange(MsgBuffer);
                         // The whole 1024-byte buffer was copied, so trim it to the Num bytes this
                         // receive actually filled.
