@@ -237,8 +237,7 @@ namespace VenderScriptLib.SCPI
                         }
 
                         //收到的数据
-                        string receive = DataReceivedStr;
-                        return receive;
+                        return DataReceivedStr;
                     }
                 }
                 return "";
@@ -290,8 +289,7 @@ namespace VenderScriptLib.SCPI
             // As in GetDicResult, no reply gives null; a reply with no separator gives a
             // one-element array.
             if (str == "") return null;
-            string[] s = str.Trim().Split(split);
-            return s;
+            return str.Trim().Split(split);
         }
         #endregion
     }
