@@ -82,8 +82,7 @@ namespace VenderScriptLib.SCPI
                 if (raw.Count > 0)
                 {
                     // Only non-empty replies are passed on, trimmed and with line breaks removed.
-                    if (raw.Count > 0)
-                        fireDataReceived(Encoding.ASCII.GetString(raw.ToArray()).Trim().Replace(Environment.NewLine, ""));
+                    fireDataReceived(Encoding.ASCII.GetString(raw.ToArray()).Trim().Replace(Environment.NewLine, ""));
                 }
             }
             catch (Exception ex)
