@@ -37,9 +37,7 @@ namespace VenderScriptLib.SCPI
             // A fresh map per call means reloading a model drops elements no longer in the file.
             Dictionary<string, IDataElement> ele = new Dictionary<string, IDataElement>();
 
-            bool fileIsNull = file == null;
-
-            if (!fileIsNull)
+            if (file != null)
             {
                 foreach (ScpiCmdEle pp in file.CmdElements)
                 {
@@ -47,8 +45,7 @@ namespace VenderScriptLib.SCPI
                     // Model "M", root "R", command "N" gives key "M.R.N"; on a repeated key the
                     // first element is kept.
                     string _key = string.Format("{0}.{1}.{2}", name, pp.Root, pp.Name);
-                    bool _has = ele.ContainsKey(_key);
-                    if (_has)
+                    if (ele.ContainsKey(_key))
                     {
                         continue;
                     }
@@ -60,8 +57,7 @@ namespace VenderScriptLib.SCPI
                     // Measures share the map with commands, so a command with root "Measure" and
                     // the same name wins.
                     string _key = string.Format("{0}.Measure.{1}", name, pp.Name);
-                    bool _has = ele.ContainsKey(_key);
-                    if (_has)
+                    if (ele.ContainsKey(_key))
                     {
                         continue;
                     }
@@ -88,8 +84,7 @@ namespace VenderScriptLib.SCPI
         /// </summary>
         public void RemoveModel(string name)
         {
-            var exist = Elements.ContainsKey(name);
-            if (!exist)
+            if (!Elements.ContainsKey(name))
             {
                 // Unknown names are ignored.
                 return;
