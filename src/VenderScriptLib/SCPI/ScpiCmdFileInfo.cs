@@ -354,25 +354,25 @@ namespace VenderScriptLib.SCPI
                 // This is the lockTaken form of Monitor.Enter, so the finally block releases the
                 // lock only if it was actually acquired.
                 System.Threading.Monitor.Enter(obj, ref lockTaken);
-                string str1 = "";
+                string replies = "";
                 foreach (ScpiCmd scpiCmd in this.ScpiMeasureCmd)
-                    str1 = str1 + this.ProtocolDriver.Read(scpiCmd.Cmd, "") + "\n";
+                    replies = replies + this.ProtocolDriver.Read(scpiCmd.Cmd, "") + "\n";
                 // All replies are joined and then split on spaces and newlines, so one reply can
                 // fill several values. Replies "1.5 2.0" and "3" give three tokens for elements 0,
                 // 1 and 2.
-                string[] strArray = str1.Trim().Split(new string[2]
+                string[] tokens = replies.Trim().Split(new string[2]
                 {
           " ",
           "\n"
                 }, StringSplitOptions.RemoveEmptyEntries);
                 // Surplus tokens or surplus elements are ignored. Only the shorter count is used.
-                for (int index = 0; index < Math.Min(strArray.Length, this.ScpiCmdFile.MeasureElements.Count); index++)
+                for (int index = 0; index < Math.Min(tokens.Length, this.ScpiCmdFile.MeasureElements.Count); index++)
                 {
                     // A token that does not parse leaves that element's previous value, and the
                     // next token still goes to the next element.
                     try
                     {
-                        this.ScpiCmdFile.MeasureElements[index].Value = double.Parse(strArray[index]);
+                        this.ScpiCmdFile.MeasureElements[index].Value = double.Parse(tokens[index]);
                     }
                     catch (Exception)
                     {
@@ -389,20 +389,20 @@ namespace VenderScriptLib.SCPI
         {
             if (ProtocolDriver == null || ProtocolDriver.TP == null)
                 return;
-            DateTime now1 = DateTime.Now;
+            DateTime previousTarget = DateTime.Now;
             while (ProtocolDriver.TP.Connected && readMeasurementThreadRunning)
             {
                 // Targets advance from the previous target rather than from the current time, so
                 // the polling keeps a fixed cadence. If a read overruns, the wait is skipped until
                 // the schedule catches up. With 100 ms and a 250 ms read, the next two cycles run
                 // without sleeping.
-                DateTime now2 = now1.AddMilliseconds(IntervalMilliseconds);
-                TimeSpan timeSpan = now2 - DateTime.Now;
+                DateTime nextTarget = previousTarget.AddMilliseconds(IntervalMilliseconds);
+                TimeSpan timeSpan = nextTarget - DateTime.Now;
                 // A zero or negative remaining span means the target has already passed.
                 // Thread.Sleep is never given a negative value.
                 if (timeSpan.Ticks > 0L)
                     Thread.Sleep((int)timeSpan.TotalMilliseconds);
-                now1 = now2;
+                previousTarget = nextTarget;
                 AddPoint();
             }
         }
