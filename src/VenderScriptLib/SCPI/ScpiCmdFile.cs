@@ -25,7 +25,7 @@ namespace VenderScriptLib.SCPI
             this.elements = new List<ScpiCmdEle>();
             this._scpiMeasureCmd = new List<ScpiCmd>();
             this.b_colon = false;
-            this.meselements = new List<ScpiMeasureElement>();
+            this.measureElements = new List<ScpiMeasureElement>();
         }
 
         public bool B_StartWithColon
@@ -64,11 +64,11 @@ namespace VenderScriptLib.SCPI
         {
             get
             {
-                return this.meselements;
+                return this.measureElements;
             }
             set
             {
-                this.meselements = value;
+                this.measureElements = value;
             }
         }
 
@@ -78,7 +78,7 @@ namespace VenderScriptLib.SCPI
 
         private List<ScpiCmdEle> elements;
 
-        private List<ScpiMeasureElement> meselements;
+        private List<ScpiMeasureElement> measureElements;
     }
 
     [Serializable]
@@ -95,8 +95,8 @@ namespace VenderScriptLib.SCPI
             {
                 if (this._index == -1)
                 {
-                    this._index = ScpiMeasureElement.id_index;
-                    ScpiMeasureElement.id_index++;
+                    this._index = ScpiMeasureElement.nextIndex;
+                    ScpiMeasureElement.nextIndex++;
                 }
                 return this._index;
             }
@@ -122,7 +122,7 @@ namespace VenderScriptLib.SCPI
             this._index = -1;
         }
 
-        private static int id_index = 1;
+        private static int nextIndex = 1;
 
         private int _index;
     }
