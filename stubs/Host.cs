@@ -77,4 +77,3 @@ namespace CommonFunc
 namespace SmartLibrary.Misc { internal static class NamespacePlaceholder { } }
 namespace SmartCore.Foundation { internal static class NamespacePlaceholder { } }
 namespace SmartCore.Auto { internal static class NamespacePlaceholder { } }
-namespace SmartFrameWork.SmartActions { internal static class NamespacePlaceholder { } }

@@ -4,9 +4,7 @@ using SmartFrameWork;
 using SmartCore;
 using System.Windows.Forms;
 using AppDataRecorder.Recorder;
-using SmartFrameWork.SmartActions;
 using SmartFrameWork.Utils;
-using System.Reflection;
 using log4net;
 using System.ComponentModel;
 
@@ -134,7 +132,7 @@ namespace VenderScriptLib.SCPI
                 {
                     ScpiCmdTreeBuilder builder = new ScpiCmdTreeBuilder();
                     builder.Info = ascmd;
-                    TreeNode node = builder.BuildTree(ascmd.FullName) as TreeNode;
+                    TreeNode node = builder.BuildTree(ascmd.FullName);
                     if (node != null)
                     {
                         // The builder travels with the node as its Tag, so the data view keeps the

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Text;
 using System.Threading;
-using System.Windows.Forms;
 using Console = SmartFrameWork.Console;
 
 namespace VenderScriptLib.SCPI
@@ -83,8 +82,7 @@ namespace VenderScriptLib.SCPI
                 if (raw.Count > 0)
                 {
                     // Only non-empty replies are passed on, trimmed and with line breaks removed.
-                    if (raw.Count > 0)
-                        fireDataReceived(Encoding.ASCII.GetString(raw.ToArray()).Trim().Replace(Environment.NewLine, ""));
+                    fireDataReceived(Encoding.ASCII.GetString(raw.ToArray()).Trim().Replace(Environment.NewLine, ""));
                 }
             }
             catch (Exception ex)

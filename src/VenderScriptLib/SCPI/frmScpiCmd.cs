@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -15,7 +14,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
-using SmartCore;
 using SmartFrameWork;
 using SmartFrameWork.Helper;
 using SmartFrameWork.Utils;
@@ -26,7 +24,7 @@ namespace VenderScriptLib.SCPI
     public class frmScpiCmd : FrameWorkEditor
     {
         private ScpiCmdFileInfo info;
-        private Task t;
+        private Task sendAllTask;
         private IContainer components;
         private BarManager barManager1;
         private Bar bar1;
@@ -73,7 +71,7 @@ namespace VenderScriptLib.SCPI
 
         /// <summary>
         /// The setter guarantees that ScpiCmdFile is never null after assignment, so Load and the
-        /// handlers can cast and use it directly. Info must be set before the form loads.
+        /// handlers can use it directly. Info must be set before the form loads.
         /// </summary>
         public ScpiCmdFileInfo Info
         {
@@ -103,24 +101,24 @@ namespace VenderScriptLib.SCPI
         private void frmScpiCmd_Load(object sender, EventArgs e)
         {
             this.gridViewScpiCmds.IndicatorWidth = 50;
-            this.bindingSourceScpiCmds.DataSource = (object)((ScpiCmdFile)this.info.ScpiCmdFile).CmdElements;
-            this.bindingSourceMeasurements.DataSource = (object)((ScpiCmdFile)this.info.ScpiCmdFile).MeasureElements;
+            this.bindingSourceScpiCmds.DataSource = this.info.ScpiCmdFile.CmdElements;
+            this.bindingSourceMeasurements.DataSource = this.info.ScpiCmdFile.MeasureElements;
             // The Root combo box lists the ScpiCmdRoot enum names, so chosen values are stored as
             // those names.
-            this.repositoryItemComboBoxRoot.Items.AddRange((object[])Enum.GetNames(typeof(ScpiCmdRoot)));
+            this.repositoryItemComboBoxRoot.Items.AddRange(Enum.GetNames(typeof(ScpiCmdRoot)));
         }
 
         public override void Save(string fileName)
         {
             XMLParser<ScpiCmdFile> xmlParser = new XMLParser<ScpiCmdFile>();
-            xmlParser.Save(fileName, (ScpiCmdFile)this.info.ScpiCmdFile);
+            xmlParser.Save(fileName, this.info.ScpiCmdFile);
         }
 
         /// <summary>
         /// Shows 1-based row numbers in the indicator. Negative handles, such as the auto filter
         /// row, are left as they are.
         /// </summary>
-        private void gridViewEnvironmentVariables_CustomDrawRowIndicator(
+        private void gridViewScpiCmds_CustomDrawRowIndicator(
           object sender,
           RowIndicatorCustomDrawEventArgs e)
         {
@@ -138,7 +136,7 @@ namespace VenderScriptLib.SCPI
             {
                 return;
             }
-            ((ScpiCmdFile)this.Info.ScpiCmdFile).MeasureElements.Clear();
+            this.Info.ScpiCmdFile.MeasureElements.Clear();
             DataTable dt = NPOIHelper.ExcelToTable(openFileDialog.FileName);
             for (int index = 0; index < dt.Rows.Count; ++index)
             {
@@ -150,7 +148,7 @@ namespace VenderScriptLib.SCPI
                 scpiMeasureElement.Name = dt.Rows[index]["name"].ToString();
                 scpiMeasureElement.Unit = dt.Rows[index]["unit"].ToString();
                 scpiMeasureElement.Description = dt.Rows[index]["description"].ToString();
-                ((ScpiCmdFile)this.Info.ScpiCmdFile).MeasureElements.Add(scpiMeasureElement);
+                this.Info.ScpiCmdFile.MeasureElements.Add(scpiMeasureElement);
             }
         }
 
@@ -184,7 +182,7 @@ namespace VenderScriptLib.SCPI
             if (this.gridViewScpiCmds.SelectedRowsCount == 1)
             {
                 ScpiCmdEle row = this.gridViewScpiCmds.GetRow(this.gridViewScpiCmds.FocusedRowHandle) as ScpiCmdEle;
-                ((ScpiCmdFile)this.info.ScpiCmdFile).CmdElements.Remove(row);
+                this.info.ScpiCmdFile.CmdElements.Remove(row);
             }
             this.gridViewScpiCmds.RefreshData();
         }
@@ -200,17 +198,17 @@ namespace VenderScriptLib.SCPI
             string inputName = (string)nameDialog.InputName;
             // Names must be unique within the command list. The comparison is exact and case
             // sensitive, so "MEAS" and "meas" can both exist.
-            foreach (ScpiCmdEle current in ((ScpiCmdFile)this.info.ScpiCmdFile).CmdElements)
+            foreach (ScpiCmdEle current in this.info.ScpiCmdFile.CmdElements)
             {
                 if (current.Name == inputName)
                 {
-                    DialogUtils.ShowError(string.Format("{0} already exist in list", (object)current.Name));
+                    DialogUtils.ShowError(string.Format("{0} already exist in list", current.Name));
                     return;
                 }
             }
             // New commands take the file's setting for a leading colon.
             ScpiCmdEle scpiCmdEle = new ScpiCmdEle(inputName, this.info.B_StartWithColon);
-            ((ScpiCmdFile)this.info.ScpiCmdFile).CmdElements.Add(scpiCmdEle);
+            this.info.ScpiCmdFile.CmdElements.Add(scpiCmdEle);
             this.gridViewScpiCmds.RefreshData();
         }
 
@@ -240,13 +238,11 @@ namespace VenderScriptLib.SCPI
         {
             this.gridControlCmd.RefreshDataSource();
             this.gridControlMeasurement.RefreshDataSource();
-            // This cast assumes the driver is a ScpiProtocolDriver, so a different driver type
-            // throws on every tick.
-            this.barbConnect.Enabled = !((ScpiProtocolDriver)this.Info.ProtocolDriver).TP.Connected;
+            this.barbConnect.Enabled = !this.Info.ProtocolDriver.TP.Connected;
             this.barbDisConnect.Enabled = !this.barbConnect.Enabled;
             this.barbRun.Enabled = this.barbDisConnect.Enabled && !this.Info.MeasurementThreadRunning;
             this.barbStop.Enabled = !this.barbRun.Enabled;
-            this.barbSend.Enabled = this.barbDisConnect.Enabled && this.barbRun.Enabled && (this.t == null || this.t.IsCompleted);
+            this.barbSend.Enabled = this.barbDisConnect.Enabled && this.barbRun.Enabled && (this.sendAllTask == null || this.sendAllTask.IsCompleted);
             this.barbRead.Enabled = this.barbSend.Enabled;
             this.barbSendAll.Enabled = this.barbSend.Enabled;
             // Import and Export are enabled only on the second tab (index 1, Measurements), and
@@ -263,12 +259,12 @@ namespace VenderScriptLib.SCPI
 
         private void barbConnect_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ((ScpiProtocolDriver)this.Info.ProtocolDriver).Connect();
+            this.Info.ProtocolDriver.Connect();
         }
 
         private void barbDisConnect_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ((ScpiProtocolDriver)this.Info.ProtocolDriver).DisConnect();
+            this.Info.ProtocolDriver.DisConnect();
         }
 
         public override void Run()
@@ -299,7 +295,7 @@ namespace VenderScriptLib.SCPI
                 ScpiCmdEle scpiCmdEle = this.gridViewScpiCmds.GetRow(index) as ScpiCmdEle;
                 if (scpiCmdEle != null && scpiCmdEle.Check)
                 {
-                    ((ScpiProtocolDriver)this.Info.ProtocolDriver).Write(scpiCmdEle.Value.ToString(), "");
+                    this.Info.ProtocolDriver.Write(scpiCmdEle.Value.ToString(), "");
                     System.Threading.Thread.Sleep(sleepMilliseconds);
                 }
             }
@@ -322,7 +318,7 @@ namespace VenderScriptLib.SCPI
             {
                 return;
             }
-            ((ScpiProtocolDriver)this.Info.ProtocolDriver).Write(row.Value.ToString(), "");
+            this.Info.ProtocolDriver.Write(row.Value.ToString(), "");
         }
 
         private void barbRead_ItemClick(object sender, ItemClickEventArgs e)
@@ -332,14 +328,14 @@ namespace VenderScriptLib.SCPI
             {
                 return;
             }
-            string str = (string)((ScpiProtocolDriver)this.Info.ProtocolDriver).Read(row.Value.ToString(), "");
+            this.Info.ProtocolDriver.Read(row.Value.ToString(), "");
         }
 
         /// <summary>
         /// Runs on a worker thread so the 100 ms pauses between commands do not freeze the form.
-        /// The task is kept in t, but its completion is not awaited here.
+        /// The task is kept in sendAllTask, but its completion is not awaited here.
         /// </summary>
-        private void barbSendAll_ItemClick(object sender, ItemClickEventArgs e) => this.t = Task.Factory.StartNew(new System.Action(this.SendAllCommands));
+        private void barbSendAll_ItemClick(object sender, ItemClickEventArgs e) => this.sendAllTask = Task.Factory.StartNew(new System.Action(this.SendAllCommands));
 
         /// <summary>
         /// Any exception from Invoke is swallowed. For example, if the form closes while Send All
@@ -349,7 +345,7 @@ namespace VenderScriptLib.SCPI
         {
             try
             {
-                this.Invoke((Delegate)action);
+                this.Invoke(action);
             }
             catch
             {
@@ -647,7 +643,7 @@ namespace VenderScriptLib.SCPI
             this.gridViewScpiCmds.Name = "gridViewScpiCmds";
             this.gridViewScpiCmds.OptionsView.ShowAutoFilterRow = true;
             this.gridViewScpiCmds.OptionsView.ShowGroupPanel = false;
-            this.gridViewScpiCmds.CustomDrawRowIndicator += new RowIndicatorCustomDrawEventHandler(this.gridViewEnvironmentVariables_CustomDrawRowIndicator);
+            this.gridViewScpiCmds.CustomDrawRowIndicator += new RowIndicatorCustomDrawEventHandler(this.gridViewScpiCmds_CustomDrawRowIndicator);
             this.gridViewScpiCmds.SelectionChanged += new SelectionChangedEventHandler(this.gridViewScpiCmds_SelectionChanged);
             // 
             // gridColumnCheck
@@ -875,19 +871,19 @@ namespace VenderScriptLib.SCPI
         /// </summary>
         private void SendAllCommands()
         {
-            this.InvokeToForm((System.Action)(() =>
+            this.InvokeToForm(() =>
             {
                 this.barbSendAll.Enabled = false;
                 this.barbRead.Enabled = false;
                 this.barbSend.Enabled = false;
-            }));
+            });
             this.PrepareRun(100);
-            this.InvokeToForm((System.Action)(() =>
+            this.InvokeToForm(() =>
             {
                 this.barbSendAll.Enabled = true;
                 this.barbRead.Enabled = true;
                 this.barbSend.Enabled = true;
-            }));
+            });
         }
     }
 }
