@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Text;
 
 
@@ -9,6 +8,12 @@ namespace VenderScriptLib.Helper.Storage
     {
         internal partial class IniReader : IDisposable
         {
+            // Parsing flags: Dispose has run; a backslash at a line end joins the next line; a
+            // comment after an entry is skipped rather than read.
+            private bool disposed;
+            private bool lineContinuation;
+            private bool skipCommentAfterEntry;
+
             public bool MoveToNextSection()
             {
                 bool flag = false;
@@ -51,7 +56,7 @@ namespace VenderScriptLib.Helper.Storage
                 if (this.reader == null)
                     return;
 
-                ((TextReader)this.reader).Close();
+                this.reader.Close();
             }
 
 
@@ -69,7 +74,7 @@ namespace VenderScriptLib.Helper.Storage
 
             public char[] GetDelimiters()
             {
-                char[] delimiters = (char[])this.assignmentDelimiters;
+                char[] delimiters = this.assignmentDelimiters;
                 // Returns a copy so callers cannot change the delimiters in use.
                 char[] copy = new char[delimiters.Length];
 
@@ -90,11 +95,11 @@ namespace VenderScriptLib.Helper.Storage
             protected virtual void Dispose(bool disposing)
             {
                 // Disposing twice closes the reader only once.
-                if (this.fyCWBUxmfG)
+                if (this.disposed)
                     return;
 
-                ((TextReader)this.reader).Close();
-                this.fyCWBUxmfG = true;
+                this.reader.Close();
+                this.disposed = true;
 
                 if (!disposing)
                     return;
@@ -104,13 +109,13 @@ namespace VenderScriptLib.Helper.Storage
 
             private void ResetBuffers()
             {
-                StringBuilder name = (StringBuilder)this.name;
+                StringBuilder name = this.name;
                 name.Remove(0, name.Length);
 
-                StringBuilder value = (StringBuilder)this.value;
+                StringBuilder value = this.value;
                 value.Remove(0, value.Length);
 
-                StringBuilder comment = (StringBuilder)this.comment;
+                StringBuilder comment = this.comment;
                 comment.Remove(0, comment.Length);
 
                 this.itemType = IniItemType.None;
@@ -144,7 +149,7 @@ namespace VenderScriptLib.Helper.Storage
                     case '\t':
                     case '\r':
                     case ' ':
-                        this.Juf9cTxaql();
+                        this.SkipWhitespaceInLine();
                         flag = this.ReadNextItem();
                         break;
                     // An empty line consumes its newline and yields no item, leaving the item kind
@@ -167,7 +172,7 @@ namespace VenderScriptLib.Helper.Storage
             {
                 int index;
 
-                this.Juf9cTxaql();
+                this.SkipWhitespaceInLine();
                 this.hasComment = true;
 
                 // The terminating line end is appended too and then removed by trimming.
@@ -175,11 +180,11 @@ namespace VenderScriptLib.Helper.Storage
                 {
                     index = this.ReadChar();
                     if (index != -1)
-                        ((StringBuilder)this.comment).Append((char)index);
+                        this.comment.Append((char)index);
                 }
-                while (!this.IvW9X2oxRR(index));
+                while (!this.IsLineEnd(index));
 
-                TrimBuilder((StringBuilder)this.comment);
+                TrimBuilder(this.comment);
             }
 
             private void TrimBuilder(StringBuilder builder)
@@ -187,7 +192,7 @@ namespace VenderScriptLib.Helper.Storage
                 string text = builder.ToString();
 
                 builder.Remove(0, builder.Length);
-                builder.Append(Gq8YVSZ6352TRqkAnh.kcGQxWHrGPHBFw1FMb.StringTrim(text));
+                builder.Append(text.Trim());
             }
 
             private void ReadEntry()
@@ -199,10 +204,10 @@ namespace VenderScriptLib.Helper.Storage
                 // first throws, with the first configured delimiter shown in the message.
                 while (!this.IsDelimiter(index))
                 {
-                    if (this.IvW9X2oxRR(index))
-                        throw new IniParseException(this, (string)Ii4PeOfkkBkU15G23DS(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14620), ((char[])this.assignmentDelimiters)[0]));
+                    if (this.IsLineEnd(index))
+                        throw new IniParseException(this, string.Format(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14620), this.assignmentDelimiters[0]));
 
-                    ((StringBuilder)this.name).Append((char)this.ReadChar());
+                    this.name.Append((char)this.ReadChar());
                     index = this.PeekChar();
                 }
 
@@ -213,7 +218,7 @@ namespace VenderScriptLib.Helper.Storage
                 // inline comment is either skipped or captured as the item's comment.
                 this.ReadLineRemainder();
 
-                TrimBuilder((StringBuilder)this.name);
+                TrimBuilder(this.name);
             }
 
             private void ReadValue()
@@ -222,13 +227,13 @@ namespace VenderScriptLib.Helper.Storage
                 bool firstCharIsQuote = false;
                 int count = 0;
 
-                this.Juf9cTxaql();
+                this.SkipWhitespaceInLine();
 
                 while (true)
                 {
                     index = this.PeekChar();
 
-                    if (!this.zLX9vtZwbQ(index))
+                    if (!this.IsWhitespace(index))
                         count++;
 
                     if (index == '"')
@@ -246,18 +251,18 @@ namespace VenderScriptLib.Helper.Storage
                     }
 
                     // A line end inside an open quote is an error rather than an end of the value.
-                    if (firstCharIsQuote && this.IvW9X2oxRR(index))
+                    if (firstCharIsQuote && this.IsLineEnd(index))
                         throw new IniParseException(this, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14692));
 
                     // A backslash followed only by whitespace up to the newline joins the next
                     // line onto this value; the whitespace and backslash are dropped and reading
                     // continues on the next line.
-                    if (this.TFgW40XGVy && index == '\\')
+                    if (this.lineContinuation && index == '\\')
                     {
                         StringBuilder lstrBldr = new StringBuilder();
                         lstrBldr.Append((char)this.ReadChar());
 
-                        while (this.PeekChar() != '\n' && this.zLX9vtZwbQ(this.PeekChar()))
+                        while (this.PeekChar() != '\n' && this.IsWhitespace(this.PeekChar()))
                         {
                             if (this.PeekChar() == '\r')
                                 this.ReadChar();
@@ -271,7 +276,7 @@ namespace VenderScriptLib.Helper.Storage
                             continue;
                         }
 
-                        ((StringBuilder)this.value).Append(lstrBldr.ToString());
+                        this.value.Append(lstrBldr.ToString());
                     }
 
                     // An inline comment character ends the value only when that option is set;
@@ -279,17 +284,17 @@ namespace VenderScriptLib.Helper.Storage
                     if (this.acceptCommentAfterKey && this.IsCommentChar(index))
                         break;
 
-                    if (this.IvW9X2oxRR(index))
+                    if (this.IsLineEnd(index))
                         break;
 
-                    ((StringBuilder)this.value).Append((char)this.ReadChar());
+                    this.value.Append((char)this.ReadChar());
                 }
 
                 // Quoted values keep their spaces as written; unquoted values are trimmed.
                 if (firstCharIsQuote)
                     return;
 
-                TrimBuilder((StringBuilder)this.value);
+                TrimBuilder(this.value);
             }
 
             private void ReadSection()
@@ -302,27 +307,27 @@ namespace VenderScriptLib.Helper.Storage
                 // that line is skipped.
                 while (index != ']')
                 {
-                    if (this.IvW9X2oxRR(index))
+                    if (this.IsLineEnd(index))
                         throw new IniParseException(this, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14748));
 
-                    ((StringBuilder)this.name).Append((char)this.ReadChar());
+                    this.name.Append((char)this.ReadChar());
                     index = this.PeekChar();
                 }
 
                 this.SkipLine();
 
-                TrimBuilder((StringBuilder)this.name);
+                TrimBuilder(this.name);
             }
 
             private void ReadLineRemainder()
             {
                 int index = this.ReadChar();
 
-                while (!this.IvW9X2oxRR(index))
+                while (!this.IsLineEnd(index))
                 {
                     if (this.IsCommentChar(index))
                     {
-                        if (this.kirWRxAluA)
+                        if (this.skipCommentAfterEntry)
                             this.SkipLine();
                         else
                             this.ReadComment();
@@ -341,12 +346,12 @@ namespace VenderScriptLib.Helper.Storage
                 {
                     index = this.ReadChar();
                 }
-                while (!this.IvW9X2oxRR(index));
+                while (!this.IsLineEnd(index));
             }
 
             private int ReadChar()
             {
-                int index = ((TextReader)this.reader).Read();
+                int index = this.reader.Read();
 
                 // A newline moves to the next line and resets the column to 1; every other
                 // character, including end of input, advances the column.
@@ -365,17 +370,45 @@ namespace VenderScriptLib.Helper.Storage
 
             private int PeekChar()
             {
-                return ((TextReader)this.reader).Peek();
+                return this.reader.Peek();
             }
 
             private bool IsCommentChar(int index)
             {
-                return Icx9CrEpXP((char[])this.commentDelimiters, index);
+                return ContainsChar(this.commentDelimiters, index);
             }
 
             private bool IsDelimiter(int index)
             {
-                return Icx9CrEpXP((char[])this.assignmentDelimiters, index);
+                return ContainsChar(this.assignmentDelimiters, index);
+            }
+
+            public void SetCommentDelimiters(char[] delimiters)
+            {
+                commentDelimiters = delimiters;
+            }
+
+            /// <summary>Skips blanks up to, not over, the line end.</summary>
+            private void SkipWhitespaceInLine()
+            {
+                while (this.PeekChar() != '\n' && this.IsWhitespace(this.PeekChar()))
+                    this.ReadChar();
+            }
+
+            /// <summary>A line ends at a newline or at the end of input (-1).</summary>
+            private bool IsLineEnd(int index)
+            {
+                return index == '\n' || index == -1;
+            }
+
+            private bool IsWhitespace(int index)
+            {
+                return index != -1 && char.IsWhiteSpace((char)index);
+            }
+
+            private static bool ContainsChar(char[] chars, int index)
+            {
+                return index != -1 && Array.IndexOf(chars, (char)index) >= 0;
             }
         }
     }
