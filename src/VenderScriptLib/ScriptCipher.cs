@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using SmartCore;
 
@@ -24,12 +25,10 @@ namespace VenderScriptLib
 
         public ScriptCipher()
         {
-            dpvo8tpnxcXURZICtXL();
             defaultKey = "";
             scriptKey = "";
             defaultIv = "";
             scriptIv = "";
-            JsXekWp3dRNGoZg7wWA(this);
             defaultKey = MyMethodHelper.GetSoftwareSign(12172);
             defaultIv = MyMethodHelper.GetSoftwareSign(12240);
             scriptKey = MyMethodHelper.GetSoftwareSign(12276);
@@ -51,11 +50,11 @@ namespace VenderScriptLib
 
         public void EncryptTextToFile(string text, string path)
         {
-            byte[] textBytes = dId7ospMpuecvDjNeu0().GetBytes(text);
+            byte[] textBytes = Encoding.Unicode.GetBytes(text);
             MemoryStream buffer = new MemoryStream();
             buffer.Write(textBytes, 0, textBytes.Length);
             byte[] encrypted = EncryptStream(buffer, true);
-            an429Zpf70rnKy3flk3(g3bImwp1vAFAwnovlMo(path));
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             FileStream file = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
             file.Write(encrypted, 0, encrypted.Length);
             file.Close();
@@ -71,7 +70,7 @@ namespace VenderScriptLib
             MemoryStream buffer = new MemoryStream();
             buffer.Write(content, 0, content.Length);
             byte[] decrypted = DecryptStream(buffer, true);
-            return dId7ospMpuecvDjNeu0().GetString(decrypted, 0, decrypted.Length);
+            return Encoding.Unicode.GetString(decrypted, 0, decrypted.Length);
         }
 
 
@@ -81,7 +80,7 @@ namespace VenderScriptLib
             byte[] content = new byte[file.Length];
             file.Read(content, 0, content.Length);
             file.Close();
-            return NeY3VVhcW6(content, key);
+            return EncryptDataWithKey(content, key);
         }
 
 
