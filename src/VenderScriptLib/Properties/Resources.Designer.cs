@@ -27,8 +27,6 @@ namespace VenderScriptLib.Properties
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal Resources()
         {
-            InitializeRuntime();
-            O6kGKujyeiwjPLbIVwI(this);
         }
 
         /// <summary>
@@ -97,11 +95,6 @@ namespace VenderScriptLib.Properties
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         static Resources() => ValidateLicense(ResolveLicenseType(typeof(Resources).TypeHandle));
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InitializeRuntime()
-        {
-            XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
-        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.Type ResolveResourceType(System.RuntimeTypeHandle a)
         {
