@@ -8,7 +8,7 @@ namespace BribeRex.EVBELOR.AutoTestLib.Communications
     /// each holding its hardware address in the first AddrLength bytes of Adress.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
-    struct Fff
+    struct IpAdapterInfo
     {
         public IntPtr Next;
         public int ComboIndex;

@@ -24,7 +24,7 @@ namespace BribeRex.EVBELOR.AutoTestLib.Communications
             {
                 // Start with room for one entry; the call overwrites structSize with the size it
                 // actually needs.
-                Int64 structSize = Marshal.SizeOf(typeof(Fff));
+                Int64 structSize = Marshal.SizeOf(typeof(IpAdapterInfo));
                 IntPtr pArray = Marshal.AllocHGlobal(new IntPtr(structSize));
                 int ret = GetAdaptersInfo(pArray, ref structSize);
                 // 111 means the buffer was too small, so grow it to the size just reported and
@@ -38,7 +38,7 @@ namespace BribeRex.EVBELOR.AutoTestLib.Communications
                 {
                     IntPtr pEntry = pArray;
                     // Only the first entry in the returned chain is read here.
-                    Fff Entry = (Fff) Marshal.PtrToStructure(pEntry, typeof(Fff));
+                    IpAdapterInfo Entry = (IpAdapterInfo) Marshal.PtrToStructure(pEntry, typeof(IpAdapterInfo));
 
                     // AddrLength bounds the bytes used, so the result has two hex digits per
                     // address byte, e.g. 6 bytes give 12 characters.
@@ -71,7 +71,7 @@ namespace BribeRex.EVBELOR.AutoTestLib.Communications
             string macAdd = string.Empty;
             try
             {
-                Int64 structSize = Marshal.SizeOf(typeof(Fff));
+                Int64 structSize = Marshal.SizeOf(typeof(IpAdapterInfo));
                 IntPtr pArray = Marshal.AllocHGlobal(new IntPtr(structSize));
 
                 int ret = GetAdaptersInfo(pArray, ref structSize);
@@ -92,7 +92,7 @@ namespace BribeRex.EVBELOR.AutoTestLib.Communications
                     {
                         // Reset per entry so addresses are not concatenated across adapters.
                         macAdd = string.Empty;
-                        Fff Entry = (Fff) Marshal.PtrToStructure(pEntry, typeof(Fff));
+                        IpAdapterInfo Entry = (IpAdapterInfo) Marshal.PtrToStructure(pEntry, typeof(IpAdapterInfo));
 
                         for (int i = 0; i < Entry.AddrLength; i++)
                             macAdd += Entry.Adress[i].ToString("X2");
