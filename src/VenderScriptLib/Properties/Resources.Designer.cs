@@ -20,7 +20,7 @@ namespace VenderScriptLib.Properties
     internal partial class Resources
     {
 
-        private static object resourceMan;
+        private static System.Resources.ResourceManager resourceMan;
 
         private static object resourceCulture;
 
@@ -40,10 +40,9 @@ namespace VenderScriptLib.Properties
             {
                 if (resourceMan == null)
                 {
-                    System.Resources.ResourceManager temp = new System.Resources.ResourceManager("VenderScriptLib.Properties.Resources", ResolveResourceType(typeof(Resources).TypeHandle).Assembly);
-                    resourceMan = temp;
+                    resourceMan = new System.Resources.ResourceManager("VenderScriptLib.Properties.Resources", typeof(Resources).Assembly);
                 }
-                return (System.Resources.ResourceManager)resourceMan;
+                return resourceMan;
             }
         }
 
@@ -95,11 +94,6 @@ namespace VenderScriptLib.Properties
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         static Resources() => ValidateLicense(ResolveLicenseType(typeof(Resources).TypeHandle));
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static System.Type ResolveResourceType(System.RuntimeTypeHandle a)
-        {
-            return System.Type.GetTypeFromHandle(a);
-        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.Type ResolveLicenseType(System.RuntimeTypeHandle a)
         {
