@@ -3,16 +3,15 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
-using SmartCore;
 
 namespace VenderScriptLib
 {
     internal sealed partial class ScriptCipher
     {
-        private object defaultKey;
-        private object scriptKey;
-        private object defaultIv;
-        private object scriptIv;
+        private string defaultKey;
+        private string scriptKey;
+        private string defaultIv;
+        private string scriptIv;
 
 
         internal void CheckSoftwareSign()
@@ -88,12 +87,12 @@ namespace VenderScriptLib
         {
             try
             {
-                string keyText = (string)defaultKey;
-                string ivText = (string)defaultIv;
+                string keyText = defaultKey;
+                string ivText = defaultIv;
                 if (useScriptKey == true)
                 {
-                    keyText = (string)scriptKey;
-                    ivText = (string)scriptIv;
+                    keyText = scriptKey;
+                    ivText = scriptIv;
                 }
                 byte[] keyBytes = new byte[keyText.Length];
                 for (int i = 0; i < keyText.Length; i++)
@@ -136,11 +135,9 @@ namespace VenderScriptLib
         {
             try
             {
-                byte[] ivBytes = iv;
-                byte[] keyBytes = key;
                 SymmetricAlgorithm algorithm = SymmetricAlgorithm.Create();
                 algorithm.Mode = CipherMode.CBC;
-                ICryptoTransform transform = algorithm.CreateEncryptor(keyBytes, ivBytes);
+                ICryptoTransform transform = algorithm.CreateEncryptor(key, iv);
                 MemoryStream output = new MemoryStream();
                 CryptoStream cryptoStream = new CryptoStream(output, transform, CryptoStreamMode.Write);
                 cryptoStream.Write(data, 0, data.Length);
@@ -168,12 +165,12 @@ namespace VenderScriptLib
         {
             try
             {
-                string keyText = (string)defaultKey;
-                string ivText = (string)defaultIv;
+                string keyText = defaultKey;
+                string ivText = defaultIv;
                 if (useScriptKey == true)
                 {
-                    keyText = (string)scriptKey;
-                    ivText = (string)scriptIv;
+                    keyText = scriptKey;
+                    ivText = scriptIv;
                 }
                 byte[] keyBytes = new byte[keyText.Length];
                 for (int i = 0; i < keyText.Length; i++)
@@ -215,12 +212,11 @@ namespace VenderScriptLib
         {
             try
             {
-                string ivText = (string)defaultIv;
+                string ivText = defaultIv;
                 if (useScriptKey == true)
                 {
-                    ivText = (string)scriptIv;
+                    ivText = scriptIv;
                 }
-                byte[] keyBytes = key;
                 byte[] ivBytes = new byte[ivText.Length];
                 for (int i = 0; i < ivText.Length; i++)
                 {
@@ -228,7 +224,7 @@ namespace VenderScriptLib
                 }
                 SymmetricAlgorithm algorithm = SymmetricAlgorithm.Create();
                 algorithm.Mode = CipherMode.CBC;
-                ICryptoTransform transform = algorithm.CreateEncryptor(keyBytes, ivBytes);
+                ICryptoTransform transform = algorithm.CreateEncryptor(key, ivBytes);
                 MemoryStream output = new MemoryStream();
                 CryptoStream cryptoStream = new CryptoStream(output, transform, CryptoStreamMode.Write);
                 byte[] data = input.ToArray();
@@ -269,12 +265,12 @@ namespace VenderScriptLib
         {
             try
             {
-                string keyText = (string)defaultKey;
-                string ivText = (string)defaultIv;
+                string keyText = defaultKey;
+                string ivText = defaultIv;
                 if (useScriptKey == true)
                 {
-                    keyText = (string)scriptKey;
-                    ivText = (string)scriptIv;
+                    keyText = scriptKey;
+                    ivText = scriptIv;
                 }
                 byte[] keyBytes = new byte[keyText.Length];
                 for (int i = 0; i < keyText.Length; i++)
