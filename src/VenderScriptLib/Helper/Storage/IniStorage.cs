@@ -122,12 +122,12 @@ namespace VenderScriptLib.Helper.Storage
             // Fields
             private IniItemType entryType = IniItemType.Comment;
             /// <summary>
-            /// Name and value start as empty strings, and comment starts as null. The getters cast
-            /// to string, so a never-set comment reads as null.
+            /// Name and value start as empty strings, and comment starts as null, so a never-set
+            /// comment reads as null.
             /// </summary>
-            private object name = "";
-            private object value = "";
-            private object comment;
+            private string name = "";
+            private string value = "";
+            private string comment;
 
             // Methods
             protected internal IniEntry(string name, string value, IniItemType type, string comment)
@@ -139,13 +139,13 @@ namespace VenderScriptLib.Helper.Storage
             }
             // Properties
 
-            public string Name => (string)this.name;
+            public string Name => this.name;
 
             public IniItemType GetEntryType() => entryType;
             public void SetEntryType(IniItemType type) => entryType = type;
-            public string GetValue() => (string)value;
+            public string GetValue() => value;
             public void SetValue(string text) => value = text;
-            public string GetComment() => (string)comment;
+            public string GetComment() => comment;
             public void SetComment(string text) => comment = text;
         }
 
