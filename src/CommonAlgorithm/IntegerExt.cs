@@ -11,8 +11,7 @@ namespace CommonAlgorithm
         /// </summary>
         public static int[] ToIntegerArray(this string stringValue)
         {
-            int[] integerArrayValue = stringValue.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).Select(x => Convert.ToInt32(x)).ToArray();
-            return integerArrayValue;
+            return stringValue.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).Select(x => Convert.ToInt32(x)).ToArray();
         }
 
         /// <summary>
@@ -20,8 +19,7 @@ namespace CommonAlgorithm
         /// </summary>
         public static int[] ToIntegerArrayWithHEX(this string stringValue)
         {
-            int[] integerArrayValue = stringValue.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).Select(x => Convert.ToInt32(x, 16)).ToArray();
-            return integerArrayValue;
+            return stringValue.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).Select(x => Convert.ToInt32(x, 16)).ToArray();
         }
 
         /// <summary>
@@ -29,8 +27,7 @@ namespace CommonAlgorithm
         /// </summary>
         public static string ToStringAllHex(this int intValue)
         {
-            string hexValue = "#" + intValue.ToString("X");
-            return hexValue;
+            return "#" + intValue.ToString("X");
         }
     }
 }

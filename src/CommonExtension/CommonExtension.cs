@@ -33,12 +33,9 @@ namespace CommonExtension
         /// <returns>Byte陣列</returns>
         public static byte[] StringToByte(this String Value)
         {
-            byte[] bTemp = new byte[64];
             // Every comma-separated piece must parse as 0..255; a trailing comma or empty input
-            // throws. The 64-byte buffer above is replaced, so the result length equals the piece
-            // count.
-            bTemp = Value.Split(new char[] { ',' }).Select(x => Convert.ToByte(x)).ToArray();
-            return bTemp;
+            // throws. The result length equals the piece count.
+            return Value.Split(new char[] { ',' }).Select(x => Convert.ToByte(x)).ToArray();
         }
 
         /// <summary>
@@ -50,10 +47,9 @@ namespace CommonExtension
         {
             try
             {
-                byte[] imgBytes = Convert.FromBase64String(Value);
-                return imgBytes;
+                return Convert.FromBase64String(Value);
             }
-            catch(Exception ex)
+            catch(Exception)
             {
                 return new byte[0];
             }
