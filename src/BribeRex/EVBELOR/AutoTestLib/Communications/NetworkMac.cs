@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using System.Runtime.Remoting.Messaging;
 
 namespace BribeRex.EVBELOR.AutoTestLib.Communications
 {
