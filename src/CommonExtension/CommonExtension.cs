@@ -1,4 +1,3 @@
-using SmartLibrary.Misc;
 using System;
 using System.Linq;
 
