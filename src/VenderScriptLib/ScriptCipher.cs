@@ -1,17 +1,17 @@
 using System;
 using System.IO;
 using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
-using SmartCore;
 
 namespace VenderScriptLib
 {
     internal sealed partial class ScriptCipher
     {
-        private object defaultKey;
-        private object scriptKey;
-        private object defaultIv;
-        private object scriptIv;
+        private string defaultKey;
+        private string scriptKey;
+        private string defaultIv;
+        private string scriptIv;
 
 
         internal void CheckSoftwareSign()
@@ -24,12 +24,10 @@ namespace VenderScriptLib
 
         public ScriptCipher()
         {
-            dpvo8tpnxcXURZICtXL();
             defaultKey = "";
             scriptKey = "";
             defaultIv = "";
             scriptIv = "";
-            JsXekWp3dRNGoZg7wWA(this);
             defaultKey = MyMethodHelper.GetSoftwareSign(12172);
             defaultIv = MyMethodHelper.GetSoftwareSign(12240);
             scriptKey = MyMethodHelper.GetSoftwareSign(12276);
@@ -51,11 +49,11 @@ namespace VenderScriptLib
 
         public void EncryptTextToFile(string text, string path)
         {
-            byte[] textBytes = dId7ospMpuecvDjNeu0().GetBytes(text);
+            byte[] textBytes = Encoding.Unicode.GetBytes(text);
             MemoryStream buffer = new MemoryStream();
             buffer.Write(textBytes, 0, textBytes.Length);
             byte[] encrypted = EncryptStream(buffer, true);
-            an429Zpf70rnKy3flk3(g3bImwp1vAFAwnovlMo(path));
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             FileStream file = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
             file.Write(encrypted, 0, encrypted.Length);
             file.Close();
@@ -71,7 +69,7 @@ namespace VenderScriptLib
             MemoryStream buffer = new MemoryStream();
             buffer.Write(content, 0, content.Length);
             byte[] decrypted = DecryptStream(buffer, true);
-            return dId7ospMpuecvDjNeu0().GetString(decrypted, 0, decrypted.Length);
+            return Encoding.Unicode.GetString(decrypted, 0, decrypted.Length);
         }
 
 
@@ -81,7 +79,7 @@ namespace VenderScriptLib
             byte[] content = new byte[file.Length];
             file.Read(content, 0, content.Length);
             file.Close();
-            return NeY3VVhcW6(content, key);
+            return EncryptDataWithKey(content, key);
         }
 
 
@@ -89,12 +87,12 @@ namespace VenderScriptLib
         {
             try
             {
-                string keyText = (string)defaultKey;
-                string ivText = (string)defaultIv;
+                string keyText = defaultKey;
+                string ivText = defaultIv;
                 if (useScriptKey == true)
                 {
-                    keyText = (string)scriptKey;
-                    ivText = (string)scriptIv;
+                    keyText = scriptKey;
+                    ivText = scriptIv;
                 }
                 byte[] keyBytes = new byte[keyText.Length];
                 for (int i = 0; i < keyText.Length; i++)
@@ -137,11 +135,9 @@ namespace VenderScriptLib
         {
             try
             {
-                byte[] ivBytes = iv;
-                byte[] keyBytes = key;
                 SymmetricAlgorithm algorithm = SymmetricAlgorithm.Create();
                 algorithm.Mode = CipherMode.CBC;
-                ICryptoTransform transform = algorithm.CreateEncryptor(keyBytes, ivBytes);
+                ICryptoTransform transform = algorithm.CreateEncryptor(key, iv);
                 MemoryStream output = new MemoryStream();
                 CryptoStream cryptoStream = new CryptoStream(output, transform, CryptoStreamMode.Write);
                 cryptoStream.Write(data, 0, data.Length);
@@ -169,12 +165,12 @@ namespace VenderScriptLib
         {
             try
             {
-                string keyText = (string)defaultKey;
-                string ivText = (string)defaultIv;
+                string keyText = defaultKey;
+                string ivText = defaultIv;
                 if (useScriptKey == true)
                 {
-                    keyText = (string)scriptKey;
-                    ivText = (string)scriptIv;
+                    keyText = scriptKey;
+                    ivText = scriptIv;
                 }
                 byte[] keyBytes = new byte[keyText.Length];
                 for (int i = 0; i < keyText.Length; i++)
@@ -216,12 +212,11 @@ namespace VenderScriptLib
         {
             try
             {
-                string ivText = (string)defaultIv;
+                string ivText = defaultIv;
                 if (useScriptKey == true)
                 {
-                    ivText = (string)scriptIv;
+                    ivText = scriptIv;
                 }
-                byte[] keyBytes = key;
                 byte[] ivBytes = new byte[ivText.Length];
                 for (int i = 0; i < ivText.Length; i++)
                 {
@@ -229,7 +224,7 @@ namespace VenderScriptLib
                 }
                 SymmetricAlgorithm algorithm = SymmetricAlgorithm.Create();
                 algorithm.Mode = CipherMode.CBC;
-                ICryptoTransform transform = algorithm.CreateEncryptor(keyBytes, ivBytes);
+                ICryptoTransform transform = algorithm.CreateEncryptor(key, ivBytes);
                 MemoryStream output = new MemoryStream();
                 CryptoStream cryptoStream = new CryptoStream(output, transform, CryptoStreamMode.Write);
                 byte[] data = input.ToArray();
@@ -270,12 +265,12 @@ namespace VenderScriptLib
         {
             try
             {
-                string keyText = (string)defaultKey;
-                string ivText = (string)defaultIv;
+                string keyText = defaultKey;
+                string ivText = defaultIv;
                 if (useScriptKey == true)
                 {
-                    keyText = (string)scriptKey;
-                    ivText = (string)scriptIv;
+                    keyText = scriptKey;
+                    ivText = scriptIv;
                 }
                 byte[] keyBytes = new byte[keyText.Length];
                 for (int i = 0; i < keyText.Length; i++)

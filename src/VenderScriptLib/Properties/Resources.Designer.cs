@@ -20,15 +20,13 @@ namespace VenderScriptLib.Properties
     internal partial class Resources
     {
 
-        private static object resourceMan;
+        private static System.Resources.ResourceManager resourceMan;
 
         private static object resourceCulture;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal Resources()
         {
-            InitializeRuntime();
-            O6kGKujyeiwjPLbIVwI(this);
         }
 
         /// <summary>
@@ -42,10 +40,9 @@ namespace VenderScriptLib.Properties
             {
                 if (resourceMan == null)
                 {
-                    System.Resources.ResourceManager temp = new System.Resources.ResourceManager("VenderScriptLib.Properties.Resources", ResolveResourceType(typeof(Resources).TypeHandle).Assembly);
-                    resourceMan = temp;
+                    resourceMan = new System.Resources.ResourceManager("VenderScriptLib.Properties.Resources", typeof(Resources).Assembly);
                 }
-                return (System.Resources.ResourceManager)resourceMan;
+                return resourceMan;
             }
         }
 
@@ -97,16 +94,6 @@ namespace VenderScriptLib.Properties
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         static Resources() => ValidateLicense(ResolveLicenseType(typeof(Resources).TypeHandle));
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InitializeRuntime()
-        {
-            XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static System.Type ResolveResourceType(System.RuntimeTypeHandle a)
-        {
-            return System.Type.GetTypeFromHandle(a);
-        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.Type ResolveLicenseType(System.RuntimeTypeHandle a)
         {
