@@ -1,0 +1,110 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text;
+using fSxStKlmqHyEdGRUYu;
+
+namespace Gq8YVSZ6352TRqkAnh
+{
+	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	{
+		internal partial class XfGQmWEVrYMbFUWlId : ICollection, IEnumerable
+		{
+			/// <summary>
+			/// These are thin cast wrappers. Each one forwards to the named member of
+			/// HxIVRNNKqxyigN0ZTX, ICollection or u12Clgj73xSPVDie4B, and an argument of another
+			/// type throws InvalidCastException.
+			/// </summary>
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object AVRb7xg7XRDVGbTnVN4(object collection, int index)
+			{
+				return ((HxIVRNNKqxyigN0ZTX)collection).hE4eacOUVA(index);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool thp8uFg2Hc5a4qs7C6x()
+			{
+				return true;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool XC5uGVgRtJsZZFxMWFi()
+			{
+				return false;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object PQ2RQ7gFKbCnsmySm5T(object collection, object key)
+			{
+				return ((HxIVRNNKqxyigN0ZTX)collection)[key];
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static int FUX73PgapZcqhjIrydl(object collection)
+			{
+				return ((HxIVRNNKqxyigN0ZTX)collection).Count;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object q77PoqgNH8a0se82Ikf(object collection)
+			{
+				return ((HxIVRNNKqxyigN0ZTX)collection).SyncRoot;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool ak6mmSgWhqSfOkowvmy(object collection)
+			{
+				return ((HxIVRNNKqxyigN0ZTX)collection).IsSynchronized;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool kLDCoMg5VG7BCPd0Iqp(object collection, object key)
+			{
+				return ((HxIVRNNKqxyigN0ZTX)collection).Contains(key);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object rmH68Bgwonr2bHCUFyF(object item)
+			{
+				return ((u12Clgj73xSPVDie4B)item).Name;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void dqMjWogDkO7HnbOiJd1(object collection, object key, object value)
+			{
+				((HxIVRNNKqxyigN0ZTX)collection).Add(key, value);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void j5Q56ig4l0dskxUfUKx(object collection, object key)
+			{
+				((HxIVRNNKqxyigN0ZTX)collection).Remove(key);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void RgBWmFgc4xy24qIj7Hs(object collection, object array, int index)
+			{
+				((HxIVRNNKqxyigN0ZTX)collection).CopyTo((Array)array, index);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void zdEKQ7gxPp7QMWpfPi5(object collection, object array, int index)
+			{
+				((ICollection)collection).CopyTo((Array)array, index);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object fXYvUUgEwtJfVfD8X8N(object collection)
+			{
+				return ((HxIVRNNKqxyigN0ZTX)collection).BkGewhHU9m();
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void TyfvlRgoJsg5DFtAojj()
+			{
+				XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
+			}
+		}
+	}
+}
