@@ -1,4 +1,4 @@
-// Stand-ins for the names the licensing runtime (src/Gq8YVSZ6352TRqkAnh, src/Licensing) imports from outside:
+// Stand-ins for the names the licensing runtime (src/Licensing) imports from outside:
 // the obfuscator's using-static helper classes and the host framework's and DevExpress's namespaces.
 // None of their members is used, so they are empty.
 public static class XZqx2HlDHyEfF83rWu

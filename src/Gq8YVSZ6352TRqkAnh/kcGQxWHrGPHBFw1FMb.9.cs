@@ -187,7 +187,7 @@ namespace VenderScriptLib.Helper.Storage
                 string text = builder.ToString();
 
                 builder.Remove(0, builder.Length);
-                builder.Append(Gq8YVSZ6352TRqkAnh.kcGQxWHrGPHBFw1FMb.StringTrim(text));
+                builder.Append(Licensing.LicensingRuntime.StringTrim(text));
             }
 
             private void ReadEntry()

@@ -1,6 +1,6 @@
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-  internal sealed partial class kcGQxWHrGPHBFw1FMb
+  internal sealed partial class LicensingRuntime
   {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private static string GetAdapterAddress()

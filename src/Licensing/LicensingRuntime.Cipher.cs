@@ -2,9 +2,9 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using VenderScriptLib;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
 		/// <summary>
 		/// The instance cipher of this class is ScriptCipher (same methods, same hidden key ids):

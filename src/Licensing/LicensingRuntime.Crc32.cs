@@ -9,9 +9,9 @@ using System.Reflection;
 using System.Collections;
 using System.Text.RegularExpressions;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class LicensingRuntime
     {
         internal sealed partial class NBSFYDSqkuRjrv3ND8
         {

@@ -4,11 +4,10 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Gq8YVSZ6352TRqkAnh;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class LicensingRuntime
     {
         internal partial class NativeMemoryHelper
         {

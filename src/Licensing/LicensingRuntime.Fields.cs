@@ -1,9 +1,9 @@
 using System.Collections;
 using System.Runtime.InteropServices;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
 		// The cached values of the fingerprint getters and their "already read" flags, in the
 		// order the static constructor resets them.

@@ -1,9 +1,9 @@
 using System.Windows.Forms;
 using SmartCore.Auto;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class LicensingRuntime
     {
         /// <summary>
         /// Plain-text builder. Each enabled identifier is joined to the text so far, with the

@@ -7,9 +7,9 @@ using System.Security.Cryptography;
 using System.Text;
 
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class LicensingRuntime
     {
 		internal partial class tNHDZYMWmtbLrMrOC8
 		{
@@ -36,25 +36,25 @@ namespace Gq8YVSZ6352TRqkAnh
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeFlagsHandler1(bool first, bool second, bool third, bool fourth)
 			{
-				return kcGQxWHrGPHBFw1FMb.GZ5J9fNg9Z(first, second, third, fourth);
+				return LicensingRuntime.GZ5J9fNg9Z(first, second, third, fourth);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeObjectHandler(object value)
 			{
-				return kcGQxWHrGPHBFw1FMb.jFAJJsatM5(value);
+				return LicensingRuntime.jFAJJsatM5(value);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void InvokeNestedInitializer()
 			{
-				kcGQxWHrGPHBFw1FMb.NBSFYDSqkuRjrv3ND8.YKklryI1kq();
+				LicensingRuntime.NBSFYDSqkuRjrv3ND8.YKklryI1kq();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeNestedHandler(object value)
 			{
-				return kcGQxWHrGPHBFw1FMb.NBSFYDSqkuRjrv3ND8.aRDlSnWQ5S(value);
+				return LicensingRuntime.NBSFYDSqkuRjrv3ND8.aRDlSnWQ5S(value);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -94,31 +94,31 @@ namespace Gq8YVSZ6352TRqkAnh
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeFlagsHandler2(bool first, bool second, bool third, bool fourth)
 			{
-				return kcGQxWHrGPHBFw1FMb.LGKJWGXNUI(first, second, third, fourth);
+				return LicensingRuntime.LGKJWGXNUI(first, second, third, fourth);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeFlagsHandler3(bool first, bool second, bool third, bool fourth)
 			{
-				return kcGQxWHrGPHBFw1FMb.sOKJeBDBn9(first, second, third, fourth);
+				return LicensingRuntime.sOKJeBDBn9(first, second, third, fourth);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeFlagsHandler4(bool first, bool second, bool third, bool fourth)
 			{
-				return kcGQxWHrGPHBFw1FMb.ScoJ5559Zh(first, second, third, fourth);
+				return LicensingRuntime.ScoJ5559Zh(first, second, third, fourth);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeFlagsHandler5(bool first, bool second, bool third, bool fourth)
 			{
-				return kcGQxWHrGPHBFw1FMb.LW1JfI0pC8(first, second, third, fourth);
+				return LicensingRuntime.LW1JfI0pC8(first, second, third, fourth);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeFlagsHandler6(bool first, bool second, bool third, bool fourth)
 			{
-				return kcGQxWHrGPHBFw1FMb.ComputeFingerprint(first, second, third, fourth);
+				return LicensingRuntime.ComputeFingerprint(first, second, third, fourth);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -211,7 +211,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeOuterGetter1()
 			{
-				return kcGQxWHrGPHBFw1FMb.rHIJnbGY7r();
+				return LicensingRuntime.rHIJnbGY7r();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -229,7 +229,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeOuterGetter2()
 			{
-				return kcGQxWHrGPHBFw1FMb.GetMachineAddress();
+				return LicensingRuntime.GetMachineAddress();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -288,19 +288,19 @@ namespace Gq8YVSZ6352TRqkAnh
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeOuterGetter3()
 			{
-				return kcGQxWHrGPHBFw1FMb.mGnJim0jj0();
+				return LicensingRuntime.mGnJim0jj0();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeOuterGetter4()
 			{
-				return kcGQxWHrGPHBFw1FMb.GetFullId();
+				return LicensingRuntime.GetFullId();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeOuterGetter5()
 			{
-				return kcGQxWHrGPHBFw1FMb.y6CJT6oMhU();
+				return LicensingRuntime.y6CJT6oMhU();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,46 +8,46 @@ using System.Security.Cryptography;
 using System.Management;
 using System.Windows.Forms;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
 		/// <summary>
 		/// InitializeRuntime runs before any field is set. The string and flag pairs below are
 		/// reset only after it returns, so values it leaves in them are overwritten.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		static kcGQxWHrGPHBFw1FMb()
+		static LicensingRuntime()
 		{
-			kcGQxWHrGPHBFw1FMb.InitializeRuntime();
-			kcGQxWHrGPHBFw1FMb.MalJpqFS7A = "";
-			kcGQxWHrGPHBFw1FMb.fbxJCAwLDa = false;
-			kcGQxWHrGPHBFw1FMb.dqWJvdqsoa = "";
-			kcGQxWHrGPHBFw1FMb.GJaJcBZZac = false;
-			kcGQxWHrGPHBFw1FMb.MsgJXgBvR3 = "";
-			kcGQxWHrGPHBFw1FMb.zeDJxCQgSE = false;
-			kcGQxWHrGPHBFw1FMb.ecAJ6dih1o = "";
-			kcGQxWHrGPHBFw1FMb.itvJ8AJOE7 = false;
-			kcGQxWHrGPHBFw1FMb.g9jJyQ72Pp = "";
-			kcGQxWHrGPHBFw1FMb.XIOJj9baxA = false;
-			kcGQxWHrGPHBFw1FMb.k1RJEsRlD3 = "";
-			kcGQxWHrGPHBFw1FMb.gAVJKg3jPh = false;
-			kcGQxWHrGPHBFw1FMb.tdHJQ3HTha = "";
-			kcGQxWHrGPHBFw1FMb.ot5JN59aOa = false;
-			kcGQxWHrGPHBFw1FMb.RlkJVmMWiR = "";
-			kcGQxWHrGPHBFw1FMb.O1MJkQxxR3 = false;
-			kcGQxWHrGPHBFw1FMb.XoPJzbjRbK = "";
-			kcGQxWHrGPHBFw1FMb.R3fdY0gElA = false;
-			kcGQxWHrGPHBFw1FMb.Ynbd3mxSfF = "";
-			kcGQxWHrGPHBFw1FMb.WX1dJTs1eh = false;
-			kcGQxWHrGPHBFw1FMb.IO3ddkQAM5 = "";
-			kcGQxWHrGPHBFw1FMb.ilXdGKrHUJ = false;
-			kcGQxWHrGPHBFw1FMb.jEXdlPritr = "";
-			kcGQxWHrGPHBFw1FMb.eV9d9S5Mrh = false;
-			kcGQxWHrGPHBFw1FMb.wHrdWkR1MI = "";
-			kcGQxWHrGPHBFw1FMb.MF5deksTWV = false;
-			kcGQxWHrGPHBFw1FMb.m3udP4ydZx = "";
-			kcGQxWHrGPHBFw1FMb.dHQd5D4Fvj = false;
+			LicensingRuntime.InitializeRuntime();
+			LicensingRuntime.MalJpqFS7A = "";
+			LicensingRuntime.fbxJCAwLDa = false;
+			LicensingRuntime.dqWJvdqsoa = "";
+			LicensingRuntime.GJaJcBZZac = false;
+			LicensingRuntime.MsgJXgBvR3 = "";
+			LicensingRuntime.zeDJxCQgSE = false;
+			LicensingRuntime.ecAJ6dih1o = "";
+			LicensingRuntime.itvJ8AJOE7 = false;
+			LicensingRuntime.g9jJyQ72Pp = "";
+			LicensingRuntime.XIOJj9baxA = false;
+			LicensingRuntime.k1RJEsRlD3 = "";
+			LicensingRuntime.gAVJKg3jPh = false;
+			LicensingRuntime.tdHJQ3HTha = "";
+			LicensingRuntime.ot5JN59aOa = false;
+			LicensingRuntime.RlkJVmMWiR = "";
+			LicensingRuntime.O1MJkQxxR3 = false;
+			LicensingRuntime.XoPJzbjRbK = "";
+			LicensingRuntime.R3fdY0gElA = false;
+			LicensingRuntime.Ynbd3mxSfF = "";
+			LicensingRuntime.WX1dJTs1eh = false;
+			LicensingRuntime.IO3ddkQAM5 = "";
+			LicensingRuntime.ilXdGKrHUJ = false;
+			LicensingRuntime.jEXdlPritr = "";
+			LicensingRuntime.eV9d9S5Mrh = false;
+			LicensingRuntime.wHrdWkR1MI = "";
+			LicensingRuntime.MF5deksTWV = false;
+			LicensingRuntime.m3udP4ydZx = "";
+			LicensingRuntime.dHQd5D4Fvj = false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -55,18 +55,18 @@ namespace Gq8YVSZ6352TRqkAnh
 		{
 			// The stream is filled and then rewound to 0. Without the rewind, the reader would
 			// start at the end and see no data.
-			byte[] array = (byte[])kcGQxWHrGPHBFw1FMb.KeyStore.Ood2d5Hb2iX4GumqSer(a);
+			byte[] array = (byte[])LicensingRuntime.KeyStore.Ood2d5Hb2iX4GumqSer(a);
 			MemoryStream memoryStream = new MemoryStream();
-			kcGQxWHrGPHBFw1FMb.WriteStream(memoryStream, array, 0, array.Length);
-			kcGQxWHrGPHBFw1FMb.G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
-			kcGQxWHrGPHBFw1FMb instance = new kcGQxWHrGPHBFw1FMb();
-			byte[] output = (byte[])kcGQxWHrGPHBFw1FMb.sSdZoetIfAAfwn1veBN(instance, memoryStream, b, true);
+			LicensingRuntime.WriteStream(memoryStream, array, 0, array.Length);
+			LicensingRuntime.G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
+			LicensingRuntime instance = new LicensingRuntime();
+			byte[] output = (byte[])LicensingRuntime.sSdZoetIfAAfwn1veBN(instance, memoryStream, b, true);
 			string text = "";
 			// Each output byte is widened to one char, so the result has exactly one char per
 			// byte, each in 0–255.
 			for (int num = 0; num < output.Length; num++)
 			{
-				text = (string)kcGQxWHrGPHBFw1FMb.ConcatTwo(text, (object)(char)output[num]);
+				text = (string)LicensingRuntime.ConcatTwo(text, (object)(char)output[num]);
 			}
 			return text;
 		}
@@ -76,12 +76,12 @@ namespace Gq8YVSZ6352TRqkAnh
 		{
 			// Each char must be at most 255. CharToByte throws OverflowException for any wider
 			// char rather than truncating it.
-			byte[] array = new byte[kcGQxWHrGPHBFw1FMb.GetStringLength(a)];
-			for (int num = 0; num < kcGQxWHrGPHBFw1FMb.GetStringLength(a); num++)
+			byte[] array = new byte[LicensingRuntime.GetStringLength(a)];
+			for (int num = 0; num < LicensingRuntime.GetStringLength(a); num++)
 			{
-				array[num] = kcGQxWHrGPHBFw1FMb.CharToByte(kcGQxWHrGPHBFw1FMb.GetCharAt(a, num));
+				array[num] = LicensingRuntime.CharToByte(LicensingRuntime.GetCharAt(a, num));
 			}
-			return (string)kcGQxWHrGPHBFw1FMb.BytesToString(array);
+			return (string)LicensingRuntime.BytesToString(array);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -90,23 +90,23 @@ namespace Gq8YVSZ6352TRqkAnh
 			// Input is read as groups of three chars, one byte per group. Trailing chars that do
 			// not fill a group are ignored. For example, a length of 10 gives 3 bytes, and the
 			// char at index 9 is dropped.
-			byte[] array = new byte[kcGQxWHrGPHBFw1FMb.GetStringLength(a) / 3];
-			for (int num = 0; num < kcGQxWHrGPHBFw1FMb.GetStringLength(a) / 3; num++)
+			byte[] array = new byte[LicensingRuntime.GetStringLength(a) / 3];
+			for (int num = 0; num < LicensingRuntime.GetStringLength(a) / 3; num++)
 			{
-				array[num] = kcGQxWHrGPHBFw1FMb.GPxH3mtKZMywI45LATd(kcGQxWHrGPHBFw1FMb.n3xdvwtToac2g98iLAv(a, num * 3, 3));
+				array[num] = LicensingRuntime.GPxH3mtKZMywI45LATd(LicensingRuntime.n3xdvwtToac2g98iLAv(a, num * 3, 3));
 			}
 			MemoryStream memoryStream = new MemoryStream();
-			kcGQxWHrGPHBFw1FMb.WriteStream(memoryStream, array, 0, array.Length);
+			LicensingRuntime.WriteStream(memoryStream, array, 0, array.Length);
 			// Rewind after writing so the reader starts at the first byte.
-			kcGQxWHrGPHBFw1FMb.G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
-			kcGQxWHrGPHBFw1FMb instance = new kcGQxWHrGPHBFw1FMb();
-			array = (byte[])kcGQxWHrGPHBFw1FMb.fOxbhFtQPKvJUPusrfr(instance, memoryStream, true);
+			LicensingRuntime.G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
+			LicensingRuntime instance = new LicensingRuntime();
+			array = (byte[])LicensingRuntime.fOxbhFtQPKvJUPusrfr(instance, memoryStream, true);
 			string text = "";
 			for (int index = 0; index < array.Length; index++)
 			{
 				// The string is rebuilt one char at a time, so the cost grows with the square of
 				// the output length.
-				text = (string)kcGQxWHrGPHBFw1FMb.ConcatTwo(text, (object)kcGQxWHrGPHBFw1FMb.IntToChar(array[index]));
+				text = (string)LicensingRuntime.ConcatTwo(text, (object)LicensingRuntime.IntToChar(array[index]));
 			}
 			return text;
 		}
@@ -309,19 +309,19 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeEntrySet(object a, object b, object c, object d)
 		{
-			((kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B)a).seFWD8eLjJ((string)b, (string)c, (string)d);
+			((LicensingRuntime.u12Clgj73xSPVDie4B)a).seFWD8eLjJ((string)b, (string)c, (string)d);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object InvokeNestedFactory(object a)
 		{
-			return ((kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf)a).ovJ93h1KIQ();
+			return ((LicensingRuntime.a5VoDDvLrppUdj9tqf)a).ovJ93h1KIQ();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeAddEntry(object a, object b)
 		{
-			((kcGQxWHrGPHBFw1FMb.XfGQmWEVrYMbFUWlId)a).xO9WhaMqMn((kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B)b);
+			((LicensingRuntime.XfGQmWEVrYMbFUWlId)a).xO9WhaMqMn((LicensingRuntime.u12Clgj73xSPVDie4B)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -339,7 +339,7 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeWriteTo(object a, object b)
 		{
-			((kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf)a).BTslVFH5o9((TextWriter)b);
+			((LicensingRuntime.a5VoDDvLrppUdj9tqf)a).BTslVFH5o9((TextWriter)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -359,7 +359,7 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object BytesToString(object a)
 		{
-			return kcGQxWHrGPHBFw1FMb.KwUJaSF5qi(a);
+			return LicensingRuntime.KwUJaSF5qi(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -380,61 +380,61 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue1()
 		{
-			return kcGQxWHrGPHBFw1FMb.qJBJq60msy();
+			return LicensingRuntime.qJBJq60msy();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object InvokeNestedConvert(object a)
 		{
-			return kcGQxWHrGPHBFw1FMb.FatM56kFlsmsGgdOq7.Gbye6Pp8NU(a);
+			return LicensingRuntime.FatM56kFlsmsGgdOq7.Gbye6Pp8NU(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue2()
 		{
-			return kcGQxWHrGPHBFw1FMb.rHIJnbGY7r();
+			return LicensingRuntime.rHIJnbGY7r();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue3()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetPrimaryDeviceId();
+			return LicensingRuntime.GetPrimaryDeviceId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue4()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetSecondaryDeviceId();
+			return LicensingRuntime.GetSecondaryDeviceId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue5()
 		{
-			return kcGQxWHrGPHBFw1FMb.aZnJbutbIU();
+			return LicensingRuntime.aZnJbutbIU();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue6()
 		{
-			return kcGQxWHrGPHBFw1FMb.J6xJ03mJwj();
+			return LicensingRuntime.J6xJ03mJwj();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue7()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetAdapterAddress();
+			return LicensingRuntime.GetAdapterAddress();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue8()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetMachineAddress();
+			return LicensingRuntime.GetMachineAddress();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue9()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetCombinedId();
+			return LicensingRuntime.GetCombinedId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -460,19 +460,19 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue10()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetFullId();
+			return LicensingRuntime.GetFullId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue11()
 		{
-			return kcGQxWHrGPHBFw1FMb.mGnJim0jj0();
+			return LicensingRuntime.mGnJim0jj0();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue12()
 		{
-			return kcGQxWHrGPHBFw1FMb.y6CJT6oMhU();
+			return LicensingRuntime.y6CJT6oMhU();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -574,7 +574,7 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object InvokeNestedFactory2()
 		{
-			return kcGQxWHrGPHBFw1FMb.DiskSerialReader.GetDiskSerialNumber();
+			return LicensingRuntime.DiskSerialReader.GetDiskSerialNumber();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -593,19 +593,19 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue13()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetCachedFirstValue();
+			return LicensingRuntime.GetCachedFirstValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue14()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetCachedSecondValue();
+			return LicensingRuntime.GetCachedSecondValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue15()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetCachedThirdValue();
+			return LicensingRuntime.GetCachedThirdValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

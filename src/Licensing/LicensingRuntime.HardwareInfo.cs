@@ -3,9 +3,9 @@ using System.IO;
 using System.Management;
 using System.Runtime.CompilerServices;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
 		/// <summary>
 		/// Reads up to three WMI classes and adds one entry per class. Each read sits in its own
@@ -174,8 +174,8 @@ namespace Gq8YVSZ6352TRqkAnh
 			// The stream is rewound after writing, otherwise the read would start at the end and
 			// find no data.
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
-			kcGQxWHrGPHBFw1FMb kcGQxWHrGPHBFw1FMb = new kcGQxWHrGPHBFw1FMb();
-			array = (byte[])fOxbhFtQPKvJUPusrfr(kcGQxWHrGPHBFw1FMb, memoryStream, true);
+			LicensingRuntime instance = new LicensingRuntime();
+			array = (byte[])fOxbhFtQPKvJUPusrfr(instance, memoryStream, true);
 			// Needs at least four bytes after the stream is processed. The year is rebuilt by
 			// joining the text of the first two bytes, then month and day come from bytes 2 and 3.
 			// Out-of-range values make the DateTime constructor throw.
@@ -207,8 +207,8 @@ namespace Gq8YVSZ6352TRqkAnh
 			MemoryStream memoryStream = new MemoryStream();
 			Hkv5UWptrsex8iGmVmF(memoryStream, data, 0, ((Array)data).Length);
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
-			kcGQxWHrGPHBFw1FMb kcGQxWHrGPHBFw1FMb = new kcGQxWHrGPHBFw1FMb();
-			return (string)tEMJFHqtRZ(HO6AkKtCRbSNDvVahUW(kcGQxWHrGPHBFw1FMb, memoryStream, true));
+			LicensingRuntime instance = new LicensingRuntime();
+			return (string)tEMJFHqtRZ(HO6AkKtCRbSNDvVahUW(instance, memoryStream, true));
 		}
 
 		/// <summary>
@@ -226,8 +226,8 @@ namespace Gq8YVSZ6352TRqkAnh
 			MemoryStream memoryStream = new MemoryStream();
 			Hkv5UWptrsex8iGmVmF(memoryStream, array, 0, array.Length);
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
-			kcGQxWHrGPHBFw1FMb kcGQxWHrGPHBFw1FMb = new kcGQxWHrGPHBFw1FMb();
-			byte[] array2 = (byte[])S27PARtBCXCSlevvtWj(kcGQxWHrGPHBFw1FMb, memoryStream, key, true);
+			LicensingRuntime instance = new LicensingRuntime();
+			byte[] array2 = (byte[])S27PARtBCXCSlevvtWj(instance, memoryStream, key, true);
 			return (string)v6WGretk9XLDDDFvwn2(ToBase64(array2));
 		}
 
@@ -246,8 +246,8 @@ namespace Gq8YVSZ6352TRqkAnh
 			MemoryStream memoryStream = new MemoryStream();
 			Hkv5UWptrsex8iGmVmF(memoryStream, array, 0, array.Length);
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
-			kcGQxWHrGPHBFw1FMb kcGQxWHrGPHBFw1FMb = new kcGQxWHrGPHBFw1FMb();
-			byte[] array2 = (byte[])S27PARtBCXCSlevvtWj(kcGQxWHrGPHBFw1FMb, memoryStream, key, true);
+			LicensingRuntime instance = new LicensingRuntime();
+			byte[] array2 = (byte[])S27PARtBCXCSlevvtWj(instance, memoryStream, key, true);
 			return (string)ToBase64(array2);
 		}
 	}

@@ -5,9 +5,9 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using VenderScriptLib.Helper.Storage;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
 		/// <summary>Where the INI writer stands: keys are accepted only in Section.</summary>
 		internal enum TvtdldKvlh4govL9ZE

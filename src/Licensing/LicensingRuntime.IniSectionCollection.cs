@@ -5,9 +5,9 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using fSxStKlmqHyEdGRUYu;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
 		internal partial class XfGQmWEVrYMbFUWlId : ICollection, IEnumerable
 		{

@@ -9,14 +9,14 @@ using System.Reflection;
 using System.Collections;
 using System.Text.RegularExpressions;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class LicensingRuntime
     {
         internal sealed partial class KeyStore
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public KeyStore(kcGQxWHrGPHBFw1FMb.cJQs0hmvEmja93tMhy a)
+            public KeyStore(LicensingRuntime.cJQs0hmvEmja93tMhy a)
             {
                 he02jIHQGdxGdypFBpr();
                 keyBytes = new byte[0];

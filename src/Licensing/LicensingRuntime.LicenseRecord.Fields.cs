@@ -1,15 +1,15 @@
 using System;
 using System.Drawing;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
 		internal sealed partial class FatM56kFlsmsGgdOq7
 		{
 			// Fields the constructor starts with "", a flag, a number, a date, a colour, a buffer
 			// or a table have that type. Texts are held as object, as the casts in
-			// kcGQxWHrGPHBFw1FMb.13.cs read them. Fields the constructor leaves out are read back
+			// LicensingRuntime.LicenseRecord.Save.cs read them. Fields the constructor leaves out are read back
 			// as flags (qtUdJAld4bFSugg1K4K) or numbers, or are only written with ToString(); those
 			// are flags, which the constructor leaves at false.
 			private bool fudPWYpD76;

@@ -1,4 +1,4 @@
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
     using System;
     using System.IO;
@@ -16,7 +16,7 @@ namespace Gq8YVSZ6352TRqkAnh
     using Snowball.errInfor;
     using static SmartFrameWork.JhaZSclNOlGVo8EN8vQ;
 
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class LicensingRuntime
     {
         internal sealed partial class FatM56kFlsmsGgdOq7
         {
@@ -351,7 +351,7 @@ namespace Gq8YVSZ6352TRqkAnh
             {
                 MemoryStream input = new MemoryStream();
                 a9BY0ilPGCbapDwGNug(input, data, 0, data.Length);
-                kcGQxWHrGPHBFw1FMb owner = new kcGQxWHrGPHBFw1FMb();
+                LicensingRuntime owner = new LicensingRuntime();
                 // This decoder works on a stream holding the encoded bytes and returns the plain
                 // bytes as an array.
                 byte[] decoded = (byte[])dA9HIFJi3Ft8aPjJMw8(owner, input, true);

@@ -1,4 +1,4 @@
-namespace Gq8YVSZ6352TRqkAnh {
+namespace Licensing {
     using System;
     using System.IO;
     using System.Management;
@@ -9,7 +9,7 @@ namespace Gq8YVSZ6352TRqkAnh {
     using DevExpress.Utils;
     using DevExpress.XtraEditors;
     
-    internal sealed partial class kcGQxWHrGPHBFw1FMb {
+    internal sealed partial class LicensingRuntime {
         
         internal sealed partial class FatM56kFlsmsGgdOq7 {
             

@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 using System.IO;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class LicensingRuntime
     {
         /// <summary>
         /// 序列化实现
@@ -15,7 +15,7 @@ namespace Gq8YVSZ6352TRqkAnh
             /// 生成包含全部字段的数据集
             /// </summary>
             /// <returns>数据集</returns>
-            public kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf LAMeC78Evi()
+            public LicensingRuntime.a5VoDDvLrppUdj9tqf LAMeC78Evi()
             {
                 var dataSet = new a5VoDDvLrppUdj9tqf();
                 var table = new u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23356));
@@ -114,7 +114,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 var stream = new MemoryStream();
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(dataSet, writer);
-                var serializer = new kcGQxWHrGPHBFw1FMb();
+                var serializer = new LicensingRuntime();
                 // The last argument is true here and false in the wrapping method, so full records
                 // and wrapped bytes go through the serializer differently.
                 return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
@@ -130,7 +130,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 var stream = new MemoryStream();
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(dataSet, writer);
-                var serializer = new kcGQxWHrGPHBFw1FMb();
+                var serializer = new LicensingRuntime();
                 return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
             }
 
@@ -144,7 +144,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 var stream = new MemoryStream();
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(dataSet, writer);
-                var serializer = new kcGQxWHrGPHBFw1FMb();
+                var serializer = new LicensingRuntime();
                 return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
             }
 
@@ -158,7 +158,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 var stream = new MemoryStream();
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(dataSet, writer);
-                var serializer = new kcGQxWHrGPHBFw1FMb();
+                var serializer = new LicensingRuntime();
                 return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
             }
 
@@ -172,7 +172,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 var stream = new MemoryStream();
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(value, writer);
-                var serializer = new kcGQxWHrGPHBFw1FMb();
+                var serializer = new LicensingRuntime();
                 return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
             }
 
@@ -216,7 +216,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 var stream = new MemoryStream();
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(dataSet, writer);
-                var serializer = new kcGQxWHrGPHBFw1FMb();
+                var serializer = new LicensingRuntime();
                 return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, false);
             }
 

@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
 		internal sealed partial class FatM56kFlsmsGgdOq7
 		{
@@ -16,11 +16,11 @@ namespace Gq8YVSZ6352TRqkAnh
 			/// true, the hex form of the identifier wins over the converted form.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf krhepdNAWr(bool useHexId, bool useConvertedId)
+			public LicensingRuntime.a5VoDDvLrppUdj9tqf krhepdNAWr(bool useHexId, bool useConvertedId)
 			{
-				kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf result = new kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf();
+				LicensingRuntime.a5VoDDvLrppUdj9tqf result = new LicensingRuntime.a5VoDDvLrppUdj9tqf();
 
-				kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B section = new kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(17274));
+				LicensingRuntime.u12Clgj73xSPVDie4B section = new LicensingRuntime.u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(17274));
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(17310), fudPWYpD76.ToString(), "");
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(17372), nC2PeW0jxt.ToString(), "");
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(17428), ax7PPqBl9w.ToString(), "");
@@ -150,7 +150,7 @@ namespace Gq8YVSZ6352TRqkAnh
 				// change a section already held by the result.
 				RUNvpWlLUZboRl4fWKL(UKgeMsltqgqfkMYhgd0(result), section);
 
-				section = new kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(20516));
+				section = new LicensingRuntime.u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(20516));
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(20546), ivY5JpAVOi.ToString(), "");
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(20596), fn25dCh9fM.ToString(), "");
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(20646), JRB5Ygn1eD.ToString(), "");
@@ -204,7 +204,7 @@ namespace Gq8YVSZ6352TRqkAnh
 				// instance.
 				RUNvpWlLUZboRl4fWKL(UKgeMsltqgqfkMYhgd0(result), section);
 
-				section = new kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(22726));
+				section = new LicensingRuntime.u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(22726));
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(22744), Hw55HW6w2R.ToString(), "");
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(22778), EPp5ZHxrqK.ToString(), "");
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(22820), A6Z5qeyZwa.ToString(), "");

@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 using System.Drawing;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class LicensingRuntime
     {
         internal sealed partial class FatM56kFlsmsGgdOq7
         {
@@ -36,7 +36,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 EfKP8C03yP = true;
                 kRvPyWVBeu = true;
                 VEZPj1ORFi = true;
-                NH5PEHVwbD = new kcGQxWHrGPHBFw1FMb.KeyStore();
+                NH5PEHVwbD = new LicensingRuntime.KeyStore();
                 M4nPKVW1mU = "";
                 iLIPQlQPCA = "";
                 VSuPNH4smn = "";
@@ -83,7 +83,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 // The buffer starts empty, not null, so length checks and loops run zero times
                 // without a null check.
                 sxL5A6rUVm = new byte[0];
-                Dqo5hATlPo = new kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf();
+                Dqo5hATlPo = new LicensingRuntime.a5VoDDvLrppUdj9tqf();
                 FGK5SYU0x4 = "";
                 // This is a second, separate read of the clock, so it may differ slightly from the
                 // earlier timestamp.

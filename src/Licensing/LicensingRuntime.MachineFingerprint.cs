@@ -1,4 +1,3 @@
-using Gq8YVSZ6352TRqkAnh;
 using System;
 using System.Management;
 using System.Runtime.CompilerServices;
@@ -9,9 +8,9 @@ using RVa1obpb3tXmLBSjPiE.zdrCCppbiyjsBTWHndF;
 using System.Reflection.Emit;
 
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class LicensingRuntime
     {
         /// <summary>
         /// The output depends on the order of the four steps. Each fallback branch hashes the

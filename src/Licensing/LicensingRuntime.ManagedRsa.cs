@@ -7,9 +7,9 @@ using System.Security.Cryptography;
 using System.Text;
 
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class LicensingRuntime
     {
 		internal partial class cJQs0hmvEmja93tMhy : RSA
 		{
@@ -43,16 +43,16 @@ namespace Gq8YVSZ6352TRqkAnh
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override void ImportParameters(RSAParameters a)
 			{
-				this.modulus = new kcGQxWHrGPHBFw1FMb.Dqjk4Dq0IjnbNFJdZr(a.Modulus);
-				this.exponent = new kcGQxWHrGPHBFw1FMb.Dqjk4Dq0IjnbNFJdZr(a.Exponent);
+				this.modulus = new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.Modulus);
+				this.exponent = new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.Exponent);
 				// Private components are optional. A missing one is stored as null, so a
 				// public-only key still supports EncryptRaw and VerifyHash.
-				this.primeP = ((!HMfLoNLSgBHCGb6SSDw(a.P, null)) ? new kcGQxWHrGPHBFw1FMb.Dqjk4Dq0IjnbNFJdZr(a.P) : null);
-				this.primeQ = ((!HMfLoNLSgBHCGb6SSDw(a.Q, null)) ? new kcGQxWHrGPHBFw1FMb.Dqjk4Dq0IjnbNFJdZr(a.Q) : null);
-				this.exponentP = ((!HMfLoNLSgBHCGb6SSDw(a.DP, null)) ? new kcGQxWHrGPHBFw1FMb.Dqjk4Dq0IjnbNFJdZr(a.DP) : null);
-				this.exponentQ = ((!HMfLoNLSgBHCGb6SSDw(a.DQ, null)) ? new kcGQxWHrGPHBFw1FMb.Dqjk4Dq0IjnbNFJdZr(a.DQ) : null);
-				this.inverseQ = ((!HMfLoNLSgBHCGb6SSDw(a.InverseQ, null)) ? new kcGQxWHrGPHBFw1FMb.Dqjk4Dq0IjnbNFJdZr(a.InverseQ) : null);
-				this.privateExponent = ((!HMfLoNLSgBHCGb6SSDw(a.D, null)) ? new kcGQxWHrGPHBFw1FMb.Dqjk4Dq0IjnbNFJdZr(a.D) : null);
+				this.primeP = ((!HMfLoNLSgBHCGb6SSDw(a.P, null)) ? new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.P) : null);
+				this.primeQ = ((!HMfLoNLSgBHCGb6SSDw(a.Q, null)) ? new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.Q) : null);
+				this.exponentP = ((!HMfLoNLSgBHCGb6SSDw(a.DP, null)) ? new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.DP) : null);
+				this.exponentQ = ((!HMfLoNLSgBHCGb6SSDw(a.DQ, null)) ? new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.DQ) : null);
+				this.inverseQ = ((!HMfLoNLSgBHCGb6SSDw(a.InverseQ, null)) ? new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.InverseQ) : null);
+				this.privateExponent = ((!HMfLoNLSgBHCGb6SSDw(a.D, null)) ? new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.D) : null);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -88,7 +88,7 @@ namespace Gq8YVSZ6352TRqkAnh
 				{
 					throw new ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13602));
 				}
-				kcGQxWHrGPHBFw1FMb.Dqjk4Dq0IjnbNFJdZr value = new kcGQxWHrGPHBFw1FMb.Dqjk4Dq0IjnbNFJdZr(data);
+				LicensingRuntime.Dqjk4Dq0IjnbNFJdZr value = new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(data);
 				// The input is rejected here when checked against the modulus, before
 				// exponentiation.
 				if (vfTfV2LkSdelcjbxvuD(value, this.modulus))
@@ -97,7 +97,7 @@ namespace Gq8YVSZ6352TRqkAnh
 				}
 				// Uses the public exponent, which is how VerifyHash recovers the padded block from
 				// a signature.
-				value = (kcGQxWHrGPHBFw1FMb.Dqjk4Dq0IjnbNFJdZr)qSSrBDLVwXcBDm6XsCK(value, this.exponent, this.modulus);
+				value = (LicensingRuntime.Dqjk4Dq0IjnbNFJdZr)qSSrBDLVwXcBDm6XsCK(value, this.exponent, this.modulus);
 				byte[] result = (byte[])EFwhmHLBOSxqRXqISvb(value);
 				// The result is passed on together with keySize, so it can be returned at the
 				// key's byte length.
@@ -117,13 +117,13 @@ namespace Gq8YVSZ6352TRqkAnh
 				{
 					throw new ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13674));
 				}
-				kcGQxWHrGPHBFw1FMb.Dqjk4Dq0IjnbNFJdZr value = new kcGQxWHrGPHBFw1FMb.Dqjk4Dq0IjnbNFJdZr(data);
+				LicensingRuntime.Dqjk4Dq0IjnbNFJdZr value = new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(data);
 				if (vfTfV2LkSdelcjbxvuD(value, this.modulus))
 				{
 					throw new ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13628));
 				}
 				// Uses only the private exponent and modulus; the CRT values are not used.
-				value = (kcGQxWHrGPHBFw1FMb.Dqjk4Dq0IjnbNFJdZr)qSSrBDLVwXcBDm6XsCK(value, this.privateExponent, this.modulus);
+				value = (LicensingRuntime.Dqjk4Dq0IjnbNFJdZr)qSSrBDLVwXcBDm6XsCK(value, this.privateExponent, this.modulus);
 				byte[] result = (byte[])EFwhmHLBOSxqRXqISvb(value);
 				return EpQdooBRFS(result, this.keySize);
 			}

@@ -1,6 +1,6 @@
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class LicensingRuntime
     {
         /// <summary>
         /// Returns a disk serial. It is read first from the drive entries. Failing that, it is read

@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
 		// Layouts of the storage-property query (IOCTL_STORAGE_QUERY_PROPERTY) that
 		// DiskSerialReader sends: property id, query type, and the device descriptor it reads back.

@@ -7,12 +7,12 @@ using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using CommonExtension;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
 		// One-line wrappers the files call under obfuscated names. Each calls its readable twin
-		// in kcGQxWHrGPHBFw1FMb.5.cs / .6.cs where one exists.
+		// in LicensingRuntime.FrameworkWrappers.cs / .FingerprintHelpers.cs where one exists.
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object k2mkg8pjMrdIOB3bKg7(object a, object b)
@@ -272,21 +272,21 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object IP4myclVnjsu4ajTo9r(object a, object b)
 		{
-			return ((kcGQxWHrGPHBFw1FMb.XfGQmWEVrYMbFUWlId)a)[(string)b];
+			return ((LicensingRuntime.XfGQmWEVrYMbFUWlId)a)[(string)b];
 		}
 
 		// The value of the given key in a section; null when the key is absent (XspeVNXGEc tests for null).
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object VMt5THlImJDg4HpF5fs(object a, object b)
 		{
-			return ((kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B)a).GetValue((string)b);
+			return ((LicensingRuntime.u12Clgj73xSPVDie4B)a).GetValue((string)b);
 		}
 
 		// Writes a document to a file (f7yeQi96il's plain save).
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void n1U9Aflkyu0EtglOLt0(object a, object b)
 		{
-			((kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf)a).Save((string)b);
+			((LicensingRuntime.a5VoDDvLrppUdj9tqf)a).Save((string)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -458,7 +458,7 @@ namespace Gq8YVSZ6352TRqkAnh
 		}
 
 		// Fingerprint parts: GetRuntimeValue2..12 without 5, 6 and 9, in the order
-		// kcGQxWHrGPHBFw1FMb.5.cs lists them.
+		// LicensingRuntime.FrameworkWrappers.cs lists them.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object ruNu5wtZNoAB3DHBGdw()
 		{

@@ -1,6 +1,6 @@
-namespace aR3nbf8dQp2feLmk31
+namespace Licensing
 {
-	internal partial class lSfgApatkdxsVcGcrktoFd
+	internal partial class ProgressForm
 	{
 		/// <summary>
 		/// The obfuscator's call in place of the base-constructor call: nothing to do here.

@@ -7,9 +7,9 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using XI7o9RRkw1I6Plj98o;
 
-namespace aR3nbf8dQp2feLmk31
+namespace Licensing
 {
-	internal partial class lSfgApatkdxsVcGcrktoFd : Form
+	internal partial class ProgressForm : Form
 	{
 		private object components = null;
 
@@ -21,7 +21,7 @@ namespace aR3nbf8dQp2feLmk31
 		public object progressBar1;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public lSfgApatkdxsVcGcrktoFd()
+		public ProgressForm()
 		{
 			// This runs before the other initialisation steps and before any control is built.
 			// Keep this order when changing the constructor.
@@ -45,7 +45,7 @@ namespace aR3nbf8dQp2feLmk31
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
-			ResourceManager resources = new ResourceManager(GetTypeFromHandle(typeof(lSfgApatkdxsVcGcrktoFd).TypeHandle));
+			ResourceManager resources = new ResourceManager(GetTypeFromHandle(typeof(ProgressForm).TypeHandle));
 			progressBar1 = new ProgressBar();
 			SuspendControlLayout(this);
 			SetDock(progressBar1, DockStyle.Fill);

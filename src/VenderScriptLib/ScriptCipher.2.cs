@@ -28,17 +28,17 @@ namespace VenderScriptLib
 
         private static Encoding dId7ospMpuecvDjNeu0()
         {
-            return (Encoding)Gq8YVSZ6352TRqkAnh.kcGQxWHrGPHBFw1FMb.GetUnicodeEncoding();
+            return (Encoding)Licensing.LicensingRuntime.GetUnicodeEncoding();
         }
 
         private static object g3bImwp1vAFAwnovlMo(object path)
         {
-            return Gq8YVSZ6352TRqkAnh.kcGQxWHrGPHBFw1FMb.GetDirectoryName(path);
+            return Licensing.LicensingRuntime.GetDirectoryName(path);
         }
 
         private static void an429Zpf70rnKy3flk3(object path)
         {
-            Gq8YVSZ6352TRqkAnh.kcGQxWHrGPHBFw1FMb.CreateDirectory(path);
+            Licensing.LicensingRuntime.CreateDirectory(path);
         }
     }
 }

@@ -1,5 +1,5 @@
 using System.IO;
-using Gq8YVSZ6352TRqkAnh;
+using Licensing;
 using Xunit;
 
 namespace VenderScriptLib.Tests.Licensing
@@ -12,11 +12,11 @@ namespace VenderScriptLib.Tests.Licensing
             string path = Path.GetTempFileName();
             try
             {
-                var store = new kcGQxWHrGPHBFw1FMb.KeyStore();
+                var store = new LicensingRuntime.KeyStore();
                 byte[] key = store.GetKey();
                 store.SaveToFile(path);
 
-                var loaded = new kcGQxWHrGPHBFw1FMb.KeyStore();
+                var loaded = new LicensingRuntime.KeyStore();
                 Assert.NotEqual(key, loaded.GetKey());
                 loaded.LoadFromFile(path);
 
@@ -38,17 +38,17 @@ namespace VenderScriptLib.Tests.Licensing
                 byte[] raw = new byte[32];
                 for (int i = 0; i < raw.Length; i++) raw[i] = (byte)(i + 65);
                 File.WriteAllBytes(path, raw);
-                var store = new kcGQxWHrGPHBFw1FMb.KeyStore();
+                var store = new LicensingRuntime.KeyStore();
                 store.LoadFromFile(path);
                 Assert.Equal(raw, store.GetKey());
                 Assert.True(store.GetIsKeyImported());
 
-                store = new kcGQxWHrGPHBFw1FMb.KeyStore();
+                store = new LicensingRuntime.KeyStore();
                 store.LoadFromString(" " + System.Text.Encoding.ASCII.GetString(raw) + " ");
                 Assert.Equal(raw, store.GetKey());
                 Assert.True(store.GetIsKeyImported());
 
-                store = new kcGQxWHrGPHBFw1FMb.KeyStore();
+                store = new LicensingRuntime.KeyStore();
                 store.LoadFromString(string.Concat(System.Array.ConvertAll(raw, b => b.ToString("000"))));
                 Assert.Equal(raw, store.GetKey());
                 Assert.True(store.GetIsKeyImported());

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
-using Gq8YVSZ6352TRqkAnh;
+using Licensing;
 using Xunit;
 
 namespace VenderScriptLib.Tests.Licensing
@@ -11,7 +11,7 @@ namespace VenderScriptLib.Tests.Licensing
         [Fact]
         public void ASaveThatCannotWriteItsFileStillPutsThePathFieldsBack()
         {
-            var record = new kcGQxWHrGPHBFw1FMb.FatM56kFlsmsGgdOq7();
+            var record = new LicensingRuntime.FatM56kFlsmsGgdOq7();
             // The save trims this path field for the file and puts it back afterwards.
             FieldInfo path = record.GetType().GetField("ai2PCk6oJA", BindingFlags.NonPublic | BindingFlags.Instance);
             path.SetValue(record, " data.lic ");

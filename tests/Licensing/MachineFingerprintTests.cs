@@ -1,4 +1,4 @@
-using Gq8YVSZ6352TRqkAnh;
+using Licensing;
 using Xunit;
 
 namespace VenderScriptLib.Tests.Licensing
@@ -8,13 +8,13 @@ namespace VenderScriptLib.Tests.Licensing
         [Fact]
         public void FingerprintIsStableAndChangesWhenAPartIsSwitchedOff()
         {
-            string first = kcGQxWHrGPHBFw1FMb.ComputeFingerprint(true, true, true, true);
-            string second = kcGQxWHrGPHBFw1FMb.ComputeFingerprint(true, true, true, true);
+            string first = LicensingRuntime.ComputeFingerprint(true, true, true, true);
+            string second = LicensingRuntime.ComputeFingerprint(true, true, true, true);
 
             Assert.False(string.IsNullOrEmpty(first));
             Assert.Equal(first, second);
-            Assert.NotEqual(first, kcGQxWHrGPHBFw1FMb.ComputeFingerprint(true, true, true, false));
-            Assert.NotEqual(first, kcGQxWHrGPHBFw1FMb.ComputeFingerprint(true, false, true, true));
+            Assert.NotEqual(first, LicensingRuntime.ComputeFingerprint(true, true, true, false));
+            Assert.NotEqual(first, LicensingRuntime.ComputeFingerprint(true, false, true, true));
         }
     }
 }

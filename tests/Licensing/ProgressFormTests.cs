@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using aR3nbf8dQp2feLmk31;
+using Licensing;
 using Xunit;
 
 namespace VenderScriptLib.Tests.Licensing
@@ -9,7 +9,7 @@ namespace VenderScriptLib.Tests.Licensing
         [Fact]
         public void ProgressFormOpensAsATopMostBar()
         {
-            using (var form = new lSfgApatkdxsVcGcrktoFd())
+            using (var form = new ProgressForm())
             {
                 form.Show();
                 Application.DoEvents();

@@ -1,6 +1,6 @@
 using System.Security.Cryptography;
 using System.Text;
-using Gq8YVSZ6352TRqkAnh;
+using Licensing;
 using Xunit;
 
 namespace VenderScriptLib.Tests.Licensing
@@ -18,15 +18,15 @@ namespace VenderScriptLib.Tests.Licensing
                 signature = signer.SignData(data, "MD5");
                 publicKey = signer.ExportParameters(false);
             }
-            var verifier = new kcGQxWHrGPHBFw1FMb.cJQs0hmvEmja93tMhy();
+            var verifier = new LicensingRuntime.cJQs0hmvEmja93tMhy();
             verifier.ImportParameters(publicKey);
 
-            Assert.True(kcGQxWHrGPHBFw1FMb.KeyStore.pUhlH0hFu1(verifier, data, signature));
+            Assert.True(LicensingRuntime.KeyStore.pUhlH0hFu1(verifier, data, signature));
 
             byte[] altered = (byte[])data.Clone();
             altered[0] ^= 1;
-            Assert.False(kcGQxWHrGPHBFw1FMb.KeyStore.pUhlH0hFu1(verifier, altered, signature));
-            Assert.False(kcGQxWHrGPHBFw1FMb.KeyStore.pUhlH0hFu1(verifier, data, new byte[64]));
+            Assert.False(LicensingRuntime.KeyStore.pUhlH0hFu1(verifier, altered, signature));
+            Assert.False(LicensingRuntime.KeyStore.pUhlH0hFu1(verifier, data, new byte[64]));
             byte[] badSignature = (byte[])signature.Clone();
             badSignature[127] ^= 1;
             Assert.False(verifier.VerifyData(data, badSignature));
