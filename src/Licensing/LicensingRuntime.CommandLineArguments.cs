@@ -14,12 +14,12 @@ namespace Licensing
     internal sealed partial class LicensingRuntime
     {
         [DefaultMember("Item")]
-        internal sealed partial class g9w9EupsVnmsgRvS4a
+        internal sealed partial class CommandLineArguments
         {
             private object k0ClNWyZh8;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public g9w9EupsVnmsgRvS4a(string[] a)
+            public CommandLineArguments(string[] a)
             {
                 RH7XoF1jXork5y3pcvd();
                 yivwMM1nrUZNnKSgFiJ(this);

@@ -13,7 +13,7 @@ namespace Licensing
 {
     internal sealed partial class LicensingRuntime
     {
-        internal sealed partial class NBSFYDSqkuRjrv3ND8
+        internal sealed partial class Crc32
         {
             private static uint Vi2ljMGWwY;
 
@@ -22,14 +22,14 @@ namespace Licensing
             private static bool RdAlEQ1jhh;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private NBSFYDSqkuRjrv3ND8()
+            private Crc32()
             {
                 AUyLa817EHbyHtVZkOm();
                 jDmR7t1FqHAiKrVD4Xr(this);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            static NBSFYDSqkuRjrv3ND8()
+            static Crc32()
             {
                 AUyLa817EHbyHtVZkOm();
                 // The table is allocated as uint[] but filled through an int[] cast; the CLR

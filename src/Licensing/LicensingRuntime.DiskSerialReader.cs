@@ -67,12 +67,12 @@ namespace Licensing
                             continue;
                         }
 
-                        WlaTsCgl8oocV1hxgV query = default(WlaTsCgl8oocV1hxgV);
-                        query.q55lGqfW23 = default(gP7Lx3oGYKMJpPhQpu);
-                        query.B3lllwtcrV = default(CTVV0QAxLFJaNP4LHh);
+                        StoragePropertyQuery query = default(StoragePropertyQuery);
+                        query.PropertyId = default(StoragePropertyId);
+                        query.QueryType = default(StorageQueryType);
                         // The query size comes from the struct's marshalled layout, which is the
                         // size the native call expects for the input buffer.
-                        UInt32 querySize = (UInt32)SizeOf(GetTypeFromHandle(typeof(WlaTsCgl8oocV1hxgV).TypeHandle));
+                        UInt32 querySize = (UInt32)SizeOf(GetTypeFromHandle(typeof(StoragePropertyQuery).TypeHandle));
                         IntPtr queryBuffer = AllocHGlobal((Int32)querySize);
                         StructureToPtr(query, queryBuffer, true);
                         // The output descriptor and its serial text must fit in these 1024 bytes.
@@ -83,17 +83,17 @@ namespace Licensing
                         Boolean found = false;
                         if (DeviceIoControl(handle, 2954240u, queryBuffer, querySize, outBuffer, 1024u, ref bytesReturned, IntPtr.Zero))
                         {
-                            lJkDYRs5BuQ6XqWuns descriptor = (lJkDYRs5BuQ6XqWuns)PtrToStructure(outBuffer, GetTypeFromHandle(typeof(lJkDYRs5BuQ6XqWuns).TypeHandle));
+                            StorageDeviceDescriptor descriptor = (StorageDeviceDescriptor)PtrToStructure(outBuffer, GetTypeFromHandle(typeof(StorageDeviceDescriptor).TypeHandle));
                             Int64 baseAddress = outBuffer.ToInt64();
                             serial = String.Empty;
-                            if (descriptor.uxZlYMBb7O != 0u)
+                            if (descriptor.SerialNumberOffset != 0u)
                             {
                                 // The serial is stored at an offset counted from the start of the
                                 // output buffer, not from the descriptor field, so the offset is
                                 // added to the buffer's base address. A zero offset means the
                                 // device gives no serial, and the empty string then counts as not
                                 // found.
-                                serial = (String)PtrToStringAnsi(ToIntPtr(baseAddress + descriptor.uxZlYMBb7O));
+                                serial = (String)PtrToStringAnsi(ToIntPtr(baseAddress + descriptor.SerialNumberOffset));
                             }
                             // Only a non-empty serial ends the search. An empty one lets the loop
                             // go on to the next index.

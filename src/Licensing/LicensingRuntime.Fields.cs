@@ -36,7 +36,7 @@ namespace Licensing
 		private static object m3udP4ydZx;
 		private static bool dHQd5D4Fvj;
 
-		internal partial class tNHDZYMWmtbLrMrOC8
+		internal partial class FingerprintHelpers
 		{
 			private static object sIHd7F895A;
 			private static bool lx2dHKsWsC;

@@ -11,10 +11,10 @@ namespace Licensing
 {
     internal sealed partial class LicensingRuntime
     {
-		internal partial class tNHDZYMWmtbLrMrOC8
+		internal partial class FingerprintHelpers
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			static tNHDZYMWmtbLrMrOC8()
+			static FingerprintHelpers()
 			{
 				// Runs before the field defaults below, so anything it triggers sees those fields
 				// at their type defaults.
@@ -48,13 +48,13 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void InvokeNestedInitializer()
 			{
-				LicensingRuntime.NBSFYDSqkuRjrv3ND8.YKklryI1kq();
+				LicensingRuntime.Crc32.YKklryI1kq();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeNestedHandler(object value)
 			{
-				return LicensingRuntime.NBSFYDSqkuRjrv3ND8.aRDlSnWQ5S(value);
+				return LicensingRuntime.Crc32.aRDlSnWQ5S(value);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

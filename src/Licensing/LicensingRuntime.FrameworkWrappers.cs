@@ -309,19 +309,19 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeEntrySet(object a, object b, object c, object d)
 		{
-			((LicensingRuntime.u12Clgj73xSPVDie4B)a).seFWD8eLjJ((string)b, (string)c, (string)d);
+			((LicensingRuntime.IniSection)a).seFWD8eLjJ((string)b, (string)c, (string)d);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object InvokeNestedFactory(object a)
 		{
-			return ((LicensingRuntime.a5VoDDvLrppUdj9tqf)a).ovJ93h1KIQ();
+			return ((LicensingRuntime.IniDocument)a).ovJ93h1KIQ();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeAddEntry(object a, object b)
 		{
-			((LicensingRuntime.XfGQmWEVrYMbFUWlId)a).xO9WhaMqMn((LicensingRuntime.u12Clgj73xSPVDie4B)b);
+			((LicensingRuntime.IniSectionCollection)a).xO9WhaMqMn((LicensingRuntime.IniSection)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -339,7 +339,7 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeWriteTo(object a, object b)
 		{
-			((LicensingRuntime.a5VoDDvLrppUdj9tqf)a).BTslVFH5o9((TextWriter)b);
+			((LicensingRuntime.IniDocument)a).BTslVFH5o9((TextWriter)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -386,7 +386,7 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object InvokeNestedConvert(object a)
 		{
-			return LicensingRuntime.FatM56kFlsmsGgdOq7.Gbye6Pp8NU(a);
+			return LicensingRuntime.LicenseRecord.Gbye6Pp8NU(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

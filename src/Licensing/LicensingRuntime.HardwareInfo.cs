@@ -13,9 +13,9 @@ namespace Licensing
 		/// partial or empty, never null.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static a5VoDDvLrppUdj9tqf qJBJq60msy()
+		internal static IniDocument qJBJq60msy()
 		{
-			a5VoDDvLrppUdj9tqf hardwareInfo = new a5VoDDvLrppUdj9tqf();
+			IniDocument hardwareInfo = new IniDocument();
 			try
 			{
 				// The first instance is enough: the loop always breaks after one pass. A class
@@ -28,7 +28,7 @@ namespace Licensing
 					while (IvG1AZpbQQRCAiiqtxS(managementObjectEnumerator))
 					{
 						ManagementObject current = (ManagementObject)ooR1YspSiwrHv9cblHV(managementObjectEnumerator);
-						u12Clgj73xSPVDie4B entry = new u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12442));
+						IniSection entry = new IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12442));
 						AddPropertyValue(entry, current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12454));
 						AddPropertyValue(entry, current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12482));
 						AddPropertyValue(entry, current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12500));
@@ -59,7 +59,7 @@ namespace Licensing
 					while (IvG1AZpbQQRCAiiqtxS(managementObjectEnumerator2))
 					{
 						ManagementObject current = (ManagementObject)ooR1YspSiwrHv9cblHV(managementObjectEnumerator2);
-						u12Clgj73xSPVDie4B entry = new u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12572));
+						IniSection entry = new IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12572));
 						AddPropertyValue(entry, current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12454));
 						RmQDfBpynqSW7tFI0YF(EmZHV1pdVHrMWnWgie9(hardwareInfo), entry);
 						break;
@@ -86,7 +86,7 @@ namespace Licensing
 					while (IvG1AZpbQQRCAiiqtxS(managementObjectEnumerator3))
 					{
 						ManagementObject current = (ManagementObject)ooR1YspSiwrHv9cblHV(managementObjectEnumerator3);
-						u12Clgj73xSPVDie4B entry = new u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12620));
+						IniSection entry = new IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12620));
 						AddPropertyValue(entry, current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12454));
 						AddPropertyValue(entry, current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(7020));
 						AddPropertyValue(entry, current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12642));
@@ -112,7 +112,7 @@ namespace Licensing
 		/// A property whose value is null is stored as an empty string, so every requested name
 		/// still gets an entry.
 		/// </summary>
-		private static void AddPropertyValue(u12Clgj73xSPVDie4B entry, ManagementObject source, string propertyName)
+		private static void AddPropertyValue(IniSection entry, ManagementObject source, string propertyName)
 		{
 			object value = FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(source), propertyName));
 			if (value == null)

@@ -10,7 +10,7 @@ namespace Licensing
 	internal sealed partial class LicensingRuntime
 	{
 		/// <summary>Where the INI writer stands: keys are accepted only in Section.</summary>
-		internal enum TvtdldKvlh4govL9ZE
+		internal enum IniWriteState
 		{
 			Start,
 			BeforeFirstSection,
@@ -18,7 +18,7 @@ namespace Licensing
 			Closed
 		}
 
-		internal partial class l9ewEAQeNveYVhcW6q
+		internal partial class IniWriter
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void G2sFjNgeHkq3OYr0H3c(object textWriter, object text)
@@ -34,20 +34,20 @@ namespace Licensing
 		}
 
 		/// <summary>The sections of a document, by name, in the order they were added.</summary>
-		internal partial class XfGQmWEVrYMbFUWlId
+		internal partial class IniSectionCollection
 		{
 			private object store;
 
-			public XfGQmWEVrYMbFUWlId()
+			public IniSectionCollection()
 			{
 				TyfvlRgoJsg5DFtAojj();
-				store = new HxIVRNNKqxyigN0ZTX();
+				store = new OrderedStore();
 			}
 
-			public u12Clgj73xSPVDie4B this[int index] => (u12Clgj73xSPVDie4B)AVRb7xg7XRDVGbTnVN4(store, index);
+			public IniSection this[int index] => (IniSection)AVRb7xg7XRDVGbTnVN4(store, index);
 
 			/// <summary>The section of this name, or null.</summary>
-			public u12Clgj73xSPVDie4B this[string name] => (u12Clgj73xSPVDie4B)PQ2RQ7gFKbCnsmySm5T(store, name);
+			public IniSection this[string name] => (IniSection)PQ2RQ7gFKbCnsmySm5T(store, name);
 
 			public int Count => FUX73PgapZcqhjIrydl(store);
 
@@ -56,7 +56,7 @@ namespace Licensing
 			public bool IsSynchronized => ak6mmSgWhqSfOkowvmy(store);
 
 			/// <summary>Adds the section under its name; an earlier section of that name is replaced.</summary>
-			public void xO9WhaMqMn(u12Clgj73xSPVDie4B section)
+			public void xO9WhaMqMn(IniSection section)
 			{
 				if (kLDCoMg5VG7BCPd0Iqp(store, rmH68Bgwonr2bHCUFyF(section)))
 				{
@@ -71,7 +71,7 @@ namespace Licensing
 		}
 
 		/// <summary>Keyed store that keeps its values in the order they were added.</summary>
-		internal class HxIVRNNKqxyigN0ZTX
+		internal class OrderedStore
 		{
 			private readonly OrderedDictionary items = new OrderedDictionary();
 
@@ -98,11 +98,11 @@ namespace Licensing
 		}
 
 		/// <summary>One INI section: its name and its entries in the order they were set.</summary>
-		internal class u12Clgj73xSPVDie4B
+		internal class IniSection
 		{
-			private readonly HxIVRNNKqxyigN0ZTX entries = new HxIVRNNKqxyigN0ZTX();
+			private readonly OrderedStore entries = new OrderedStore();
 
-			public u12Clgj73xSPVDie4B(string name)
+			public IniSection(string name)
 			{
 				Name = name;
 			}
@@ -129,11 +129,11 @@ namespace Licensing
 		}
 
 		/// <summary>An INI document: its sections, read with the INI reader and written with the INI writer.</summary>
-		internal class a5VoDDvLrppUdj9tqf
+		internal class IniDocument
 		{
-			private readonly XfGQmWEVrYMbFUWlId sections = new XfGQmWEVrYMbFUWlId();
+			private readonly IniSectionCollection sections = new IniSectionCollection();
 
-			public a5VoDDvLrppUdj9tqf()
+			public IniDocument()
 			{
 			}
 
@@ -141,16 +141,16 @@ namespace Licensing
 			/// Reads the whole stream now (the caller closes it). Entries before the first section and
 			/// comment lines are not kept; a comment after a value is the entry's comment.
 			/// </summary>
-			public a5VoDDvLrppUdj9tqf(Stream stream)
+			public IniDocument(Stream stream)
 			{
 				IniStorage.IniReader reader = new IniStorage.IniReader(new StreamReader(stream));
 				reader.SetAcceptCommentAfterKey(true);
-				u12Clgj73xSPVDie4B section = null;
+				IniSection section = null;
 				while (reader.MoveNext())
 				{
 					if (reader.GetItemType() == IniStorage.IniItemType.Section)
 					{
-						section = new u12Clgj73xSPVDie4B(reader.Name);
+						section = new IniSection(reader.Name);
 						sections.xO9WhaMqMn(section);
 					}
 					else if (reader.GetItemType() == IniStorage.IniItemType.Entry && section != null)
@@ -160,13 +160,13 @@ namespace Licensing
 				}
 			}
 
-			public XfGQmWEVrYMbFUWlId ovJ93h1KIQ() => sections;
+			public IniSectionCollection ovJ93h1KIQ() => sections;
 
 			/// <summary>Writes every section and its entries, then flushes; the text writer stays open.</summary>
 			public void BTslVFH5o9(TextWriter textWriter)
 			{
-				l9ewEAQeNveYVhcW6q writer = new l9ewEAQeNveYVhcW6q(textWriter);
-				foreach (u12Clgj73xSPVDie4B section in sections)
+				IniWriter writer = new IniWriter(textWriter);
+				foreach (IniSection section in sections)
 				{
 					writer.hgiWyL9vZL(section.Name);
 					foreach (IniStorage.IniEntry entry in section)

@@ -9,17 +9,17 @@ namespace Licensing
 {
 	internal sealed partial class LicensingRuntime
 	{
-		internal partial class XfGQmWEVrYMbFUWlId : ICollection, IEnumerable
+		internal partial class IniSectionCollection : ICollection, IEnumerable
 		{
 			/// <summary>
 			/// These are thin cast wrappers. Each one forwards to the named member of
-			/// HxIVRNNKqxyigN0ZTX, ICollection or u12Clgj73xSPVDie4B, and an argument of another
+			/// OrderedStore, ICollection or IniSection, and an argument of another
 			/// type throws InvalidCastException.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object AVRb7xg7XRDVGbTnVN4(object collection, int index)
 			{
-				return ((HxIVRNNKqxyigN0ZTX)collection).hE4eacOUVA(index);
+				return ((OrderedStore)collection).hE4eacOUVA(index);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -37,55 +37,55 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object PQ2RQ7gFKbCnsmySm5T(object collection, object key)
 			{
-				return ((HxIVRNNKqxyigN0ZTX)collection)[key];
+				return ((OrderedStore)collection)[key];
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static int FUX73PgapZcqhjIrydl(object collection)
 			{
-				return ((HxIVRNNKqxyigN0ZTX)collection).Count;
+				return ((OrderedStore)collection).Count;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object q77PoqgNH8a0se82Ikf(object collection)
 			{
-				return ((HxIVRNNKqxyigN0ZTX)collection).SyncRoot;
+				return ((OrderedStore)collection).SyncRoot;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static bool ak6mmSgWhqSfOkowvmy(object collection)
 			{
-				return ((HxIVRNNKqxyigN0ZTX)collection).IsSynchronized;
+				return ((OrderedStore)collection).IsSynchronized;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static bool kLDCoMg5VG7BCPd0Iqp(object collection, object key)
 			{
-				return ((HxIVRNNKqxyigN0ZTX)collection).Contains(key);
+				return ((OrderedStore)collection).Contains(key);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object rmH68Bgwonr2bHCUFyF(object item)
 			{
-				return ((u12Clgj73xSPVDie4B)item).Name;
+				return ((IniSection)item).Name;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void dqMjWogDkO7HnbOiJd1(object collection, object key, object value)
 			{
-				((HxIVRNNKqxyigN0ZTX)collection).Add(key, value);
+				((OrderedStore)collection).Add(key, value);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void j5Q56ig4l0dskxUfUKx(object collection, object key)
 			{
-				((HxIVRNNKqxyigN0ZTX)collection).Remove(key);
+				((OrderedStore)collection).Remove(key);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void RgBWmFgc4xy24qIj7Hs(object collection, object array, int index)
 			{
-				((HxIVRNNKqxyigN0ZTX)collection).CopyTo((Array)array, index);
+				((OrderedStore)collection).CopyTo((Array)array, index);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -97,7 +97,7 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object fXYvUUgEwtJfVfD8X8N(object collection)
 			{
-				return ((HxIVRNNKqxyigN0ZTX)collection).BkGewhHU9m();
+				return ((OrderedStore)collection).BkGewhHU9m();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

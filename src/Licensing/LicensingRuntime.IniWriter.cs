@@ -9,13 +9,13 @@ namespace Licensing
 {
 	internal sealed partial class LicensingRuntime
 	{
-		internal partial class l9ewEAQeNveYVhcW6q : IDisposable
+		internal partial class IniWriter : IDisposable
 		{
 			private int indentation;
 
 			private bool useValueQuotes;
 
-			private TvtdldKvlh4govL9ZE writeState;
+			private IniWriteState writeState;
 
 			private char commentDelimiter;
 
@@ -74,7 +74,7 @@ namespace Licensing
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public TvtdldKvlh4govL9ZE hVfe5g8LrY()
+			public IniWriteState hVfe5g8LrY()
 			{
 				return writeState;
 			}
@@ -115,7 +115,7 @@ namespace Licensing
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public l9ewEAQeNveYVhcW6q(TextWriter textWriter)
+			public IniWriter(TextWriter textWriter)
 			{
 				// The defaults are ';' for comments and '=' for assignment. Both can be changed
 				// through the setters before writing.
@@ -145,7 +145,7 @@ namespace Licensing
 				mdOxpCggvSqkIS5sWM0(writer);
 				// The state is marked Closed only after the writer closes, and every later write
 				// then throws InvalidOperationException.
-				writeState = TvtdldKvlh4govL9ZE.Closed;
+				writeState = IniWriteState.Closed;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -166,7 +166,7 @@ namespace Licensing
 				ThrowIfClosed();
 				// The state is set before the header is written, so later key writes pass
 				// validation even if this header is the first output.
-				writeState = TvtdldKvlh4govL9ZE.Section;
+				writeState = IniWriteState.Section;
 				WriteLine((string)SgMnRygJXL4W1AtDE94(m4bpguG5abU260W8Ln.iAGT7PZUW(14932), section, m4bpguG5abU260W8Ln.iAGT7PZUW(14938)));
 			}
 
@@ -174,7 +174,7 @@ namespace Licensing
 			public void STKWjkheg6(string section, string comment)
 			{
 				ThrowIfClosed();
-				writeState = TvtdldKvlh4govL9ZE.Section;
+				writeState = IniWriteState.Section;
 				WriteLine((string)amUDN9gvbI4x4R7xtCs(m4bpguG5abU260W8Ln.iAGT7PZUW(14932), section, m4bpguG5abU260W8Ln.iAGT7PZUW(14938), GetComment(comment)));
 			}
 
@@ -217,9 +217,9 @@ namespace Licensing
 				ThrowIfClosed();
 				// A blank line before any section moves the state only to BeforeFirstSection,
 				// never to Section, so keys are still refused until a header appears.
-				if (writeState == TvtdldKvlh4govL9ZE.Start)
+				if (writeState == IniWriteState.Start)
 				{
-					writeState = TvtdldKvlh4govL9ZE.BeforeFirstSection;
+					writeState = IniWriteState.BeforeFirstSection;
 				}
 				WriteLine("");
 			}
@@ -230,9 +230,9 @@ namespace Licensing
 				ThrowIfClosed();
 				// A leading comment moves the state the same way as a blank line and does not open
 				// a section.
-				if (writeState == TvtdldKvlh4govL9ZE.Start)
+				if (writeState == IniWriteState.Start)
 				{
-					writeState = TvtdldKvlh4govL9ZE.BeforeFirstSection;
+					writeState = IniWriteState.BeforeFirstSection;
 				}
 				// A null comment text produces an empty line, with no comment delimiter.
 				if (text != null)
@@ -291,10 +291,10 @@ namespace Licensing
 				ThrowIfClosed();
 				switch (writeState)
 				{
-				case TvtdldKvlh4govL9ZE.Start:
-				case TvtdldKvlh4govL9ZE.BeforeFirstSection:
+				case IniWriteState.Start:
+				case IniWriteState.BeforeFirstSection:
 					throw new InvalidOperationException(m4bpguG5abU260W8Ln.iAGT7PZUW(14944));
-				case TvtdldKvlh4govL9ZE.Closed:
+				case IniWriteState.Closed:
 					throw new InvalidOperationException(m4bpguG5abU260W8Ln.iAGT7PZUW(15006));
 				}
 			}
@@ -302,7 +302,7 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private void ThrowIfClosed()
 			{
-				if (writeState == TvtdldKvlh4govL9ZE.Closed)
+				if (writeState == IniWriteState.Closed)
 				{
 					string msg = m4bpguG5abU260W8Ln.iAGT7PZUW(15006);
 					throw new InvalidOperationException(msg);
@@ -434,7 +434,7 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void S8WWXQgTjWkmxyfRr7h(object instance, bool disposing)
 			{
-				((l9ewEAQeNveYVhcW6q)instance).Dispose(disposing);
+				((IniWriter)instance).Dispose(disposing);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -16,7 +16,7 @@ namespace Licensing
         internal sealed partial class KeyStore
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public KeyStore(LicensingRuntime.cJQs0hmvEmja93tMhy a)
+            public KeyStore(LicensingRuntime.ManagedRsa a)
             {
                 he02jIHQGdxGdypFBpr();
                 keyBytes = new byte[0];
@@ -39,25 +39,25 @@ namespace Licensing
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             [SpecialName]
-            public cJQs0hmvEmja93tMhy udTlIcAnJB()
+            public ManagedRsa udTlIcAnJB()
             {
                 try
                 {
                     // Lazily creates a default instance when none was set; any failure is
                     // swallowed and the field is returned as it is.
                     if (keyCipher == null)
-                        keyCipher = new cJQs0hmvEmja93tMhy();
+                        keyCipher = new ManagedRsa();
                 }
                 catch
                 {
                 }
 
-                return (cJQs0hmvEmja93tMhy)keyCipher;
+                return (ManagedRsa)keyCipher;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             [SpecialName]
-            public void RSrlwLl6Iw(cJQs0hmvEmja93tMhy a) => keyCipher = a;
+            public void RSrlwLl6Iw(ManagedRsa a) => keyCipher = a;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static bool pUhlH0hFu1(object a, object b, object e)
@@ -175,7 +175,7 @@ namespace Licensing
             internal static int KvikNC1qMGxpQTR5l98(object a, object b, int e, int m) => ((Stream)a).Read((byte[])b, e, m);
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static bool QyEMDE1Amfk2WHBcmVb(object a, object b, object e) => ((cJQs0hmvEmja93tMhy)a).VerifyData((byte[])b, (byte[])e);
+            internal static bool QyEMDE1Amfk2WHBcmVb(object a, object b, object e) => ((ManagedRsa)a).VerifyData((byte[])b, (byte[])e);
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Licensing
                     {
                         j06wwkHCyLb2Bofr0iR(rNGCryptoServiceProvider, (Byte[])keyBytes);
                     }
-                    keyCipher = new cJQs0hmvEmja93tMhy();
+                    keyCipher = new ManagedRsa();
                     isKeyImported = false;
                 }
                 catch
@@ -93,7 +93,7 @@ namespace Licensing
                                 // replaced.
                                 machineCode = array[1];
                             }
-                            keyCipher = new cJQs0hmvEmja93tMhy();
+                            keyCipher = new ManagedRsa();
                             Cegr0cHureAvJbIkeqF(udTlIcAnJB(), (String)machineCode);
                             // Only the lengths of the stored and current machine codes are
                             // compared, not their contents. Two different codes of equal length
@@ -137,7 +137,7 @@ namespace Licensing
                             j06wwkHCyLb2Bofr0iR(rNGCryptoServiceProvider, (Byte[])keyBytes);
                             if (!gUrg0LHs8lqlZdn34mA())
                             {
-                                keyCipher = new cJQs0hmvEmja93tMhy();
+                                keyCipher = new ManagedRsa();
                             }
                             isKeyImported = false;
                         }
@@ -172,7 +172,7 @@ namespace Licensing
                             String[] array = (String[])zgilmCHywCGRgshxC41(fileData, separator);
                             keyBytes = Ood2d5Hb2iX4GumqSer(array[0]);
                             machineCode = array[1];
-                            keyCipher = new cJQs0hmvEmja93tMhy();
+                            keyCipher = new ManagedRsa();
                             Cegr0cHureAvJbIkeqF(udTlIcAnJB(), (String)machineCode);
                             if (yYixrBHYxEXj9BkSm8h(machineCode) != yYixrBHYxEXj9BkSm8h(a9f4dZHUDHa9pv6qfUS(udTlIcAnJB(), false)))
                             {
@@ -185,7 +185,7 @@ namespace Licensing
                         RNGCryptoServiceProvider rNGCryptoServiceProvider = new RNGCryptoServiceProvider();
                         keyBytes = new Byte[32];
                         j06wwkHCyLb2Bofr0iR(rNGCryptoServiceProvider, (Byte[])keyBytes);
-                        keyCipher = new cJQs0hmvEmja93tMhy();
+                        keyCipher = new ManagedRsa();
                         Cegr0cHureAvJbIkeqF(udTlIcAnJB(), (String)machineCode);
                         isKeyImported = false;
                     }

@@ -5,7 +5,7 @@ namespace Licensing
 {
 	internal sealed partial class LicensingRuntime
 	{
-		internal sealed partial class FatM56kFlsmsGgdOq7
+		internal sealed partial class LicenseRecord
 		{
 			// Fields the constructor starts with "", a flag, a number, a date, a colour, a buffer
 			// or a table have that type. Texts are held as object, as the casts in
@@ -113,7 +113,7 @@ namespace Licensing
 			private Color eti5sRt0RW;
 			private bool XMu5oNH9mv;
 			private byte[] sxL5A6rUVm;
-			private a5VoDDvLrppUdj9tqf Dqo5hATlPo;
+			private IniDocument Dqo5hATlPo;
 			private object FGK5SYU0x4;
 			private DateTime nQM5CeSyAo;
 			private int Cl65XCFC5t;
@@ -121,7 +121,7 @@ namespace Licensing
 			private byte[] h5958Jx1Vy;
 
 			/// <summary>Loads the fields from a decoded document (KPJekE577Y's last step).</summary>
-			public void p9beNslQK2(a5VoDDvLrppUdj9tqf document)
+			public void p9beNslQK2(IniDocument document)
 			{
 				XspeVNXGEc(document);
 			}

@@ -18,14 +18,14 @@ namespace Licensing
 
     internal sealed partial class LicensingRuntime
     {
-        internal sealed partial class FatM56kFlsmsGgdOq7
+        internal sealed partial class LicenseRecord
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void XspeVNXGEc(a5VoDDvLrppUdj9tqf source)
+            public void XspeVNXGEc(IniDocument source)
             {
-                // The cast throws if the property is not a u12Clgj73xSPVDie4B. Nothing catches it,
+                // The cast throws if the property is not a IniSection. Nothing catches it,
                 // so none of the fields are touched.
-                u12Clgj73xSPVDie4B properties = (u12Clgj73xSPVDie4B)IP4myclVnjsu4ajTo9r(UKgeMsltqgqfkMYhgd0(source), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23356));
+                IniSection properties = (IniSection)IP4myclVnjsu4ajTo9r(UKgeMsltqgqfkMYhgd0(source), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23356));
 
                 try
                 {
@@ -314,7 +314,7 @@ namespace Licensing
                         // The stream must be rewound after the write, or the document constructor
                         // would start reading at the end and see nothing.
                         GoRriTJZ2d3CBOnhN9Q(stream, 0L);
-                        Dqo5hATlPo = new a5VoDDvLrppUdj9tqf(stream);
+                        Dqo5hATlPo = new IniDocument(stream);
                     }
                 }
                 catch
@@ -364,7 +364,7 @@ namespace Licensing
                 GoRriTJZ2d3CBOnhN9Q(output, 0L);
                 // The document is built before the stream is passed on below, so it has to take
                 // what it needs from the stream in its constructor.
-                a5VoDDvLrppUdj9tqf document = new a5VoDDvLrppUdj9tqf(output);
+                IniDocument document = new IniDocument(output);
                 PMdCkQlJw0xbQgbLi0b(output);
                 p9beNslQK2(document);
             }

@@ -11,7 +11,7 @@ namespace Licensing {
     
     internal sealed partial class LicensingRuntime {
         
-        internal sealed partial class FatM56kFlsmsGgdOq7 {
+        internal sealed partial class LicenseRecord {
             
             [MethodImpl(MethodImplOptions.NoInlining)]
             public string diCeKHxwvm(string basePath, string fileName) {

@@ -9,16 +9,16 @@ namespace Licensing
         /// <summary>
         /// 序列化实现
         /// </summary>
-        internal sealed partial class FatM56kFlsmsGgdOq7
+        internal sealed partial class LicenseRecord
         {
             /// <summary>
             /// 生成包含全部字段的数据集
             /// </summary>
             /// <returns>数据集</returns>
-            public LicensingRuntime.a5VoDDvLrppUdj9tqf LAMeC78Evi()
+            public LicensingRuntime.IniDocument LAMeC78Evi()
             {
-                var dataSet = new a5VoDDvLrppUdj9tqf();
-                var table = new u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23356));
+                var dataSet = new IniDocument();
+                var table = new IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23356));
 
                 string dataHex = "";
                 // The byte array is fetched again on every pass, both for the length and for the
@@ -206,8 +206,8 @@ namespace Licensing
             /// <returns>byte[] 返回序列化字节流</returns>
             public byte[] YcSeyLcx7t(byte[] data)
             {
-                var dataSet = new a5VoDDvLrppUdj9tqf();
-                var table = new u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23480));
+                var dataSet = new IniDocument();
+                var table = new IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23480));
                 // The wrapped data and the second field are both stored through the same
                 // conversion helper, each in its own column of a single table.
                 KuUK6Fl4HXM4Z6TF0q1(table, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23528), w8mh66l1hEIShKTcL1x(data), "");

@@ -6,13 +6,13 @@ namespace Licensing
 {
     internal sealed partial class LicensingRuntime
     {
-        internal sealed partial class FatM56kFlsmsGgdOq7
+        internal sealed partial class LicenseRecord
         {
             /// <summary>
             /// Gives every field a starting value, so a new holder has no null strings, buffers or
             /// tables and needs no null checks before first use.
             /// </summary>
-            public FatM56kFlsmsGgdOq7()
+            public LicenseRecord()
             {
                 nC2PeW0jxt = true;
                 DiTP5YZkyw = true;
@@ -83,7 +83,7 @@ namespace Licensing
                 // The buffer starts empty, not null, so length checks and loops run zero times
                 // without a null check.
                 sxL5A6rUVm = new byte[0];
-                Dqo5hATlPo = new LicensingRuntime.a5VoDDvLrppUdj9tqf();
+                Dqo5hATlPo = new LicensingRuntime.IniDocument();
                 FGK5SYU0x4 = "";
                 // This is a second, separate read of the clock, so it may differ slightly from the
                 // earlier timestamp.

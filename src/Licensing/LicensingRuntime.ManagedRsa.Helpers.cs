@@ -7,12 +7,12 @@ namespace Licensing
 {
 	internal sealed partial class LicensingRuntime
 	{
-		internal partial class cJQs0hmvEmja93tMhy
+		internal partial class ManagedRsa
 		{
 			// The MD5 DigestInfo header (RFC 8017) with 0 at offset 13, where VerifyHash has
 			// checked for the 5 of the MD5 algorithm id and then written 0.
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			static cJQs0hmvEmja93tMhy()
+			static ManagedRsa()
 			{
 				digestInfoPrefix = new byte[] { 0x30, 0x20, 0x30, 0x0C, 0x06, 0x08, 0x2A, 0x86, 0x48, 0x86, 0xF7, 0x0D, 0x02, 0x00, 0x05, 0x00, 0x04, 0x10 };
 			}
@@ -53,20 +53,20 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object EFwhmHLBOSxqRXqISvb(object a)
 			{
-				return ((Dqjk4Dq0IjnbNFJdZr)a).GetBytes();
+				return ((UnsignedBigInteger)a).GetBytes();
 			}
 
 			/// <summary>True when the value is not below the modulus.</summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static bool vfTfV2LkSdelcjbxvuD(object a, object b)
 			{
-				return ((Dqjk4Dq0IjnbNFJdZr)a).Value >= ((Dqjk4Dq0IjnbNFJdZr)b).Value;
+				return ((UnsignedBigInteger)a).Value >= ((UnsignedBigInteger)b).Value;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object qSSrBDLVwXcBDm6XsCK(object a, object b, object c)
 			{
-				return new Dqjk4Dq0IjnbNFJdZr(BigInteger.ModPow(((Dqjk4Dq0IjnbNFJdZr)a).Value, ((Dqjk4Dq0IjnbNFJdZr)b).Value, ((Dqjk4Dq0IjnbNFJdZr)c).Value));
+				return new UnsignedBigInteger(BigInteger.ModPow(((UnsignedBigInteger)a).Value, ((UnsignedBigInteger)b).Value, ((UnsignedBigInteger)c).Value));
 			}
 
 			/// <summary>The MD5 digest VerifyHash compares (16 bytes after the DigestInfo header).</summary>

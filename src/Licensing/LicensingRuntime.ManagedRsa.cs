@@ -11,10 +11,10 @@ namespace Licensing
 {
     internal sealed partial class LicensingRuntime
     {
-		internal partial class cJQs0hmvEmja93tMhy : RSA
+		internal partial class ManagedRsa : RSA
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public cJQs0hmvEmja93tMhy()
+			public ManagedRsa()
 			{
 				LKXObOLX5JxdtBUfjiT();
 				if (!AlwaysFalse())
@@ -27,7 +27,7 @@ namespace Licensing
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public cJQs0hmvEmja93tMhy(int keySizeInBits)
+			public ManagedRsa(int keySizeInBits)
 			{
 				aEbJufLKKA3KCqUQZ7H();
 				LKXObOLX5JxdtBUfjiT();
@@ -43,16 +43,16 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override void ImportParameters(RSAParameters a)
 			{
-				this.modulus = new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.Modulus);
-				this.exponent = new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.Exponent);
+				this.modulus = new LicensingRuntime.UnsignedBigInteger(a.Modulus);
+				this.exponent = new LicensingRuntime.UnsignedBigInteger(a.Exponent);
 				// Private components are optional. A missing one is stored as null, so a
 				// public-only key still supports EncryptRaw and VerifyHash.
-				this.primeP = ((!HMfLoNLSgBHCGb6SSDw(a.P, null)) ? new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.P) : null);
-				this.primeQ = ((!HMfLoNLSgBHCGb6SSDw(a.Q, null)) ? new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.Q) : null);
-				this.exponentP = ((!HMfLoNLSgBHCGb6SSDw(a.DP, null)) ? new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.DP) : null);
-				this.exponentQ = ((!HMfLoNLSgBHCGb6SSDw(a.DQ, null)) ? new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.DQ) : null);
-				this.inverseQ = ((!HMfLoNLSgBHCGb6SSDw(a.InverseQ, null)) ? new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.InverseQ) : null);
-				this.privateExponent = ((!HMfLoNLSgBHCGb6SSDw(a.D, null)) ? new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(a.D) : null);
+				this.primeP = ((!HMfLoNLSgBHCGb6SSDw(a.P, null)) ? new LicensingRuntime.UnsignedBigInteger(a.P) : null);
+				this.primeQ = ((!HMfLoNLSgBHCGb6SSDw(a.Q, null)) ? new LicensingRuntime.UnsignedBigInteger(a.Q) : null);
+				this.exponentP = ((!HMfLoNLSgBHCGb6SSDw(a.DP, null)) ? new LicensingRuntime.UnsignedBigInteger(a.DP) : null);
+				this.exponentQ = ((!HMfLoNLSgBHCGb6SSDw(a.DQ, null)) ? new LicensingRuntime.UnsignedBigInteger(a.DQ) : null);
+				this.inverseQ = ((!HMfLoNLSgBHCGb6SSDw(a.InverseQ, null)) ? new LicensingRuntime.UnsignedBigInteger(a.InverseQ) : null);
+				this.privateExponent = ((!HMfLoNLSgBHCGb6SSDw(a.D, null)) ? new LicensingRuntime.UnsignedBigInteger(a.D) : null);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -88,7 +88,7 @@ namespace Licensing
 				{
 					throw new ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13602));
 				}
-				LicensingRuntime.Dqjk4Dq0IjnbNFJdZr value = new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(data);
+				LicensingRuntime.UnsignedBigInteger value = new LicensingRuntime.UnsignedBigInteger(data);
 				// The input is rejected here when checked against the modulus, before
 				// exponentiation.
 				if (vfTfV2LkSdelcjbxvuD(value, this.modulus))
@@ -97,7 +97,7 @@ namespace Licensing
 				}
 				// Uses the public exponent, which is how VerifyHash recovers the padded block from
 				// a signature.
-				value = (LicensingRuntime.Dqjk4Dq0IjnbNFJdZr)qSSrBDLVwXcBDm6XsCK(value, this.exponent, this.modulus);
+				value = (LicensingRuntime.UnsignedBigInteger)qSSrBDLVwXcBDm6XsCK(value, this.exponent, this.modulus);
 				byte[] result = (byte[])EFwhmHLBOSxqRXqISvb(value);
 				// The result is passed on together with keySize, so it can be returned at the
 				// key's byte length.
@@ -117,13 +117,13 @@ namespace Licensing
 				{
 					throw new ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13674));
 				}
-				LicensingRuntime.Dqjk4Dq0IjnbNFJdZr value = new LicensingRuntime.Dqjk4Dq0IjnbNFJdZr(data);
+				LicensingRuntime.UnsignedBigInteger value = new LicensingRuntime.UnsignedBigInteger(data);
 				if (vfTfV2LkSdelcjbxvuD(value, this.modulus))
 				{
 					throw new ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13628));
 				}
 				// Uses only the private exponent and modulus; the CRT values are not used.
-				value = (LicensingRuntime.Dqjk4Dq0IjnbNFJdZr)qSSrBDLVwXcBDm6XsCK(value, this.privateExponent, this.modulus);
+				value = (LicensingRuntime.UnsignedBigInteger)qSSrBDLVwXcBDm6XsCK(value, this.privateExponent, this.modulus);
 				byte[] result = (byte[])EFwhmHLBOSxqRXqISvb(value);
 				return EpQdooBRFS(result, this.keySize);
 			}

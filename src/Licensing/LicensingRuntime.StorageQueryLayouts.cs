@@ -6,26 +6,26 @@ namespace Licensing
 	{
 		// Layouts of the storage-property query (IOCTL_STORAGE_QUERY_PROPERTY) that
 		// DiskSerialReader sends: property id, query type, and the device descriptor it reads back.
-		internal enum gP7Lx3oGYKMJpPhQpu
+		internal enum StoragePropertyId
 		{
 			StorageDeviceProperty
 		}
 
-		internal enum CTVV0QAxLFJaNP4LHh
+		internal enum StorageQueryType
 		{
 			PropertyStandardQuery
 		}
 
 		[StructLayout(LayoutKind.Sequential)]
-		internal struct WlaTsCgl8oocV1hxgV
+		internal struct StoragePropertyQuery
 		{
-			public gP7Lx3oGYKMJpPhQpu q55lGqfW23;
-			public CTVV0QAxLFJaNP4LHh B3lllwtcrV;
+			public StoragePropertyId PropertyId;
+			public StorageQueryType QueryType;
 			public byte AdditionalParameters;
 		}
 
 		[StructLayout(LayoutKind.Sequential)]
-		internal struct lJkDYRs5BuQ6XqWuns
+		internal struct StorageDeviceDescriptor
 		{
 			public uint Version;
 			public uint Size;
@@ -36,7 +36,7 @@ namespace Licensing
 			public uint VendorIdOffset;
 			public uint ProductIdOffset;
 			public uint ProductRevisionOffset;
-			public uint uxZlYMBb7O;
+			public uint SerialNumberOffset;
 			public uint BusType;
 			public uint RawPropertiesLength;
 			public byte RawDeviceProperties;

@@ -8,19 +8,19 @@ namespace Licensing
 	internal sealed partial class LicensingRuntime
 	{
 		/// <summary>
-		/// The unsigned big integer cJQs0hmvEmja93tMhy computes with. It is built from big-endian
+		/// The unsigned big integer ManagedRsa computes with. It is built from big-endian
 		/// bytes, gives them back, and hands the arithmetic on to System.Numerics.BigInteger.
 		/// </summary>
-		internal sealed class Dqjk4Dq0IjnbNFJdZr
+		internal sealed class UnsignedBigInteger
 		{
 			internal readonly BigInteger Value;
 
-			internal Dqjk4Dq0IjnbNFJdZr(BigInteger value)
+			internal UnsignedBigInteger(BigInteger value)
 			{
 				Value = value;
 			}
 
-			public Dqjk4Dq0IjnbNFJdZr(byte[] bigEndian)
+			public UnsignedBigInteger(byte[] bigEndian)
 			{
 				byte[] littleEndian = new byte[bigEndian.Length + 1];
 				for (int i = 0; i < bigEndian.Length; i++)

@@ -199,13 +199,13 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object n3xdvwtToac2g98iLAv(object a, int b, int c)
 		{
-			return tNHDZYMWmtbLrMrOC8.Substring(a, b, c);
+			return FingerprintHelpers.Substring(a, b, c);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static byte GPxH3mtKZMywI45LATd(object a)
 		{
-			return tNHDZYMWmtbLrMrOC8.ToByte(a);
+			return FingerprintHelpers.ToByte(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -272,21 +272,21 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object IP4myclVnjsu4ajTo9r(object a, object b)
 		{
-			return ((LicensingRuntime.XfGQmWEVrYMbFUWlId)a)[(string)b];
+			return ((LicensingRuntime.IniSectionCollection)a)[(string)b];
 		}
 
 		// The value of the given key in a section; null when the key is absent (XspeVNXGEc tests for null).
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object VMt5THlImJDg4HpF5fs(object a, object b)
 		{
-			return ((LicensingRuntime.u12Clgj73xSPVDie4B)a).GetValue((string)b);
+			return ((LicensingRuntime.IniSection)a).GetValue((string)b);
 		}
 
 		// Writes a document to a file (f7yeQi96il's plain save).
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void n1U9Aflkyu0EtglOLt0(object a, object b)
 		{
-			((LicensingRuntime.a5VoDDvLrppUdj9tqf)a).Save((string)b);
+			((LicensingRuntime.IniDocument)a).Save((string)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -580,7 +580,7 @@ namespace Licensing
 			throw new NotImplementedException();
 		}
 
-		internal partial class tNHDZYMWmtbLrMrOC8
+		internal partial class FingerprintHelpers
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void nW5d17efrh()

@@ -43,7 +43,7 @@ namespace VenderScriptLib.Tests.Helpers
         public void ReaderReadsTheWritersCommentLineAndTheWriterKeepsItsOrder()
         {
             var text = new StringWriter();
-            var writer = new LicensingRuntime.l9ewEAQeNveYVhcW6q(text);
+            var writer = new LicensingRuntime.IniWriter(text);
             writer.y7xeLBSIqF('#');
             writer.aGbWNegoD0("written by the writer");
             Assert.Throws<InvalidOperationException>(() => writer.mbsWEBnEBQ("key", "before any section"));
@@ -54,7 +54,7 @@ namespace VenderScriptLib.Tests.Helpers
             Assert.Equal("written by the writer", reader.GetComment());
 
             writer.DZ5W6oxJ8y();
-            Assert.Equal(LicensingRuntime.TvtdldKvlh4govL9ZE.Closed, writer.hVfe5g8LrY());
+            Assert.Equal(LicensingRuntime.IniWriteState.Closed, writer.hVfe5g8LrY());
             Assert.Throws<InvalidOperationException>(() => writer.aGbWNegoD0("after close"));
         }
 
@@ -75,7 +75,7 @@ namespace VenderScriptLib.Tests.Helpers
         [Fact]
         public void DocumentReadsSectionsAndValuesFromAStream()
         {
-            var document = new LicensingRuntime.a5VoDDvLrppUdj9tqf(new MemoryStream(Encoding.UTF8.GetBytes(
+            var document = new LicensingRuntime.IniDocument(new MemoryStream(Encoding.UTF8.GetBytes(
                 "; ignored\n[Main]\nkey = value ; note\nkey = again\n[Empty]\n")));
 
             var sections = document.ovJ93h1KIQ();

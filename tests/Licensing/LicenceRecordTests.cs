@@ -11,7 +11,7 @@ namespace VenderScriptLib.Tests.Licensing
         [Fact]
         public void ASaveThatCannotWriteItsFileStillPutsThePathFieldsBack()
         {
-            var record = new LicensingRuntime.FatM56kFlsmsGgdOq7();
+            var record = new LicensingRuntime.LicenseRecord();
             // The save trims this path field for the file and puts it back afterwards.
             FieldInfo path = record.GetType().GetField("ai2PCk6oJA", BindingFlags.NonPublic | BindingFlags.Instance);
             path.SetValue(record, " data.lic ");

@@ -18,7 +18,7 @@ namespace VenderScriptLib.Tests.Licensing
                 signature = signer.SignData(data, "MD5");
                 publicKey = signer.ExportParameters(false);
             }
-            var verifier = new LicensingRuntime.cJQs0hmvEmja93tMhy();
+            var verifier = new LicensingRuntime.ManagedRsa();
             verifier.ImportParameters(publicKey);
 
             Assert.True(LicensingRuntime.KeyStore.pUhlH0hFu1(verifier, data, signature));
