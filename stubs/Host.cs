@@ -76,7 +76,5 @@ namespace CommonFunc
 // Namespaces the plug-in's files import without using a member of them.
 namespace SmartLibrary.Misc { internal static class NamespacePlaceholder { } }
 namespace SmartCore.ScriptRunner { internal static class NamespacePlaceholder { } }
-namespace SmartCore.Foundation { internal static class NamespacePlaceholder { } }
-namespace SmartCore.Auto { internal static class NamespacePlaceholder { } }
 namespace SmartFrameWork.Device { internal static class NamespacePlaceholder { } }
 namespace SmartFrameWork.SmartActions { internal static class NamespacePlaceholder { } }

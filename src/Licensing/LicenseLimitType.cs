@@ -1,7 +1,3 @@
-using DevExpress.XtraEditors;
-using SmartCore.Foundation;
-using System.Timers;
-
 namespace Licensing {
 	/// <summary>
 	/// Kinds of license limit: a trial length in days, or runtime in minutes.

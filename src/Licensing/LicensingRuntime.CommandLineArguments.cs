@@ -1,10 +1,5 @@
 using System.Runtime.CompilerServices;
-using System;
 using fSxStKlmqHyEdGRUYu;
-using XI7o9RRkw1I6Plj98o;
-using System.Text;
-using System.IO;
-using System.Security.Cryptography;
 using System.Reflection;
 using System.Collections;
 using System.Text.RegularExpressions;

@@ -1,6 +1,3 @@
-using System.Collections;
-using System.Runtime.InteropServices;
-
 namespace Licensing
 {
 	internal sealed partial class LicensingRuntime

@@ -1,6 +1,3 @@
-using System.Windows.Forms;
-using SmartCore.Auto;
-
 namespace Licensing
 {
     internal sealed partial class LicensingRuntime

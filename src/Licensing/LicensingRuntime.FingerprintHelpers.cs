@@ -3,9 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Management;
 using System.Runtime.CompilerServices;
-using System.Security.Cryptography;
 using System.Text;
-
 
 namespace Licensing
 {

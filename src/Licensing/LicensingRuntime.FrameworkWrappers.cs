@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using System.Collections.Generic;
 using System.Text;
 using System.Collections;
 using System.IO;

@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
-using System.IO;
 using System.Runtime.CompilerServices;
-using System.Text;
-using fSxStKlmqHyEdGRUYu;
 
 namespace Licensing
 {

@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
 
 namespace Licensing
 {

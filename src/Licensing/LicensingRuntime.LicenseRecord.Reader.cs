@@ -3,18 +3,6 @@ namespace Licensing
     using System;
     using System.IO;
     using System.Runtime.CompilerServices;
-    using System.Management;
-    using Microsoft.Win32;
-    using System.Security.Cryptography;
-    using System.Windows.Forms;
-    using Snowball;
-    using SmartFrameWork.Slogging;
-    using static XZqx2HlDHyEfF83rWu;
-    using SmartFrameWork.Echoer;
-    using SmartFrameWork;
-    using static vuEDTqltdZ9U4MSfsC;
-    using Snowball.errInfor;
-    using static SmartFrameWork.JhaZSclNOlGVo8EN8vQ;
 
     internal sealed partial class LicensingRuntime
     {

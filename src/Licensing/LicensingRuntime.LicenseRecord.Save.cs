@@ -1,13 +1,6 @@
 namespace Licensing {
-    using System;
     using System.IO;
-    using System.Management;
     using System.Runtime.CompilerServices;
-    using System.Windows.Forms;
-    using System.Xml.Serialization;
-    using CookComputing.XmlRpc;
-    using DevExpress.Utils;
-    using DevExpress.XtraEditors;
     
     internal sealed partial class LicensingRuntime {
         

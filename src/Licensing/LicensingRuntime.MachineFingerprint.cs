@@ -1,12 +1,6 @@
 using System;
 using System.Management;
 using System.Runtime.CompilerServices;
-using System.Security.Cryptography;
-using DevExpress.Data.Helpers;
-using System.Windows.Forms;
-using RVa1obpb3tXmLBSjPiE.zdrCCppbiyjsBTWHndF;
-using System.Reflection.Emit;
-
 
 namespace Licensing
 {

@@ -1,11 +1,6 @@
 using System;
-using System.Collections;
-using System.Drawing;
-using System.Management;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using System.Text;
-
 
 namespace Licensing
 {

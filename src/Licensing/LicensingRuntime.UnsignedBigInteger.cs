@@ -1,7 +1,4 @@
-using System;
 using System.Numerics;
-using System.Runtime.CompilerServices;
-using System.Security.Cryptography;
 
 namespace Licensing
 {

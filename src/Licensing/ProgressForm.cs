@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Resources;
 using System.Runtime.CompilerServices;
-using System.Security.Cryptography;
 using System.Windows.Forms;
-using XI7o9RRkw1I6Plj98o;
 
 namespace Licensing
 {
