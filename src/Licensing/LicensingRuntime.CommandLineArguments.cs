@@ -16,8 +16,6 @@ namespace Licensing
             [MethodImpl(MethodImplOptions.NoInlining)]
             public CommandLineArguments(string[] a)
             {
-                RH7XoF1jXork5y3pcvd();
-                yivwMM1nrUZNnKSgFiJ(this);
                 k0ClNWyZh8 = new Hashtable();
                 // Each line is split into at most 3 parts: a line of one part is a value, two
                 // parts start a key whose value is on the next line, and three parts carry both

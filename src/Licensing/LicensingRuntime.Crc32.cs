@@ -19,14 +19,11 @@ namespace Licensing
             [MethodImpl(MethodImplOptions.NoInlining)]
             private Crc32()
             {
-                AUyLa817EHbyHtVZkOm();
-                jDmR7t1FqHAiKrVD4Xr(this);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             static Crc32()
             {
-                AUyLa817EHbyHtVZkOm();
                 // The table is allocated as uint[] but filled through an int[] cast; the CLR
                 // allows this reinterpretation between same-size integer arrays, and the lookup in
                 // oEclhsjxhA reads it back as uint[].
@@ -148,9 +145,6 @@ namespace Licensing
                 byte[] bytes = (byte[])MXw0R51cEFoCQcZ19vG(b, a);
                 return (byte[])UD4dMw1xB9GAnlHImdH(bytes);
             }
-
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void AUyLa817EHbyHtVZkOm() => aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static bool nF7glS12t5NerpbxuKr() => true;

@@ -18,7 +18,6 @@ namespace Licensing
             [MethodImpl(MethodImplOptions.NoInlining)] internal static bool AlwaysFalse() => false;
             [MethodImpl(MethodImplOptions.NoInlining)] internal static bool PointersDiffer(IntPtr first, IntPtr second) => first != second;
             [MethodImpl(MethodImplOptions.NoInlining)] internal static object ToStringArray(object list) => ((List<String>)list).ToArray();
-            [MethodImpl(MethodImplOptions.NoInlining)] internal static void Initialize() => XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
         }
 
         internal partial class DiskSerialReader
@@ -121,8 +120,6 @@ namespace Licensing
             [MethodImpl(MethodImplOptions.NoInlining)]
             public DiskSerialReader()
             {
-                Initialize();
-                TSYf5hHKQAaykbpmi5w(this);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)] internal static Object Concat(Object first, Object second) => (String)first + (String)second;
@@ -142,9 +139,6 @@ namespace Licensing
             [MethodImpl(MethodImplOptions.NoInlining)] internal static Boolean AlwaysTrue() => true;
 
             [MethodImpl(MethodImplOptions.NoInlining)] internal static Boolean AlwaysFalse() => false;
-
-            [MethodImpl(MethodImplOptions.NoInlining)] internal static void Initialize() =>
-                XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
         }
     }
 }

@@ -14,9 +14,6 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			static FingerprintHelpers()
 			{
-				// Runs before the field defaults below, so anything it triggers sees those fields
-				// at their type defaults.
-				InitializeRuntime();
 				sIHd7F895A = "";
 				lx2dHKsWsC = true;
 				pKOdZiR0AZ = true;
@@ -117,12 +114,6 @@ namespace Licensing
 			internal static object InvokeFlagsHandler6(bool first, bool second, bool third, bool fourth)
 			{
 				return LicensingRuntime.ComputeFingerprint(first, second, third, fourth);
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static void InitializeRuntime()
-			{
-				XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -11,14 +11,9 @@ namespace Licensing
 {
 	internal sealed partial class LicensingRuntime
 	{
-		/// <summary>
-		/// InitializeRuntime runs before any field is set. The string and flag pairs below are
-		/// reset only after it returns, so values it leaves in them are overwritten.
-		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static LicensingRuntime()
 		{
-			LicensingRuntime.InitializeRuntime();
 			LicensingRuntime.MalJpqFS7A = "";
 			LicensingRuntime.fbxJCAwLDa = false;
 			LicensingRuntime.dqWJvdqsoa = "";
@@ -134,12 +129,6 @@ namespace Licensing
 		internal static bool AlwaysFalse()
 		{
 			return false;
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void InitializeRuntime()
-		{
-			XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -25,12 +25,6 @@ namespace Licensing
 			{
 				((TextWriter)textWriter).Write((string)text);
 			}
-
-			/// <summary>The obfuscator's call in place of the base-constructor call: nothing to do here.</summary>
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static void msbtxrg1P2NTsEFe69v(object instance)
-			{
-			}
 		}
 
 		/// <summary>The sections of a document, by name, in the order they were added.</summary>
@@ -40,7 +34,6 @@ namespace Licensing
 
 			public IniSectionCollection()
 			{
-				TyfvlRgoJsg5DFtAojj();
 				store = new OrderedStore();
 			}
 

@@ -96,12 +96,6 @@ namespace Licensing
 			{
 				return ((OrderedStore)collection).BkGewhHU9m();
 			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static void TyfvlRgoJsg5DFtAojj()
-			{
-				XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
-			}
 		}
 	}
 }

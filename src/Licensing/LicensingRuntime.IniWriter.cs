@@ -118,14 +118,12 @@ namespace Licensing
 			{
 				// The defaults are ';' for comments and '=' for assignment. Both can be changed
 				// through the setters before writing.
-				XvJ7lUgHwgqbfVYgcMf();
 				commentDelimiter = ';';
 				assignDelimiter = '=';
 				eol = m4bpguG5abU260W8Ln.iAGT7PZUW(4952);
 				// The indent builder starts empty, which means zero indentation until the width
 				// setter runs.
 				indentText = new StringBuilder();
-				msbtxrg1P2NTsEFe69v(this);
 				writer = textWriter;
 				// A non-StreamWriter returns here, and w34enlbL22 then yields null.
 				StreamWriter streamWriter = textWriter as StreamWriter;
@@ -374,12 +372,6 @@ namespace Licensing
 			internal static bool fdBonbgp85Bsh6FK7t4()
 			{
 				return false;
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static void XvJ7lUgHwgqbfVYgcMf()
-			{
-				XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -14,10 +14,8 @@ namespace Licensing
             [MethodImpl(MethodImplOptions.NoInlining)]
             public KeyStore(LicensingRuntime.ManagedRsa a)
             {
-                he02jIHQGdxGdypFBpr();
                 keyBytes = new byte[0];
                 machineCode = "";
-                u5YcdBHeLmSSV50VpkU(this);
                 try
                 {
                     // Any exception, including the one for a null argument, is swallowed by the
@@ -71,9 +69,6 @@ namespace Licensing
 
                 return result;
             }
-
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void he02jIHQGdxGdypFBpr() => aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void j06wwkHCyLb2Bofr0iR(object a, object b) => ((RandomNumberGenerator)a).GetBytes((byte[])b);

@@ -23,11 +23,9 @@ namespace Licensing
             {
                 if (!gUrg0LHs8lqlZdn34mA())
                 {
-                    he02jIHQGdxGdypFBpr();
                     keyBytes = new Byte[0];
                 }
                 machineCode = String.Empty;
-                u5YcdBHeLmSSV50VpkU(this);
                 try
                 {
                     // The random key replaces the empty array set above. If anything here throws,

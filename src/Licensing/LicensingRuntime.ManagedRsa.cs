@@ -11,12 +11,6 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public ManagedRsa()
 			{
-				LKXObOLX5JxdtBUfjiT();
-				if (!AlwaysFalse())
-				{
-					aEbJufLKKA3KCqUQZ7H();
-				}
-				t9jHkDLrM8EMlk5bvaw(this);
 				// keySize is held in bytes; 128 here corresponds to a 1024-bit key.
 				this.keySize = 128;
 			}
@@ -24,12 +18,6 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public ManagedRsa(int keySizeInBits)
 			{
-				aEbJufLKKA3KCqUQZ7H();
-				LKXObOLX5JxdtBUfjiT();
-				if (!AlwaysFalse())
-				{
-					t9jHkDLrM8EMlk5bvaw(this);
-				}
 				// Converts bits to bytes, e.g. 2048 becomes 256. A size that is not a multiple of
 				// 8 is truncated.
 				this.keySize = keySizeInBits / 8;

@@ -506,47 +506,6 @@ namespace Licensing
 			return GetRuntimeValue12();
 		}
 
-		// Runtime-init and base-constructor calls of the obfuscator: nothing to do here.
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void LKXObOLX5JxdtBUfjiT()
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void aEbJufLKKA3KCqUQZ7H()
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void RH7XoF1jXork5y3pcvd()
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void u5YcdBHeLmSSV50VpkU(object a)
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void TSYf5hHKQAaykbpmi5w(object a)
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void yivwMM1nrUZNnKSgFiJ(object a)
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void jDmR7t1FqHAiKrVD4Xr(object a)
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void t9jHkDLrM8EMlk5bvaw(object a)
-		{
-		}
-
 		// Members whose body is in no file of the recovered source and that have no twin;
 		// nothing in src/ reaches them.
 		[MethodImpl(MethodImplOptions.NoInlining)]

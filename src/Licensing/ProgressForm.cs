@@ -21,10 +21,6 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ProgressForm()
 		{
-			// This runs before the other initialisation steps and before any control is built.
-			// Keep this order when changing the constructor.
-			InitializeRuntime();
-			ExnQIXJBGhSGsHicslw(this);
 			InitializeComponent();
 		}
 
@@ -62,12 +58,6 @@ namespace Licensing
 			SetText(this, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(25356));
 			SetTopMost(this, value: true);
 			ResumeControlLayout(this, performLayout: false);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void InitializeRuntime()
-		{
-			XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
