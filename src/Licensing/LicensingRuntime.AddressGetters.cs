@@ -74,7 +74,7 @@ namespace Licensing
           // A value from the first source is used as is. The adapter scan below runs only when the
           // length check on it returns zero.
           string address = (string) InvokeNestedFactory3();
-          if (cdh62jpoxqQqtIEcfXc(address) == 0)
+          if (GetStringLength(address) == 0)
           {
             address = string.Empty;
             System.Management.ManagementClass managementClass = new System.Management.ManagementClass(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13146));
@@ -92,7 +92,7 @@ namespace Licensing
                   if (RXj611tEbkO7QeyuwCN(current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13216)) != null
                       && (bool) RXj611tEbkO7QeyuwCN(current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13216))
                       && RXj611tEbkO7QeyuwCN(current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13238)) != null
-                      && cdh62jpoxqQqtIEcfXc(RXj611tEbkO7QeyuwCN(current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13238)).ToString()) > 0)
+                      && GetStringLength(RXj611tEbkO7QeyuwCN(current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13238)).ToString()) > 0)
                   {
                     // The raw address passes through an extra transformation before the separator
                     // removal, so its result can differ from GetAdapterAddress for the same
@@ -199,15 +199,15 @@ namespace Licensing
             {
               // The property is looked up by name on each object. Objects lacking it are skipped
               // without ending the loop.
-              if (Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13262)) != null)
+              if (GetPropertyData(GetManagementProperties(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13262)) != null)
               {
-                if (FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13262))) != null
+                if (GetPropertyValue(GetPropertyData(GetManagementProperties(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13262))) != null
                     && AiSiGetwZkZFeVFM2HY(value, string.Empty))
                 {
-                  value = FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13262))).ToString();
+                  value = GetPropertyValue(GetPropertyData(GetManagementProperties(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13262))).ToString();
                   // A non-empty value ends the scan. An empty one is reset so that a later object
                   // can still supply a value.
-                  if (cdh62jpoxqQqtIEcfXc(value) != 0)
+                  if (GetStringLength(value) != 0)
                     break;
                   value = string.Empty;
                 }
@@ -268,11 +268,11 @@ namespace Licensing
               // walked but their properties are not read.
               if (AiSiGetwZkZFeVFM2HY(value, string.Empty))
               {
-                if (Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12454)) != null
-                    && FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12454))) != null)
+                if (GetPropertyData(GetManagementProperties(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12454)) != null
+                    && GetPropertyValue(GetPropertyData(GetManagementProperties(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12454))) != null)
                 {
-                  value = FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12454))).ToString();
-                  if (cdh62jpoxqQqtIEcfXc(value) != 0)
+                  value = GetPropertyValue(GetPropertyData(GetManagementProperties(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12454))).ToString();
+                  if (GetStringLength(value) != 0)
                     break;
                   value = string.Empty;
                 }
@@ -331,11 +331,11 @@ namespace Licensing
               // different property name on the same class.
               if (AiSiGetwZkZFeVFM2HY(value, string.Empty))
               {
-                if (Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12962)) != null
-                    && FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12962))) != null)
+                if (GetPropertyData(GetManagementProperties(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12962)) != null
+                    && GetPropertyValue(GetPropertyData(GetManagementProperties(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12962))) != null)
                 {
-                  value = FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12962))).ToString();
-                  if (cdh62jpoxqQqtIEcfXc(value) != 0)
+                  value = GetPropertyValue(GetPropertyData(GetManagementProperties(current), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12962))).ToString();
+                  if (GetStringLength(value) != 0)
                     break;
                   value = string.Empty;
                 }

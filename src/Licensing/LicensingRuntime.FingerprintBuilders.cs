@@ -20,8 +20,8 @@ namespace Licensing
                     // built so far, including a trailing separator, is replaced by the first
                     // identifier.
                     result = (string)ruNu5wtZNoAB3DHBGdw();
-                    LJRUMSpEMyp5iWsGZPQ();
-                    if (!SeiE9npxKhONLf0uhMV())
+                    AlwaysFalse();
+                    if (!AlwaysTrue())
                     {
                         // The second identifier is added even when includeSecond is false if this
                         // check fails, so the output does not depend on the switches alone.
@@ -34,10 +34,10 @@ namespace Licensing
                 }
                 // The separator is added only when text already exists. An empty first part
                 // therefore gives no leading separator.
-                if (cdh62jpoxqQqtIEcfXc(result) > 0)
+                if (GetStringLength(result) > 0)
                 {
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
-                    if (LJRUMSpEMyp5iWsGZPQ())
+                    if (AlwaysFalse())
                     {
                         takeFirst = true;
                         // This restarts the loop with takeFirst set, which overwrites the
@@ -50,7 +50,7 @@ namespace Licensing
             }
             if (includeThird)
             {
-                if (cdh62jpoxqQqtIEcfXc(result) > 0)
+                if (GetStringLength(result) > 0)
                 {
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                 }
@@ -60,7 +60,7 @@ namespace Licensing
             }
             if (includeFourth)
             {
-                if (cdh62jpoxqQqtIEcfXc(result) > 0)
+                if (GetStringLength(result) > 0)
                 {
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                 }
@@ -79,11 +79,11 @@ namespace Licensing
         internal static string s00JPNwO4d(bool includeFirst, bool includeSecond, bool includeThird, bool includeFourth)
         {
             string result = null;
-            SeiE9npxKhONLf0uhMV();
-            if (!LJRUMSpEMyp5iWsGZPQ())
+            AlwaysTrue();
+            if (!AlwaysFalse())
             {
                 result = "";
-                if (!SeiE9npxKhONLf0uhMV())
+                if (!AlwaysTrue())
                 {
                     // This early return skips the third and fourth parts as well.
                     return result;
@@ -96,7 +96,7 @@ namespace Licensing
                 }
                 if (includeSecond)
                 {
-                    if (cdh62jpoxqQqtIEcfXc(result) > 0)
+                    if (GetStringLength(result) > 0)
                     {
                         result = (string)k2mkg8pjMrdIOB3bKg7(result, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                     }
@@ -105,7 +105,7 @@ namespace Licensing
             }
             if (includeThird)
             {
-                if (cdh62jpoxqQqtIEcfXc(result) > 0)
+                if (GetStringLength(result) > 0)
                 {
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                 }
@@ -113,7 +113,7 @@ namespace Licensing
             }
             if (includeFourth)
             {
-                if (cdh62jpoxqQqtIEcfXc(result) > 0)
+                if (GetStringLength(result) > 0)
                 {
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                 }
@@ -138,12 +138,12 @@ namespace Licensing
             JjjfU1t7WMw9Xb5ITRp(true);
             if (includeFirst)
             {
-                firstHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), ruNu5wtZNoAB3DHBGdw()));
-                if (LJRUMSpEMyp5iWsGZPQ())
+                firstHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), ruNu5wtZNoAB3DHBGdw()));
+                if (AlwaysFalse())
                 {
                     skipToResultHash = true;
                 }
-                else if (SeiE9npxKhONLf0uhMV())
+                else if (AlwaysTrue())
                 {
                     // Bytes 3 and 11 are used for identifier hashes. The fallback hashes use other
                     // index pairs (15/7, 2/14, 1/9), so an enabled part and its fallback never add
@@ -168,7 +168,7 @@ namespace Licensing
             {
                 if (includeSecond && !skipToResultHash)
                 {
-                    secondHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), z32ym2tAbuxulv821Ha()));
+                    secondHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), z32ym2tAbuxulv821Ha()));
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, secondHash[3].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                     result = (string)hNQJSotaWARE1X5TFaL(result, secondHash[11].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                 }
@@ -178,7 +178,7 @@ namespace Licensing
                     {
                         // This hashes the text built so far in place of the second identifier, so
                         // its bytes depend on whatever the first part produced.
-                        resultHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), result));
+                        resultHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), result));
                     }
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, resultHash[15].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                     result = (string)hNQJSotaWARE1X5TFaL(result, resultHash[7].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
@@ -190,22 +190,22 @@ namespace Licensing
                 {
                     if (includeThird)
                     {
-                        thirdHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), J0BTSCt2qW5hNBgKbm5()));
+                        thirdHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), J0BTSCt2qW5hNBgKbm5()));
                         result = (string)k2mkg8pjMrdIOB3bKg7(result, thirdHash[3].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                         result = (string)hNQJSotaWARE1X5TFaL(result, thirdHash[11].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                         break;
                     }
-                    thirdFallbackHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), result));
+                    thirdFallbackHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), result));
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, thirdFallbackHash[2].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                     result = (string)hNQJSotaWARE1X5TFaL(result, thirdFallbackHash[14].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
-                    if (!LJRUMSpEMyp5iWsGZPQ())
+                    if (!AlwaysFalse())
                     {
                         break;
                     }
                 }
                 if (includeFourth)
                 {
-                    fourthHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), UvHeCvtN0gRNiMmYkJC()));
+                    fourthHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), UvHeCvtN0gRNiMmYkJC()));
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, fourthHash[3].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                     result = (string)hNQJSotaWARE1X5TFaL(result, fourthHash[11].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                 }
@@ -213,7 +213,7 @@ namespace Licensing
                 {
                     // The fallback hash is taken here, but its bytes are appended below. This lets
                     // the path from line 131 share the same append step.
-                    fourthFallbackHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), result));
+                    fourthFallbackHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), result));
                     appendFourthFallback = true;
                 }
             }
@@ -224,9 +224,9 @@ namespace Licensing
             }
             // Two final characters come from a hash over the whole assembled text. Changing any
             // earlier part changes this suffix too.
-            finalHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), result));
+            finalHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), result));
             result = (string)k2mkg8pjMrdIOB3bKg7(result, finalHash[1].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
-            SeiE9npxKhONLf0uhMV();
+            AlwaysTrue();
             result = (string)k2mkg8pjMrdIOB3bKg7(result, finalHash[9].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
             return result;
         }
@@ -240,7 +240,7 @@ namespace Licensing
         {
             byte[] firstHash = null, secondHash = null, thirdHash = null, fourthHash = null;
             byte[] resultHash = null, thirdFallbackHash = null, fourthFallbackHash = null, finalHash = null;
-            LJRUMSpEMyp5iWsGZPQ();
+            AlwaysFalse();
             string result = "";
             bool restart = true;
             while (true)
@@ -253,7 +253,7 @@ namespace Licensing
                     JjjfU1t7WMw9Xb5ITRp(true);
                     if (includeFirst)
                     {
-                        firstHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), ruNu5wtZNoAB3DHBGdw()));
+                        firstHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), ruNu5wtZNoAB3DHBGdw()));
                         result = (string)k2mkg8pjMrdIOB3bKg7(result, firstHash[3].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                         result = (string)hNQJSotaWARE1X5TFaL(result, firstHash[11].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                     }
@@ -267,22 +267,22 @@ namespace Licensing
                 // says.
                 if (restart && !includeSecond)
                 {
-                    resultHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), result));
+                    resultHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), result));
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, resultHash[15].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                     result = (string)hNQJSotaWARE1X5TFaL(result, resultHash[7].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                 }
                 else
                 {
-                    secondHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), z32ym2tAbuxulv821Ha()));
+                    secondHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), z32ym2tAbuxulv821Ha()));
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, secondHash[3].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                     result = (string)hNQJSotaWARE1X5TFaL(result, secondHash[11].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                 }
                 if (includeThird)
                 {
-                    thirdHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), J0BTSCt2qW5hNBgKbm5()));
+                    thirdHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), J0BTSCt2qW5hNBgKbm5()));
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, thirdHash[3].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                     result = (string)hNQJSotaWARE1X5TFaL(result, thirdHash[11].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
-                    if (!SeiE9npxKhONLf0uhMV())
+                    if (!AlwaysTrue())
                     {
                         // This return skips the fourth part and the final suffix, so the output is
                         // shorter on this path.
@@ -291,21 +291,21 @@ namespace Licensing
                 }
                 else
                 {
-                    thirdFallbackHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), result));
+                    thirdFallbackHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), result));
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, thirdFallbackHash[2].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                     result = (string)hNQJSotaWARE1X5TFaL(result, thirdFallbackHash[14].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                 }
                 if (includeFourth)
                 {
-                    fourthHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), lLNdHHtWFtMfqPSP68C()));
+                    fourthHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), lLNdHHtWFtMfqPSP68C()));
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, fourthHash[3].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
-                    LJRUMSpEMyp5iWsGZPQ();
+                    AlwaysFalse();
                     result = (string)hNQJSotaWARE1X5TFaL(result, fourthHash[11].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                 }
                 else
                 {
-                    fourthFallbackHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), result));
-                    if (!SeiE9npxKhONLf0uhMV())
+                    fourthFallbackHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), result));
+                    if (!AlwaysTrue())
                     {
                         restart = true;
                         // This jumps back to redo the first part. The fallback hash taken just
@@ -313,7 +313,7 @@ namespace Licensing
                         continue;
                     }
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, fourthFallbackHash[1].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
-                    if (LJRUMSpEMyp5iWsGZPQ())
+                    if (AlwaysFalse())
                     {
                         restart = false;
                         // Resuming with restart false keeps the first part and runs the second,
@@ -325,11 +325,11 @@ namespace Licensing
                 }
                 break;
             }
-            finalHash = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), result));
-            SeiE9npxKhONLf0uhMV();
+            finalHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), result));
+            AlwaysTrue();
             // The first suffix character is added only when this check fails, so the suffix is one
             // or two characters long.
-            if (!LJRUMSpEMyp5iWsGZPQ())
+            if (!AlwaysFalse())
             {
                 result = (string)k2mkg8pjMrdIOB3bKg7(result, finalHash[1].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
             }

@@ -114,7 +114,7 @@ namespace Licensing
 		/// </summary>
 		private static void AddPropertyValue(IniSection entry, ManagementObject source, string propertyName)
 		{
-			object value = FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(source), propertyName));
+			object value = GetPropertyValue(GetPropertyData(GetManagementProperties(source), propertyName));
 			if (value == null)
 			{
 				InvokeEntrySet(entry, propertyName, "", "");
@@ -164,8 +164,8 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static DateTime tjrJwNShXf(object text)
 		{
-			byte[] array = new byte[cdh62jpoxqQqtIEcfXc(text) / 3];
-			for (int i = 0; i < cdh62jpoxqQqtIEcfXc(text) / 3; i++)
+			byte[] array = new byte[GetStringLength(text) / 3];
+			for (int i = 0; i < GetStringLength(text) / 3; i++)
 			{
 				array[i] = GPxH3mtKZMywI45LATd(n3xdvwtToac2g98iLAv(text, i * 3, 3));
 			}
@@ -218,8 +218,8 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GxXJuITbA5(object text, object key)
 		{
-			byte[] array = new byte[cdh62jpoxqQqtIEcfXc(text)];
-			for (int i = 0; i < cdh62jpoxqQqtIEcfXc(text); i++)
+			byte[] array = new byte[GetStringLength(text)];
+			for (int i = 0; i < GetStringLength(text); i++)
 			{
 				array[i] = CharToByte(MZt5cSpla5ShryYETZ7(text, i));
 			}
@@ -238,8 +238,8 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string OcaJsElZ85(object text, object key)
 		{
-			byte[] array = new byte[cdh62jpoxqQqtIEcfXc(text)];
-			for (int i = 0; i < cdh62jpoxqQqtIEcfXc(text); i++)
+			byte[] array = new byte[GetStringLength(text)];
+			for (int i = 0; i < GetStringLength(text); i++)
 			{
 				array[i] = CharToByte(MZt5cSpla5ShryYETZ7(text, i));
 			}

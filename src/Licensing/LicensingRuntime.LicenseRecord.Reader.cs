@@ -20,7 +20,7 @@ namespace Licensing
                     // This switch is set only when the value is present and non-empty. If the
                     // value is missing or empty, it keeps its current value, unlike the other
                     // switches, which always fall back to a default.
-                    if (VMt5THlImJDg4HpF5fs(properties, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(21354)) != null && n3DfHXlr2HhnpMdZutr((string)VMt5THlImJDg4HpF5fs(properties, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(21354))) > 0)
+                    if (VMt5THlImJDg4HpF5fs(properties, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(21354)) != null && GetStringLength((string)VMt5THlImJDg4HpF5fs(properties, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(21354))) > 0)
                     {
                         gm95pgJgga = qtUdJAld4bFSugg1K4K((string)VMt5THlImJDg4HpF5fs(properties, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(21354)));
                     }

@@ -45,27 +45,27 @@ namespace Licensing {
 
                 // Only fields whose measured length is above zero are rewritten; empty ones keep
                 // their stored value.
-                if (n3DfHXlr2HhnpMdZutr(this.VcmPVjGgCy) > 0)
+                if (GetStringLength(this.VcmPVjGgCy) > 0)
                 {
                     this.VcmPVjGgCy = axHeEd89Dj(filePath, (string) this.VcmPVjGgCy);
                 }
-                if (n3DfHXlr2HhnpMdZutr(this.RtvPOVN4wO) > 0)
+                if (GetStringLength(this.RtvPOVN4wO) > 0)
                 {
                     this.RtvPOVN4wO = axHeEd89Dj(filePath, (string) this.RtvPOVN4wO);
                 }
-                if (n3DfHXlr2HhnpMdZutr(this.UIKPLJtEgV) > 0)
+                if (GetStringLength(this.UIKPLJtEgV) > 0)
                 {
                     this.UIKPLJtEgV = axHeEd89Dj(filePath, (string) this.UIKPLJtEgV);
                 }
-                if (n3DfHXlr2HhnpMdZutr(this.AKJPRK7ojR) > 0)
+                if (GetStringLength(this.AKJPRK7ojR) > 0)
                 {
                     this.AKJPRK7ojR = axHeEd89Dj(filePath, (string) this.AKJPRK7ojR);
                 }
-                if (n3DfHXlr2HhnpMdZutr(this.ai2PCk6oJA) > 0)
+                if (GetStringLength(this.ai2PCk6oJA) > 0)
                 {
                     this.ai2PCk6oJA = axHeEd89Dj(filePath, (string) this.ai2PCk6oJA);
                 }
-                if (n3DfHXlr2HhnpMdZutr(this.D7JPStLoWY) > 0)
+                if (GetStringLength(this.D7JPStLoWY) > 0)
                 {
                     this.D7JPStLoWY = axHeEd89Dj(filePath, (string) this.D7JPStLoWY);
                 }

@@ -259,7 +259,7 @@ namespace Licensing
                         // The remainder is cut from the original full path, not from the cleaned
                         // key, so the returned text keeps the caller's spelling; its start index
                         // is a length taken from the base path alone.
-                        object remainder = tFuuQxlsYC3ZA3i0JB7(fullPath, n3DfHXlr2HhnpMdZutr(q28Q8jlXMPrrwOBlUVF(basePath)));
+                        object remainder = tFuuQxlsYC3ZA3i0JB7(fullPath, GetStringLength(q28Q8jlXMPrrwOBlUVF(basePath)));
                         char[] trimChars = new char[1];
                         trimChars[0] = '\\';
                         // Only backslashes are trimmed from the remainder, so a leading separator

@@ -33,7 +33,7 @@ namespace Licensing
             {
                 // Every digest read below indexes up to byte 15, so the hash must return at least
                 // 16 bytes or an IndexOutOfRangeException is thrown.
-                firstDigest = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), ruNu5wtZNoAB3DHBGdw()));
+                firstDigest = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), ruNu5wtZNoAB3DHBGdw()));
                 // Both bytes of a source use the same format. The second append takes an extra
                 // argument that the first does not.
                 result = (string)k2mkg8pjMrdIOB3bKg7(result, firstDigest[3].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
@@ -48,7 +48,7 @@ namespace Licensing
 
             if (useSecondSource)
             {
-                secondDigest = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), z32ym2tAbuxulv821Ha()));
+                secondDigest = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), z32ym2tAbuxulv821Ha()));
                 result = (string)k2mkg8pjMrdIOB3bKg7(result, secondDigest[3].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                 result = (string)hNQJSotaWARE1X5TFaL(result, secondDigest[11].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
             }
@@ -57,14 +57,14 @@ namespace Licensing
                 // When this source is off, the accumulated result is hashed instead. Bytes 15 and
                 // 7 are taken rather than 3 and 11, so this contribution differs from the enabled
                 // case.
-                fallbackSecondDigest = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), result));
+                fallbackSecondDigest = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), result));
                 result = (string)k2mkg8pjMrdIOB3bKg7(result, fallbackSecondDigest[15].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                 result = (string)hNQJSotaWARE1X5TFaL(result, fallbackSecondDigest[7].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
             }
 
             if (useThirdSource)
             {
-                thirdDigest = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), J0BTSCt2qW5hNBgKbm5()));
+                thirdDigest = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), J0BTSCt2qW5hNBgKbm5()));
                 result = (string)k2mkg8pjMrdIOB3bKg7(result, thirdDigest[3].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                 result = (string)hNQJSotaWARE1X5TFaL(result, thirdDigest[11].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
             }
@@ -72,28 +72,28 @@ namespace Licensing
             {
                 // The fallback hashes the result built so far, including the second-source
                 // contribution. It takes bytes 2 and 14.
-                fallbackThirdDigest = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), result));
+                fallbackThirdDigest = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), result));
                 result = (string)k2mkg8pjMrdIOB3bKg7(result, fallbackThirdDigest[2].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                 result = (string)hNQJSotaWARE1X5TFaL(result, fallbackThirdDigest[14].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
             }
 
             if (useFourthSource)
             {
-                fourthDigest = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), iXBLvqt5QZfhC3xwPPV()));
+                fourthDigest = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), iXBLvqt5QZfhC3xwPPV()));
                 result = (string)k2mkg8pjMrdIOB3bKg7(result, fourthDigest[3].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                 result = (string)hNQJSotaWARE1X5TFaL(result, fourthDigest[11].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
             }
             else
             {
                 // The fallback hashes the result built so far and takes bytes 1 and 9.
-                fallbackFourthDigest = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), result));
+                fallbackFourthDigest = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), result));
                 result = (string)k2mkg8pjMrdIOB3bKg7(result, fallbackFourthDigest[1].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                 result = (string)hNQJSotaWARE1X5TFaL(result, fallbackFourthDigest[9].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
             }
 
             // The closing digest covers the whole string built above. Its bytes 1 and 9 are
             // appended with no separator argument.
-            finalDigest = (byte[])xjGtjMtFV62Ra5DYR7l(z1in0xpHsFD462iMiwy(dId7ospMpuecvDjNeu0(), result));
+            finalDigest = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), result));
             result = (string)k2mkg8pjMrdIOB3bKg7(result, finalDigest[1].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
             result = (string)k2mkg8pjMrdIOB3bKg7(result, finalDigest[9].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
             return result;
@@ -134,41 +134,41 @@ namespace Licensing
                             }
                             // Instances without this property, or with a null value for it, are
                             // skipped.
-                            if (Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12716)) == null
-                                || FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12716))) == null)
+                            if (GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12716)) == null
+                                || GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12716))) == null)
                             {
                                 continue;
                             }
-                            text = FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12716))).ToString();
+                            text = GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12716))).ToString();
                             // A candidate containing this substring is rejected.
-                            if (cdh62jpoxqQqtIEcfXc(text) > 0 && Fnu3pZtD4TPnEpKT3Bw(text, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12742)) >= 0)
+                            if (GetStringLength(text) > 0 && Fnu3pZtD4TPnEpKT3Bw(text, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12742)) >= 0)
                             {
                                 text = "";
                             }
                             // The second property is lower-cased through xT8m4Ht4qC8FIx0WReT
                             // before the substring test, so that match does not depend on case.
-                            if (Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760)) != null
-                                && FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760))) != null
-                                && Fnu3pZtD4TPnEpKT3Bw(xT8m4Ht4qC8FIx0WReT(FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760))).ToString()), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12782)) >= 0)
+                            if (GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760)) != null
+                                && GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760))) != null
+                                && Fnu3pZtD4TPnEpKT3Bw(xT8m4Ht4qC8FIx0WReT(GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760))).ToString()), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12782)) >= 0)
                             {
                                 text = "";
                             }
-                            if (Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804)) != null
-                                && FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804))) != null)
+                            if (GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804)) != null
+                                && GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804))) != null)
                             {
                                 // Two exact values of the third property each reject the
                                 // candidate. These checks run after the earlier ones and do not
                                 // undo them.
-                                if (AiSiGetwZkZFeVFM2HY(FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804))).ToString(), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3298)))
+                                if (AiSiGetwZkZFeVFM2HY(GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804))).ToString(), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3298)))
                                 {
                                     text = "";
                                 }
-                                if (AiSiGetwZkZFeVFM2HY(FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804))).ToString(), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12834)))
+                                if (AiSiGetwZkZFeVFM2HY(GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804))).ToString(), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12834)))
                                 {
                                     text = "";
                                 }
                             }
-                            if (cdh62jpoxqQqtIEcfXc(text) != 0)
+                            if (GetStringLength(text) != 0)
                             {
                                 break;
                             }
@@ -195,7 +195,7 @@ namespace Licensing
                 MalJpqFS7A = text;
                 // Only the last segment after a backslash is kept. For example, "A\B\C" becomes
                 // "C", and a value with no backslash is kept whole.
-                if (cdh62jpoxqQqtIEcfXc(MalJpqFS7A) > 0)
+                if (GetStringLength(MalJpqFS7A) > 0)
                 {
                     string[] parts = (string[])StringSplit(MalJpqFS7A, new char[]
                     {
@@ -245,30 +245,30 @@ namespace Licensing
                             {
                                 continue;
                             }
-                            if (Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12716)) == null
-                                || FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12716))) == null)
+                            if (GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12716)) == null
+                                || GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12716))) == null)
                             {
                                 continue;
                             }
-                            text = FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12716))).ToString();
-                            if (cdh62jpoxqQqtIEcfXc(text) > 0 && Fnu3pZtD4TPnEpKT3Bw(text, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12742)) >= 0)
+                            text = GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12716))).ToString();
+                            if (GetStringLength(text) > 0 && Fnu3pZtD4TPnEpKT3Bw(text, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12742)) >= 0)
                             {
                                 text = "";
                             }
-                            if (Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804)) != null
-                                && FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804))) != null)
+                            if (GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804)) != null
+                                && GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804))) != null)
                             {
-                                if (AiSiGetwZkZFeVFM2HY(FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804))).ToString(), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3298)))
+                                if (AiSiGetwZkZFeVFM2HY(GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804))).ToString(), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3298)))
                                 {
                                     text = "";
                                 }
-                                if (AiSiGetwZkZFeVFM2HY(FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804))).ToString(), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12834)))
+                                if (AiSiGetwZkZFeVFM2HY(GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12804))).ToString(), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12834)))
                                 {
                                     text = "";
                                 }
                             }
                             // The first instance that passes every check ends the scan.
-                            if (cdh62jpoxqQqtIEcfXc(text) != 0)
+                            if (GetStringLength(text) != 0)
                             {
                                 break;
                             }
@@ -289,7 +289,7 @@ namespace Licensing
                     text = "";
                 }
                 dqWJvdqsoa = text;
-                if (cdh62jpoxqQqtIEcfXc(dqWJvdqsoa) > 0)
+                if (GetStringLength(dqWJvdqsoa) > 0)
                 {
                     string[] parts = (string[])StringSplit(dqWJvdqsoa, new char[]
                     {

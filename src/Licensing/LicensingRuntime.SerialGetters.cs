@@ -320,11 +320,11 @@ namespace Licensing
                             {
                                 try
                                 {
-                                    value = FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(instance), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12642))).ToString();
+                                    value = GetPropertyValue(GetPropertyData(GetManagementProperties(instance), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12642))).ToString();
                                     // An empty property value is reset and the next instance is
                                     // tried. An exception on one instance is swallowed the same
                                     // way.
-                                    if (cdh62jpoxqQqtIEcfXc(value) != 0)
+                                    if (GetStringLength(value) != 0)
                                     {
                                         break;
                                     }
@@ -391,11 +391,11 @@ namespace Licensing
                                 {
                                     try
                                     {
-                                        value = FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(instance), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12962))).ToString();
+                                        value = GetPropertyValue(GetPropertyData(GetManagementProperties(instance), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12962))).ToString();
                                         result = value;
                                         // An empty value is cleared and the next instance is
                                         // tried. A read that throws leaves the result as it was.
-                                        if (cdh62jpoxqQqtIEcfXc(result) != 0)
+                                        if (GetStringLength(result) != 0)
                                         {
                                             break;
                                         }

@@ -38,50 +38,14 @@ namespace Licensing
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int cdh62jpoxqQqtIEcfXc(object a)
-		{
-			return GetStringLength(a);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int n3DfHXlr2HhnpMdZutr(object a)
-		{
-			return GetStringLength(a);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool SeiE9npxKhONLf0uhMV()
-		{
-			return AlwaysTrue();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool LJRUMSpEMyp5iWsGZPQ()
-		{
-			return AlwaysFalse();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void JjjfU1t7WMw9Xb5ITRp(bool a)
 		{
 			SetRsaUseMachineKeyStore(a);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object dId7ospMpuecvDjNeu0()
-		{
-			return GetUnicodeEncoding();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object z1in0xpHsFD462iMiwy(object a, object b)
-		{
-			return EncodingGetBytes(a, b);
-		}
-
 		// ComputeHash(CreateSha256(), a): a 32-byte digest.
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object xjGtjMtFV62Ra5DYR7l(object a)
+		internal static object ComputeSha256(object a)
 		{
 			return ComputeHash(CreateSha256(), a);
 		}
@@ -108,24 +72,6 @@ namespace Licensing
 		internal static object ooR1YspSiwrHv9cblHV(object a)
 		{
 			return GetManagementCurrent(a);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object P6a1XlpBxalEZ5UxXyf(object a)
-		{
-			return GetManagementProperties(a);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object Olj3xLpkxTRsNVpBAxm(object a, object b)
-		{
-			return GetPropertyData(a, b);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object FkPgLxpVrIrrskcpfFI(object a)
-		{
-			return GetPropertyValue(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
