@@ -297,19 +297,19 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeEntrySet(object a, object b, object c, object d)
 		{
-			((LicensingRuntime.IniSection)a).seFWD8eLjJ((string)b, (string)c, (string)d);
+			((LicensingRuntime.IniSection)a).Set((string)b, (string)c, (string)d);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object InvokeNestedFactory(object a)
 		{
-			return ((LicensingRuntime.IniDocument)a).ovJ93h1KIQ();
+			return ((LicensingRuntime.IniDocument)a).GetSections();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeAddEntry(object a, object b)
 		{
-			((LicensingRuntime.IniSectionCollection)a).xO9WhaMqMn((LicensingRuntime.IniSection)b);
+			((LicensingRuntime.IniSectionCollection)a).Add((LicensingRuntime.IniSection)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -327,7 +327,7 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeWriteTo(object a, object b)
 		{
-			((LicensingRuntime.IniDocument)a).BTslVFH5o9((TextWriter)b);
+			((LicensingRuntime.IniDocument)a).WriteTo((TextWriter)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -49,7 +49,7 @@ namespace Licensing
 			public bool IsSynchronized => ak6mmSgWhqSfOkowvmy(store);
 
 			/// <summary>Adds the section under its name; an earlier section of that name is replaced.</summary>
-			public void xO9WhaMqMn(IniSection section)
+			public void Add(IniSection section)
 			{
 				if (kLDCoMg5VG7BCPd0Iqp(store, rmH68Bgwonr2bHCUFyF(section)))
 				{
@@ -68,7 +68,7 @@ namespace Licensing
 		{
 			private readonly OrderedDictionary items = new OrderedDictionary();
 
-			public object hE4eacOUVA(int index) => items[index];
+			public object GetAt(int index) => items[index];
 
 			/// <summary>The value of the key, or null.</summary>
 			public object this[object key] => items[key];
@@ -87,7 +87,7 @@ namespace Licensing
 
 			public void CopyTo(Array array, int index) => items.Values.CopyTo(array, index);
 
-			public IEnumerator BkGewhHU9m() => items.Values.GetEnumerator();
+			public IEnumerator GetEnumerator() => items.Values.GetEnumerator();
 		}
 
 		/// <summary>One INI section: its name and its entries in the order they were set.</summary>
@@ -103,7 +103,7 @@ namespace Licensing
 			public string Name { get; }
 
 			/// <summary>Sets the value and comment of the key, adding the entry when it is absent.</summary>
-			public void seFWD8eLjJ(string key, string value, string comment)
+			public void Set(string key, string value, string comment)
 			{
 				IniStorage.IniEntry entry = (IniStorage.IniEntry)entries[key];
 				if (entry == null)
@@ -118,7 +118,7 @@ namespace Licensing
 			/// <summary>The value of the key, or null when the section has no such entry.</summary>
 			public string GetValue(string key) => ((IniStorage.IniEntry)entries[key])?.GetValue();
 
-			public IEnumerator GetEnumerator() => entries.BkGewhHU9m();
+			public IEnumerator GetEnumerator() => entries.GetEnumerator();
 		}
 
 		/// <summary>An INI document: its sections, read with the INI reader and written with the INI writer.</summary>
@@ -144,37 +144,37 @@ namespace Licensing
 					if (reader.GetItemType() == IniStorage.IniItemType.Section)
 					{
 						section = new IniSection(reader.Name);
-						sections.xO9WhaMqMn(section);
+						sections.Add(section);
 					}
 					else if (reader.GetItemType() == IniStorage.IniItemType.Entry && section != null)
 					{
-						section.seFWD8eLjJ(reader.Name, reader.GetValue(), reader.GetComment());
+						section.Set(reader.Name, reader.GetValue(), reader.GetComment());
 					}
 				}
 			}
 
-			public IniSectionCollection ovJ93h1KIQ() => sections;
+			public IniSectionCollection GetSections() => sections;
 
 			/// <summary>Writes every section and its entries, then flushes; the text writer stays open.</summary>
-			public void BTslVFH5o9(TextWriter textWriter)
+			public void WriteTo(TextWriter textWriter)
 			{
 				IniWriter writer = new IniWriter(textWriter);
 				foreach (IniSection section in sections)
 				{
-					writer.hgiWyL9vZL(section.Name);
+					writer.WriteSection(section.Name);
 					foreach (IniStorage.IniEntry entry in section)
 					{
-						writer.g8OWKsrPg5(entry.Name, entry.GetValue(), entry.GetComment());
+						writer.WriteKey(entry.Name, entry.GetValue(), entry.GetComment());
 					}
 				}
-				writer.RXUW85yxro();
+				writer.Flush();
 			}
 
 			public void Save(string path)
 			{
 				using (StreamWriter textWriter = new StreamWriter(path))
 				{
-					BTslVFH5o9(textWriter);
+					WriteTo(textWriter);
 				}
 			}
 		}

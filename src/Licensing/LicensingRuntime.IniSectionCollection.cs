@@ -16,7 +16,7 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object AVRb7xg7XRDVGbTnVN4(object collection, int index)
 			{
-				return ((OrderedStore)collection).hE4eacOUVA(index);
+				return ((OrderedStore)collection).GetAt(index);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -94,7 +94,7 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object fXYvUUgEwtJfVfD8X8N(object collection)
 			{
-				return ((OrderedStore)collection).BkGewhHU9m();
+				return ((OrderedStore)collection).GetEnumerator();
 			}
 		}
 	}

@@ -32,14 +32,14 @@ namespace Licensing
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public int KkQeGZOpWg()
+			public int GetIndentation()
 			{
 				return indentation;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public void qjMelZdXxM(int value)
+			public void SetIndentation(int value)
 			{
 				// A negative width is rejected before any field changes, so a failed call leaves
 				// the previous indent in place.
@@ -59,56 +59,56 @@ namespace Licensing
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public bool MReeWZ7nih()
+			public bool GetUseValueQuotes()
 			{
 				return useValueQuotes;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public void zI5eeK8X8t(bool value)
+			public void SetUseValueQuotes(bool value)
 			{
 				useValueQuotes = value;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public IniWriteState hVfe5g8LrY()
+			public IniWriteState GetWriteState()
 			{
 				return writeState;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public char aUxeOPBk2x()
+			public char GetCommentDelimiter()
 			{
 				return commentDelimiter;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public void y7xeLBSIqF(char value)
+			public void SetCommentDelimiter(char value)
 			{
 				commentDelimiter = value;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public char MpdeTQtSYX()
+			public char GetAssignDelimiter()
 			{
 				return assignDelimiter;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public void agNe0dHoG5(char value)
+			public void SetAssignDelimiter(char value)
 			{
 				assignDelimiter = value;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public Stream w34enlbL22()
+			public Stream GetBaseStream()
 			{
 				return (Stream)baseStream;
 			}
@@ -125,7 +125,7 @@ namespace Licensing
 				// setter runs.
 				indentText = new StringBuilder();
 				writer = textWriter;
-				// A non-StreamWriter returns here, and w34enlbL22 then yields null.
+				// A non-StreamWriter returns here, and GetBaseStream then yields null.
 				StreamWriter streamWriter = textWriter as StreamWriter;
 				if (streamWriter == null)
 				{
@@ -137,7 +137,7 @@ namespace Licensing
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void DZ5W6oxJ8y()
+			public void Close()
 			{
 				mdOxpCggvSqkIS5sWM0(writer);
 				// The state is marked Closed only after the writer closes, and every later write
@@ -146,7 +146,7 @@ namespace Licensing
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void RXUW85yxro()
+			public void Flush()
 			{
 				kJjvEHgl8tNi60Wv2wq(writer);
 			}
@@ -158,7 +158,7 @@ namespace Licensing
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void hgiWyL9vZL(string section)
+			public void WriteSection(string section)
 			{
 				ThrowIfClosed();
 				// The state is set before the header is written, so later key writes pass
@@ -168,7 +168,7 @@ namespace Licensing
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void STKWjkheg6(string section, string comment)
+			public void WriteSection(string section, string comment)
 			{
 				ThrowIfClosed();
 				writeState = IniWriteState.Section;
@@ -176,7 +176,7 @@ namespace Licensing
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void mbsWEBnEBQ(string key, string value)
+			public void WriteKey(string key, string value)
 			{
 				// Keys are accepted only once a section header has been written. In Start or
 				// BeforeFirstSection this throws, and so does any write after close.
@@ -193,7 +193,7 @@ namespace Licensing
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void g8OWKsrPg5(string key, string value, string comment)
+			public void WriteKey(string key, string value, string comment)
 			{
 				ValidateKeyState();
 				// This has the same layout as the plain key line, plus a trailing comment from
@@ -209,7 +209,7 @@ namespace Licensing
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void gnSWQdZXXx()
+			public void WriteEmpty()
 			{
 				ThrowIfClosed();
 				// A blank line before any section moves the state only to BeforeFirstSection,
@@ -222,7 +222,7 @@ namespace Licensing
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void aGbWNegoD0(string text)
+			public void WriteComment(string text)
 			{
 				ThrowIfClosed();
 				// A leading comment moves the state the same way as a blank line and does not open

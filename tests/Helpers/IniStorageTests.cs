@@ -44,18 +44,18 @@ namespace VenderScriptLib.Tests.Helpers
         {
             var text = new StringWriter();
             var writer = new LicensingRuntime.IniWriter(text);
-            writer.y7xeLBSIqF('#');
-            writer.aGbWNegoD0("written by the writer");
-            Assert.Throws<InvalidOperationException>(() => writer.mbsWEBnEBQ("key", "before any section"));
+            writer.SetCommentDelimiter('#');
+            writer.WriteComment("written by the writer");
+            Assert.Throws<InvalidOperationException>(() => writer.WriteKey("key", "before any section"));
 
             var reader = new IniStorage.IniReader(new StringReader(text.ToString()));
             reader.SetCommentDelimiters(new[] { '#' });
             Assert.True(reader.MoveNext());
             Assert.Equal("written by the writer", reader.GetComment());
 
-            writer.DZ5W6oxJ8y();
-            Assert.Equal(LicensingRuntime.IniWriteState.Closed, writer.hVfe5g8LrY());
-            Assert.Throws<InvalidOperationException>(() => writer.aGbWNegoD0("after close"));
+            writer.Close();
+            Assert.Equal(LicensingRuntime.IniWriteState.Closed, writer.GetWriteState());
+            Assert.Throws<InvalidOperationException>(() => writer.WriteComment("after close"));
         }
 
         [Fact]
@@ -78,7 +78,7 @@ namespace VenderScriptLib.Tests.Helpers
             var document = new LicensingRuntime.IniDocument(new MemoryStream(Encoding.UTF8.GetBytes(
                 "; ignored\n[Main]\nkey = value ; note\nkey = again\n[Empty]\n")));
 
-            var sections = document.ovJ93h1KIQ();
+            var sections = document.GetSections();
             Assert.Equal(2, sections.Count);
             Assert.Equal("again", sections["Main"].GetValue("key"));
             Assert.Null(sections["Main"].GetValue("other"));

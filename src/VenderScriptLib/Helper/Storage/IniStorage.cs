@@ -168,7 +168,7 @@ namespace VenderScriptLib.Helper.Storage
             /// </summary>
             internal static object GetValue(object reader) => ((IniReader)reader).GetValue();
             internal static bool MoveNext(object reader) => ((IniReader)reader).MoveNext();
-            internal static void WriteItem(object writer, object section, object key, object value) => ((Licensing.LicensingRuntime.IniWriter)writer).g8OWKsrPg5((string)section, (string)key, (string)value);
+            internal static void WriteItem(object writer, object section, object key, object value) => ((Licensing.LicensingRuntime.IniWriter)writer).WriteKey((string)section, (string)key, (string)value);
             internal static void Close(object reader) => ((IniReader)reader).Close();
             internal static void SetAcceptNoAssignmentOperator(object reader, bool enabled) => ((IniReader)reader).SetAcceptNoAssignmentOperator(enabled);
             internal static void SetCommentDelimiters(object reader, object delimiters) => ((IniReader)reader).SetCommentDelimiters((char[])delimiters);
