@@ -7,7 +7,7 @@ namespace Licensing
         /// separator placed only between parts, so the result never starts with one.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static string sOKJeBDBn9(bool includeFirst, bool includeSecond, bool includeThird, bool includeFourth)
+        internal static string JoinIdsWithAdapterAddress(bool includeFirst, bool includeSecond, bool includeThird, bool includeFourth)
         {
             string result = "";
             bool takeFirst = includeFirst;
@@ -72,11 +72,11 @@ namespace Licensing
         }
 
         /// <summary>
-        /// Plain-text builder like sOKJeBDBn9. It gives an empty string when the check on line 72
+        /// Plain-text builder like JoinIdsWithAdapterAddress. It gives an empty string when the check on line 72
         /// fails, even if all switches are set.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static string s00JPNwO4d(bool includeFirst, bool includeSecond, bool includeThird, bool includeFourth)
+        internal static string JoinIdsWithMachineAddress(bool includeFirst, bool includeSecond, bool includeThird, bool includeFourth)
         {
             string result = null;
             AlwaysTrue();
@@ -128,7 +128,7 @@ namespace Licensing
         /// later part depends on everything before it. Reordering the steps changes the output.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static string ScoJ5559Zh(bool includeFirst, bool includeSecond, bool includeThird, bool includeFourth)
+        internal static string HashIdsWithFullId(bool includeFirst, bool includeSecond, bool includeThird, bool includeFourth)
         {
             string result = "";
             byte[] firstHash = null, secondHash = null, thirdHash = null, fourthHash = null;
@@ -232,11 +232,11 @@ namespace Licensing
         }
 
         /// <summary>
-        /// Hash-based builder with the same byte choices as ScoJ5559Zh. It takes its fourth part
+        /// Hash-based builder with the same byte choices as HashIdsWithFullId. It takes its fourth part
         /// from another source and can loop back to rebuild the first part.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static string LW1JfI0pC8(bool includeFirst, bool includeSecond, bool includeThird, bool includeFourth)
+        internal static string HashIdsWithMediaSerial(bool includeFirst, bool includeSecond, bool includeThird, bool includeFourth)
         {
             byte[] firstHash = null, secondHash = null, thirdHash = null, fourthHash = null;
             byte[] resultHash = null, thirdFallbackHash = null, fourthFallbackHash = null, finalHash = null;

@@ -95,19 +95,19 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeFlagsHandler3(bool first, bool second, bool third, bool fourth)
 			{
-				return LicensingRuntime.sOKJeBDBn9(first, second, third, fourth);
+				return LicensingRuntime.JoinIdsWithAdapterAddress(first, second, third, fourth);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeFlagsHandler4(bool first, bool second, bool third, bool fourth)
 			{
-				return LicensingRuntime.ScoJ5559Zh(first, second, third, fourth);
+				return LicensingRuntime.HashIdsWithFullId(first, second, third, fourth);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeFlagsHandler5(bool first, bool second, bool third, bool fourth)
 			{
-				return LicensingRuntime.LW1JfI0pC8(first, second, third, fourth);
+				return LicensingRuntime.HashIdsWithMediaSerial(first, second, third, fourth);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
