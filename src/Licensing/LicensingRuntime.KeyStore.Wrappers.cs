@@ -23,7 +23,7 @@ namespace Licensing
                     // earlier value.
                     if (a == null)
                         throw new ArgumentNullException(m4bpguG5abU260W8Ln.iAGT7PZUW(14114));
-                    RSrlwLl6Iw(a);
+                    SetKeyCipher(a);
                     isKeyImported = false;
                 }
                 catch
@@ -33,7 +33,7 @@ namespace Licensing
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             [SpecialName]
-            public ManagedRsa udTlIcAnJB()
+            public ManagedRsa GetKeyCipher()
             {
                 try
                 {
@@ -51,16 +51,16 @@ namespace Licensing
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             [SpecialName]
-            public void RSrlwLl6Iw(ManagedRsa a) => keyCipher = a;
+            public void SetKeyCipher(ManagedRsa a) => keyCipher = a;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static bool pUhlH0hFu1(object a, object b, object e)
+            internal static bool VerifySignature(object a, object b, object e)
             {
                 bool result;
                 // Any exception raised during verification is reported as false.
                 try
                 {
-                    return QyEMDE1Amfk2WHBcmVb(a, b, e);
+                    return VerifyData(a, b, e);
                 }
                 catch
                 {
@@ -166,7 +166,7 @@ namespace Licensing
             internal static int KvikNC1qMGxpQTR5l98(object a, object b, int e, int m) => ((Stream)a).Read((byte[])b, e, m);
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static bool QyEMDE1Amfk2WHBcmVb(object a, object b, object e) => ((ManagedRsa)a).VerifyData((byte[])b, (byte[])e);
+            internal static bool VerifyData(object a, object b, object e) => ((ManagedRsa)a).VerifyData((byte[])b, (byte[])e);
         }
     }
 }

@@ -90,13 +90,13 @@ namespace Licensing
                                 machineCode = array[1];
                             }
                             keyCipher = new ManagedRsa();
-                            Cegr0cHureAvJbIkeqF(udTlIcAnJB(), (String)machineCode);
+                            Cegr0cHureAvJbIkeqF(GetKeyCipher(), (String)machineCode);
                             // Only the lengths of the stored and current machine codes are
                             // compared, not their contents. Two different codes of equal length
                             // therefore pass.
-                            if (yYixrBHYxEXj9BkSm8h(machineCode) != yYixrBHYxEXj9BkSm8h(a9f4dZHUDHa9pv6qfUS(udTlIcAnJB(), false)))
+                            if (yYixrBHYxEXj9BkSm8h(machineCode) != yYixrBHYxEXj9BkSm8h(a9f4dZHUDHa9pv6qfUS(GetKeyCipher(), false)))
                             {
-                                machineCode = a9f4dZHUDHa9pv6qfUS(udTlIcAnJB(), true);
+                                machineCode = a9f4dZHUDHa9pv6qfUS(GetKeyCipher(), true);
                             }
                         }
                         finally
@@ -169,10 +169,10 @@ namespace Licensing
                             keyBytes = Ood2d5Hb2iX4GumqSer(array[0]);
                             machineCode = array[1];
                             keyCipher = new ManagedRsa();
-                            Cegr0cHureAvJbIkeqF(udTlIcAnJB(), (String)machineCode);
-                            if (yYixrBHYxEXj9BkSm8h(machineCode) != yYixrBHYxEXj9BkSm8h(a9f4dZHUDHa9pv6qfUS(udTlIcAnJB(), false)))
+                            Cegr0cHureAvJbIkeqF(GetKeyCipher(), (String)machineCode);
+                            if (yYixrBHYxEXj9BkSm8h(machineCode) != yYixrBHYxEXj9BkSm8h(a9f4dZHUDHa9pv6qfUS(GetKeyCipher(), false)))
                             {
-                                machineCode = a9f4dZHUDHa9pv6qfUS(udTlIcAnJB(), true);
+                                machineCode = a9f4dZHUDHa9pv6qfUS(GetKeyCipher(), true);
                             }
                         }
                     }
@@ -182,7 +182,7 @@ namespace Licensing
                         keyBytes = new Byte[32];
                         j06wwkHCyLb2Bofr0iR(rNGCryptoServiceProvider, (Byte[])keyBytes);
                         keyCipher = new ManagedRsa();
-                        Cegr0cHureAvJbIkeqF(udTlIcAnJB(), (String)machineCode);
+                        Cegr0cHureAvJbIkeqF(GetKeyCipher(), (String)machineCode);
                         isKeyImported = false;
                     }
                 }
@@ -225,7 +225,7 @@ namespace Licensing
                 {
                     // Unlike ToString, this uses the current machine's code instead of the one
                     // that was loaded.
-                    result = (String)HCvIRi1OPPqhYeg1aFk(ub7bPS1ZA7cXbtmtRIo(keyBytes), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14108), a9f4dZHUDHa9pv6qfUS(udTlIcAnJB(), false));
+                    result = (String)HCvIRi1OPPqhYeg1aFk(ub7bPS1ZA7cXbtmtRIo(keyBytes), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(14108), a9f4dZHUDHa9pv6qfUS(GetKeyCipher(), false));
                 }
                 catch
                 {

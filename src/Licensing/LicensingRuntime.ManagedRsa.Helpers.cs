@@ -19,7 +19,7 @@ namespace Licensing
 
 			/// <summary>Left-pads a big-endian value with zero bytes to the key's length.</summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			private static byte[] EpQdooBRFS(byte[] value, int length)
+			private static byte[] PadLeft(byte[] value, int length)
 			{
 				if (value.Length >= length)
 				{
@@ -32,7 +32,7 @@ namespace Licensing
 
 			/// <summary>True when count bytes of a from aOffset equal count bytes of b from bOffset.</summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			private static bool SLAdge0TdZ(byte[] a, int aOffset, byte[] b, int bOffset, int count)
+			private static bool BytesEqual(byte[] a, int aOffset, byte[] b, int bOffset, int count)
 			{
 				for (int i = 0; i < count; i++)
 				{
@@ -45,33 +45,33 @@ namespace Licensing
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static bool HMfLoNLSgBHCGb6SSDw(object a, object b)
+			internal static bool IsSameReference(object a, object b)
 			{
 				return a == b;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static object EFwhmHLBOSxqRXqISvb(object a)
+			internal static object GetBigEndianBytes(object a)
 			{
 				return ((UnsignedBigInteger)a).GetBytes();
 			}
 
 			/// <summary>True when the value is not below the modulus.</summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static bool vfTfV2LkSdelcjbxvuD(object a, object b)
+			internal static bool IsNotBelow(object a, object b)
 			{
 				return ((UnsignedBigInteger)a).Value >= ((UnsignedBigInteger)b).Value;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static object qSSrBDLVwXcBDm6XsCK(object a, object b, object c)
+			internal static object ModPow(object a, object b, object c)
 			{
 				return new UnsignedBigInteger(BigInteger.ModPow(((UnsignedBigInteger)a).Value, ((UnsignedBigInteger)b).Value, ((UnsignedBigInteger)c).Value));
 			}
 
 			/// <summary>The MD5 digest VerifyHash compares (16 bytes after the DigestInfo header).</summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static object hUxclYLI9HDW5N5FnAO(object a)
+			internal static object ComputeMd5(object a)
 			{
 				return MD5.Create().ComputeHash((byte[])a);
 			}

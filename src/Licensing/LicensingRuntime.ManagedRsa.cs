@@ -30,12 +30,12 @@ namespace Licensing
 				this.exponent = new LicensingRuntime.UnsignedBigInteger(a.Exponent);
 				// Private components are optional. A missing one is stored as null, so a
 				// public-only key still supports EncryptRaw and VerifyHash.
-				this.primeP = ((!HMfLoNLSgBHCGb6SSDw(a.P, null)) ? new LicensingRuntime.UnsignedBigInteger(a.P) : null);
-				this.primeQ = ((!HMfLoNLSgBHCGb6SSDw(a.Q, null)) ? new LicensingRuntime.UnsignedBigInteger(a.Q) : null);
-				this.exponentP = ((!HMfLoNLSgBHCGb6SSDw(a.DP, null)) ? new LicensingRuntime.UnsignedBigInteger(a.DP) : null);
-				this.exponentQ = ((!HMfLoNLSgBHCGb6SSDw(a.DQ, null)) ? new LicensingRuntime.UnsignedBigInteger(a.DQ) : null);
-				this.inverseQ = ((!HMfLoNLSgBHCGb6SSDw(a.InverseQ, null)) ? new LicensingRuntime.UnsignedBigInteger(a.InverseQ) : null);
-				this.privateExponent = ((!HMfLoNLSgBHCGb6SSDw(a.D, null)) ? new LicensingRuntime.UnsignedBigInteger(a.D) : null);
+				this.primeP = ((!IsSameReference(a.P, null)) ? new LicensingRuntime.UnsignedBigInteger(a.P) : null);
+				this.primeQ = ((!IsSameReference(a.Q, null)) ? new LicensingRuntime.UnsignedBigInteger(a.Q) : null);
+				this.exponentP = ((!IsSameReference(a.DP, null)) ? new LicensingRuntime.UnsignedBigInteger(a.DP) : null);
+				this.exponentQ = ((!IsSameReference(a.DQ, null)) ? new LicensingRuntime.UnsignedBigInteger(a.DQ) : null);
+				this.inverseQ = ((!IsSameReference(a.InverseQ, null)) ? new LicensingRuntime.UnsignedBigInteger(a.InverseQ) : null);
+				this.privateExponent = ((!IsSameReference(a.D, null)) ? new LicensingRuntime.UnsignedBigInteger(a.D) : null);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -43,17 +43,17 @@ namespace Licensing
 			{
 				// Private fields stay null unless they are requested.
 				RSAParameters result = default(RSAParameters);
-				result.Modulus = (byte[])EFwhmHLBOSxqRXqISvb(this.modulus);
-				result.Exponent = (byte[])EFwhmHLBOSxqRXqISvb(this.exponent);
+				result.Modulus = (byte[])GetBigEndianBytes(this.modulus);
+				result.Exponent = (byte[])GetBigEndianBytes(this.exponent);
 				if (includePrivateParameters)
 				{
 					// On a public-only key these come from converting null fields.
-					result.P = (byte[])EFwhmHLBOSxqRXqISvb(this.primeP);
-					result.Q = (byte[])EFwhmHLBOSxqRXqISvb(this.primeQ);
-					result.DP = (byte[])EFwhmHLBOSxqRXqISvb(this.exponentP);
-					result.DQ = (byte[])EFwhmHLBOSxqRXqISvb(this.exponentQ);
-					result.InverseQ = (byte[])EFwhmHLBOSxqRXqISvb(this.inverseQ);
-					result.D = (byte[])EFwhmHLBOSxqRXqISvb(this.privateExponent);
+					result.P = (byte[])GetBigEndianBytes(this.primeP);
+					result.Q = (byte[])GetBigEndianBytes(this.primeQ);
+					result.DP = (byte[])GetBigEndianBytes(this.exponentP);
+					result.DQ = (byte[])GetBigEndianBytes(this.exponentQ);
+					result.InverseQ = (byte[])GetBigEndianBytes(this.inverseQ);
+					result.D = (byte[])GetBigEndianBytes(this.privateExponent);
 				}
 				return result;
 			}
@@ -67,24 +67,24 @@ namespace Licensing
 				{
 					throw new ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13530));
 				}
-				if (HMfLoNLSgBHCGb6SSDw(this.modulus, null))
+				if (IsSameReference(this.modulus, null))
 				{
 					throw new ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13602));
 				}
 				LicensingRuntime.UnsignedBigInteger value = new LicensingRuntime.UnsignedBigInteger(data);
 				// The input is rejected here when checked against the modulus, before
 				// exponentiation.
-				if (vfTfV2LkSdelcjbxvuD(value, this.modulus))
+				if (IsNotBelow(value, this.modulus))
 				{
 					throw new ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13628));
 				}
 				// Uses the public exponent, which is how VerifyHash recovers the padded block from
 				// a signature.
-				value = (LicensingRuntime.UnsignedBigInteger)qSSrBDLVwXcBDm6XsCK(value, this.exponent, this.modulus);
-				byte[] result = (byte[])EFwhmHLBOSxqRXqISvb(value);
+				value = (LicensingRuntime.UnsignedBigInteger)ModPow(value, this.exponent, this.modulus);
+				byte[] result = (byte[])GetBigEndianBytes(value);
 				// The result is passed on together with keySize, so it can be returned at the
 				// key's byte length.
-				return EpQdooBRFS(result, this.keySize);
+				return PadLeft(result, this.keySize);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -96,19 +96,19 @@ namespace Licensing
 				}
 				// Needs the private exponent; a key imported with only public parameters fails
 				// here.
-				if (HMfLoNLSgBHCGb6SSDw(this.privateExponent, null))
+				if (IsSameReference(this.privateExponent, null))
 				{
 					throw new ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13674));
 				}
 				LicensingRuntime.UnsignedBigInteger value = new LicensingRuntime.UnsignedBigInteger(data);
-				if (vfTfV2LkSdelcjbxvuD(value, this.modulus))
+				if (IsNotBelow(value, this.modulus))
 				{
 					throw new ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13628));
 				}
 				// Uses only the private exponent and modulus; the CRT values are not used.
-				value = (LicensingRuntime.UnsignedBigInteger)qSSrBDLVwXcBDm6XsCK(value, this.privateExponent, this.modulus);
-				byte[] result = (byte[])EFwhmHLBOSxqRXqISvb(value);
-				return EpQdooBRFS(result, this.keySize);
+				value = (LicensingRuntime.UnsignedBigInteger)ModPow(value, this.privateExponent, this.modulus);
+				byte[] result = (byte[])GetBigEndianBytes(value);
+				return PadLeft(result, this.keySize);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -156,13 +156,13 @@ namespace Licensing
 						// This writes into the block returned by EncryptRaw, not into the caller's
 						// signature.
 						block[index + 13] = 0;
-						if (!SLAdge0TdZ(block, index, (byte[])digestInfoPrefix, 0, 18))
+						if (!BytesEqual(block, index, (byte[])digestInfoPrefix, 0, 18))
 						{
 							return false;
 						}
 						// Only the first 16 bytes of the hash are compared, so hash must be at
 						// least 16 bytes long.
-						return SLAdge0TdZ(block, index + 18, hash, 0, 16);
+						return BytesEqual(block, index + 18, hash, 0, 16);
 					}
 					// Padding bytes between 01 and the separator must all be FF.
 					if (value != 255)
@@ -178,7 +178,7 @@ namespace Licensing
 			public bool VerifyData(byte[] data, byte[] signature)
 			{
 				// The hash is computed here, so callers pass the raw signed data, not a digest.
-				byte[] hash = (byte[])hUxclYLI9HDW5N5FnAO(data);
+				byte[] hash = (byte[])ComputeMd5(data);
 				return this.VerifyHash(hash, signature);
 			}
 

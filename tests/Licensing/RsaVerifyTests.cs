@@ -21,12 +21,12 @@ namespace VenderScriptLib.Tests.Licensing
             var verifier = new LicensingRuntime.ManagedRsa();
             verifier.ImportParameters(publicKey);
 
-            Assert.True(LicensingRuntime.KeyStore.pUhlH0hFu1(verifier, data, signature));
+            Assert.True(LicensingRuntime.KeyStore.VerifySignature(verifier, data, signature));
 
             byte[] altered = (byte[])data.Clone();
             altered[0] ^= 1;
-            Assert.False(LicensingRuntime.KeyStore.pUhlH0hFu1(verifier, altered, signature));
-            Assert.False(LicensingRuntime.KeyStore.pUhlH0hFu1(verifier, data, new byte[64]));
+            Assert.False(LicensingRuntime.KeyStore.VerifySignature(verifier, altered, signature));
+            Assert.False(LicensingRuntime.KeyStore.VerifySignature(verifier, data, new byte[64]));
             byte[] badSignature = (byte[])signature.Clone();
             badSignature[127] ^= 1;
             Assert.False(verifier.VerifyData(data, badSignature));
