@@ -12,37 +12,19 @@ namespace Licensing
 		/// holds no state of its own.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object HO6AkKtCRbSNDvVahUW(object instance, object stream, bool useScriptKey)
+		internal static object EncryptStream(object instance, object stream, bool useScriptKey)
 		{
 			return new ScriptCipher().EncryptStream((MemoryStream)stream, useScriptKey);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object NIgLaglvUk4P7o7SnUo(object instance, object stream, bool useScriptKey)
-		{
-			return new ScriptCipher().EncryptStream((MemoryStream)stream, useScriptKey);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object fOxbhFtQPKvJUPusrfr(object instance, object stream, bool useScriptKey)
+		internal static object DecryptStream(object instance, object stream, bool useScriptKey)
 		{
 			return new ScriptCipher().DecryptStream((MemoryStream)stream, useScriptKey);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object dA9HIFJi3Ft8aPjJMw8(object instance, object stream, bool useScriptKey)
-		{
-			return new ScriptCipher().DecryptStream((MemoryStream)stream, useScriptKey);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object S27PARtBCXCSlevvtWj(object instance, object stream, object key, bool useScriptKey)
-		{
-			return new ScriptCipher().EncryptStreamWithKey((MemoryStream)stream, (byte[])key, useScriptKey);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object sSdZoetIfAAfwn1veBN(object instance, object stream, object key, bool useScriptKey)
+		internal static object EncryptStreamWithKey(object instance, object stream, object key, bool useScriptKey)
 		{
 			return new ScriptCipher().EncryptStreamWithKey((MemoryStream)stream, (byte[])key, useScriptKey);
 		}

@@ -66,7 +66,7 @@ namespace Licensing
                 }
                 // Each builder takes its fourth part from a different source, so the four
                 // builders' outputs cannot be compared with one another.
-                result = (string)k2mkg8pjMrdIOB3bKg7(result, aTdJmltq6ThBOs6WVNp());
+                result = (string)k2mkg8pjMrdIOB3bKg7(result, GetRuntimeValue7());
             }
             return result;
         }
@@ -117,7 +117,7 @@ namespace Licensing
                 {
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                 }
-                result = (string)k2mkg8pjMrdIOB3bKg7(result, uxqt8mtRBCsD3WMDF5w());
+                result = (string)k2mkg8pjMrdIOB3bKg7(result, GetRuntimeValue8());
             }
             return result;
         }
@@ -205,7 +205,7 @@ namespace Licensing
                 }
                 if (includeFourth)
                 {
-                    fourthHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), UvHeCvtN0gRNiMmYkJC()));
+                    fourthHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), GetRuntimeValue10()));
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, fourthHash[3].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                     result = (string)hNQJSotaWARE1X5TFaL(result, fourthHash[11].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
                 }
@@ -297,7 +297,7 @@ namespace Licensing
                 }
                 if (includeFourth)
                 {
-                    fourthHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), lLNdHHtWFtMfqPSP68C()));
+                    fourthHash = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), GetRuntimeValue11()));
                     result = (string)k2mkg8pjMrdIOB3bKg7(result, fourthHash[3].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                     AlwaysFalse();
                     result = (string)hNQJSotaWARE1X5TFaL(result, fourthHash[11].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));

@@ -54,7 +54,7 @@ namespace Licensing
 			LicensingRuntime.WriteStream(memoryStream, array, 0, array.Length);
 			LicensingRuntime.G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
 			LicensingRuntime instance = new LicensingRuntime();
-			byte[] output = (byte[])LicensingRuntime.sSdZoetIfAAfwn1veBN(instance, memoryStream, b, true);
+			byte[] output = (byte[])LicensingRuntime.EncryptStreamWithKey(instance, memoryStream, b, true);
 			string text = "";
 			// Each output byte is widened to one char, so the result has exactly one char per
 			// byte, each in 0–255.
@@ -94,7 +94,7 @@ namespace Licensing
 			// Rewind after writing so the reader starts at the first byte.
 			LicensingRuntime.G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
 			LicensingRuntime instance = new LicensingRuntime();
-			array = (byte[])LicensingRuntime.fOxbhFtQPKvJUPusrfr(instance, memoryStream, true);
+			array = (byte[])LicensingRuntime.DecryptStream(instance, memoryStream, true);
 			string text = "";
 			for (int index = 0; index < array.Length; index++)
 			{
@@ -368,7 +368,7 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue1()
 		{
-			return LicensingRuntime.qJBJq60msy();
+			return LicensingRuntime.ReadHardwareInfo();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

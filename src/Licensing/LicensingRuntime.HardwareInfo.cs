@@ -13,7 +13,7 @@ namespace Licensing
 		/// partial or empty, never null.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static IniDocument qJBJq60msy()
+		internal static IniDocument ReadHardwareInfo()
 		{
 			IniDocument hardwareInfo = new IniDocument();
 			try
@@ -175,7 +175,7 @@ namespace Licensing
 			// find no data.
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
 			LicensingRuntime instance = new LicensingRuntime();
-			array = (byte[])fOxbhFtQPKvJUPusrfr(instance, memoryStream, true);
+			array = (byte[])DecryptStream(instance, memoryStream, true);
 			// Needs at least four bytes after the stream is processed. The year is rebuilt by
 			// joining the text of the first two bytes, then month and day come from bytes 2 and 3.
 			// Out-of-range values make the DateTime constructor throw.
@@ -208,7 +208,7 @@ namespace Licensing
 			Hkv5UWptrsex8iGmVmF(memoryStream, data, 0, ((Array)data).Length);
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
 			LicensingRuntime instance = new LicensingRuntime();
-			return (string)tEMJFHqtRZ(HO6AkKtCRbSNDvVahUW(instance, memoryStream, true));
+			return (string)tEMJFHqtRZ(EncryptStream(instance, memoryStream, true));
 		}
 
 		/// <summary>
@@ -227,7 +227,7 @@ namespace Licensing
 			Hkv5UWptrsex8iGmVmF(memoryStream, array, 0, array.Length);
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
 			LicensingRuntime instance = new LicensingRuntime();
-			byte[] array2 = (byte[])S27PARtBCXCSlevvtWj(instance, memoryStream, key, true);
+			byte[] array2 = (byte[])EncryptStreamWithKey(instance, memoryStream, key, true);
 			return (string)v6WGretk9XLDDDFvwn2(ToBase64(array2));
 		}
 
@@ -247,7 +247,7 @@ namespace Licensing
 			Hkv5UWptrsex8iGmVmF(memoryStream, array, 0, array.Length);
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
 			LicensingRuntime instance = new LicensingRuntime();
-			byte[] array2 = (byte[])S27PARtBCXCSlevvtWj(instance, memoryStream, key, true);
+			byte[] array2 = (byte[])EncryptStreamWithKey(instance, memoryStream, key, true);
 			return (string)ToBase64(array2);
 		}
 	}

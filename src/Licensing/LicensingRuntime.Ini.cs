@@ -21,7 +21,7 @@ namespace Licensing
 		internal partial class IniWriter
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static void G2sFjNgeHkq3OYr0H3c(object textWriter, object text)
+			internal static void WriteText(object textWriter, object text)
 			{
 				((TextWriter)textWriter).Write((string)text);
 			}

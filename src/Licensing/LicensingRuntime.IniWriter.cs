@@ -329,7 +329,7 @@ namespace Licensing
 				// Every line gets the current indent prefix, including section headers, comment
 				// lines and blank lines. A change to the width affects only lines written after
 				// it.
-				G2sFjNgeHkq3OYr0H3c(writer, ConcatTwo(indentText.ToString(), text));
+				WriteText(writer, ConcatTwo(indentText.ToString(), text));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -13,7 +13,7 @@ namespace Licensing
             {
                 // The cast throws if the property is not a IniSection. Nothing catches it,
                 // so none of the fields are touched.
-                IniSection properties = (IniSection)IP4myclVnjsu4ajTo9r(UKgeMsltqgqfkMYhgd0(source), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23356));
+                IniSection properties = (IniSection)GetSection(UKgeMsltqgqfkMYhgd0(source), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23356));
 
                 try
                 {
@@ -342,7 +342,7 @@ namespace Licensing
                 LicensingRuntime owner = new LicensingRuntime();
                 // This decoder works on a stream holding the encoded bytes and returns the plain
                 // bytes as an array.
-                byte[] decoded = (byte[])dA9HIFJi3Ft8aPjJMw8(owner, input, true);
+                byte[] decoded = (byte[])DecryptStream(owner, input, true);
                 // The capacity is set to the decoded length, so the write below needs no
                 // reallocation.
                 MemoryStream output = new MemoryStream(decoded.Length);

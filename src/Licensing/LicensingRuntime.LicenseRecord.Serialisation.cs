@@ -117,7 +117,7 @@ namespace Licensing
                 var serializer = new LicensingRuntime();
                 // The last argument is true here and false in the wrapping method, so full records
                 // and wrapped bytes go through the serializer differently.
-                return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
+                return (byte[])EncryptStream(serializer, stream, true);
             }
 
             /// <summary>
@@ -131,7 +131,7 @@ namespace Licensing
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(dataSet, writer);
                 var serializer = new LicensingRuntime();
-                return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
+                return (byte[])EncryptStream(serializer, stream, true);
             }
 
             /// <summary>
@@ -145,7 +145,7 @@ namespace Licensing
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(dataSet, writer);
                 var serializer = new LicensingRuntime();
-                return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
+                return (byte[])EncryptStream(serializer, stream, true);
             }
 
             /// <summary>
@@ -159,7 +159,7 @@ namespace Licensing
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(dataSet, writer);
                 var serializer = new LicensingRuntime();
-                return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
+                return (byte[])EncryptStream(serializer, stream, true);
             }
 
             /// <summary>
@@ -173,7 +173,7 @@ namespace Licensing
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(value, writer);
                 var serializer = new LicensingRuntime();
-                return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
+                return (byte[])EncryptStream(serializer, stream, true);
             }
 
             /// <summary>
@@ -217,7 +217,7 @@ namespace Licensing
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(dataSet, writer);
                 var serializer = new LicensingRuntime();
-                return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, false);
+                return (byte[])EncryptStream(serializer, stream, false);
             }
 
             /// <summary>
@@ -259,7 +259,7 @@ namespace Licensing
                         // The remainder is cut from the original full path, not from the cleaned
                         // key, so the returned text keeps the caller's spelling; its start index
                         // is a length taken from the base path alone.
-                        object remainder = tFuuQxlsYC3ZA3i0JB7(fullPath, GetStringLength(q28Q8jlXMPrrwOBlUVF(basePath)));
+                        object remainder = SubstringFrom(fullPath, GetStringLength(q28Q8jlXMPrrwOBlUVF(basePath)));
                         char[] trimChars = new char[1];
                         trimChars[0] = '\\';
                         // Only backslashes are trimmed from the remainder, so a leading separator

@@ -79,7 +79,7 @@ namespace Licensing
 
             if (useFourthSource)
             {
-                fourthDigest = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), iXBLvqt5QZfhC3xwPPV()));
+                fourthDigest = (byte[])ComputeSha256(EncodingGetBytes(GetUnicodeEncoding(), GetRuntimeValue12()));
                 result = (string)k2mkg8pjMrdIOB3bKg7(result, fourthDigest[3].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)));
                 result = (string)hNQJSotaWARE1X5TFaL(result, fourthDigest[11].ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(3884)), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12100));
             }
@@ -141,7 +141,7 @@ namespace Licensing
                             }
                             text = GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12716))).ToString();
                             // A candidate containing this substring is rejected.
-                            if (GetStringLength(text) > 0 && Fnu3pZtD4TPnEpKT3Bw(text, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12742)) >= 0)
+                            if (GetStringLength(text) > 0 && StringIndexOf(text, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12742)) >= 0)
                             {
                                 text = "";
                             }
@@ -149,7 +149,7 @@ namespace Licensing
                             // before the substring test, so that match does not depend on case.
                             if (GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760)) != null
                                 && GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760))) != null
-                                && Fnu3pZtD4TPnEpKT3Bw(xT8m4Ht4qC8FIx0WReT(GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760))).ToString()), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12782)) >= 0)
+                                && StringIndexOf(xT8m4Ht4qC8FIx0WReT(GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12760))).ToString()), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12782)) >= 0)
                             {
                                 text = "";
                             }
@@ -251,7 +251,7 @@ namespace Licensing
                                 continue;
                             }
                             text = GetPropertyValue(GetPropertyData(GetManagementProperties(managementObject), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12716))).ToString();
-                            if (GetStringLength(text) > 0 && Fnu3pZtD4TPnEpKT3Bw(text, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12742)) >= 0)
+                            if (GetStringLength(text) > 0 && StringIndexOf(text, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12742)) >= 0)
                             {
                                 text = "";
                             }

@@ -99,12 +99,6 @@ namespace Licensing
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int Fnu3pZtD4TPnEpKT3Bw(object a, object b)
-		{
-			return StringIndexOf(a, b);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object JrsUpJtjRoB5nqc4UKH(object a)
 		{
 			return StringTrim(a);
@@ -215,7 +209,7 @@ namespace Licensing
 
 		// The section of the given name in a document's sections (XspeVNXGEc casts the result).
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object IP4myclVnjsu4ajTo9r(object a, object b)
+		internal static object GetSection(object a, object b)
 		{
 			return ((LicensingRuntime.IniSectionCollection)a)[(string)b];
 		}
@@ -273,7 +267,7 @@ namespace Licensing
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object tFuuQxlsYC3ZA3i0JB7(object a, int b)
+		internal static object SubstringFrom(object a, int b)
 		{
 			return ((string)a).Substring(b);
 		}
@@ -402,7 +396,7 @@ namespace Licensing
 			((KeyStore)a).LoadFromString((string)b);
 		}
 
-		// Fingerprint parts: GetRuntimeValue2..12 without 5, 6 and 9, in the order
+		// Fingerprint parts: GetRuntimeValue2..4, in the order
 		// LicensingRuntime.FrameworkWrappers.cs lists them.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object ruNu5wtZNoAB3DHBGdw()
@@ -420,36 +414,6 @@ namespace Licensing
 		internal static object J0BTSCt2qW5hNBgKbm5()
 		{
 			return GetRuntimeValue4();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object aTdJmltq6ThBOs6WVNp()
-		{
-			return GetRuntimeValue7();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object uxqt8mtRBCsD3WMDF5w()
-		{
-			return GetRuntimeValue8();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object UvHeCvtN0gRNiMmYkJC()
-		{
-			return GetRuntimeValue10();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object lLNdHHtWFtMfqPSP68C()
-		{
-			return GetRuntimeValue11();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object iXBLvqt5QZfhC3xwPPV()
-		{
-			return GetRuntimeValue12();
 		}
 
 		// Members whose body is in no file of the recovered source and that have no twin;
