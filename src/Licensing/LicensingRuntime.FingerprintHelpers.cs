@@ -43,13 +43,13 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void InvokeNestedInitializer()
 			{
-				LicensingRuntime.Crc32.YKklryI1kq();
+				Crc32.YKklryI1kq();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeNestedHandler(object value)
 			{
-				return LicensingRuntime.Crc32.aRDlSnWQ5S(value);
+				return Crc32.aRDlSnWQ5S(value);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

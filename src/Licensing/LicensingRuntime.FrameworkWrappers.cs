@@ -14,34 +14,34 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static LicensingRuntime()
 		{
-			LicensingRuntime.MalJpqFS7A = "";
-			LicensingRuntime.fbxJCAwLDa = false;
-			LicensingRuntime.dqWJvdqsoa = "";
-			LicensingRuntime.GJaJcBZZac = false;
-			LicensingRuntime.MsgJXgBvR3 = "";
-			LicensingRuntime.zeDJxCQgSE = false;
-			LicensingRuntime.ecAJ6dih1o = "";
-			LicensingRuntime.itvJ8AJOE7 = false;
-			LicensingRuntime.g9jJyQ72Pp = "";
-			LicensingRuntime.XIOJj9baxA = false;
-			LicensingRuntime.k1RJEsRlD3 = "";
-			LicensingRuntime.gAVJKg3jPh = false;
-			LicensingRuntime.tdHJQ3HTha = "";
-			LicensingRuntime.ot5JN59aOa = false;
-			LicensingRuntime.RlkJVmMWiR = "";
-			LicensingRuntime.O1MJkQxxR3 = false;
-			LicensingRuntime.XoPJzbjRbK = "";
-			LicensingRuntime.R3fdY0gElA = false;
-			LicensingRuntime.Ynbd3mxSfF = "";
-			LicensingRuntime.WX1dJTs1eh = false;
-			LicensingRuntime.IO3ddkQAM5 = "";
-			LicensingRuntime.ilXdGKrHUJ = false;
-			LicensingRuntime.jEXdlPritr = "";
-			LicensingRuntime.eV9d9S5Mrh = false;
-			LicensingRuntime.wHrdWkR1MI = "";
-			LicensingRuntime.MF5deksTWV = false;
-			LicensingRuntime.m3udP4ydZx = "";
-			LicensingRuntime.dHQd5D4Fvj = false;
+			MalJpqFS7A = "";
+			fbxJCAwLDa = false;
+			dqWJvdqsoa = "";
+			GJaJcBZZac = false;
+			MsgJXgBvR3 = "";
+			zeDJxCQgSE = false;
+			ecAJ6dih1o = "";
+			itvJ8AJOE7 = false;
+			g9jJyQ72Pp = "";
+			XIOJj9baxA = false;
+			k1RJEsRlD3 = "";
+			gAVJKg3jPh = false;
+			tdHJQ3HTha = "";
+			ot5JN59aOa = false;
+			RlkJVmMWiR = "";
+			O1MJkQxxR3 = false;
+			XoPJzbjRbK = "";
+			R3fdY0gElA = false;
+			Ynbd3mxSfF = "";
+			WX1dJTs1eh = false;
+			IO3ddkQAM5 = "";
+			ilXdGKrHUJ = false;
+			jEXdlPritr = "";
+			eV9d9S5Mrh = false;
+			wHrdWkR1MI = "";
+			MF5deksTWV = false;
+			m3udP4ydZx = "";
+			dHQd5D4Fvj = false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -49,18 +49,18 @@ namespace Licensing
 		{
 			// The stream is filled and then rewound to 0. Without the rewind, the reader would
 			// start at the end and see no data.
-			byte[] array = (byte[])LicensingRuntime.KeyStore.Ood2d5Hb2iX4GumqSer(a);
+			byte[] array = (byte[])KeyStore.Ood2d5Hb2iX4GumqSer(a);
 			MemoryStream memoryStream = new MemoryStream();
-			LicensingRuntime.WriteStream(memoryStream, array, 0, array.Length);
-			LicensingRuntime.G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
+			WriteStream(memoryStream, array, 0, array.Length);
+			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
 			LicensingRuntime instance = new LicensingRuntime();
-			byte[] output = (byte[])LicensingRuntime.EncryptStreamWithKey(instance, memoryStream, b, true);
+			byte[] output = (byte[])EncryptStreamWithKey(instance, memoryStream, b, true);
 			string text = "";
 			// Each output byte is widened to one char, so the result has exactly one char per
 			// byte, each in 0–255.
 			for (int num = 0; num < output.Length; num++)
 			{
-				text = (string)LicensingRuntime.ConcatTwo(text, (object)(char)output[num]);
+				text = (string)ConcatTwo(text, (object)(char)output[num]);
 			}
 			return text;
 		}
@@ -70,12 +70,12 @@ namespace Licensing
 		{
 			// Each char must be at most 255. CharToByte throws OverflowException for any wider
 			// char rather than truncating it.
-			byte[] array = new byte[LicensingRuntime.GetStringLength(a)];
-			for (int num = 0; num < LicensingRuntime.GetStringLength(a); num++)
+			byte[] array = new byte[GetStringLength(a)];
+			for (int num = 0; num < GetStringLength(a); num++)
 			{
-				array[num] = LicensingRuntime.CharToByte(LicensingRuntime.GetCharAt(a, num));
+				array[num] = CharToByte(GetCharAt(a, num));
 			}
-			return (string)LicensingRuntime.BytesToString(array);
+			return (string)BytesToString(array);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -84,23 +84,23 @@ namespace Licensing
 			// Input is read as groups of three chars, one byte per group. Trailing chars that do
 			// not fill a group are ignored. For example, a length of 10 gives 3 bytes, and the
 			// char at index 9 is dropped.
-			byte[] array = new byte[LicensingRuntime.GetStringLength(a) / 3];
-			for (int num = 0; num < LicensingRuntime.GetStringLength(a) / 3; num++)
+			byte[] array = new byte[GetStringLength(a) / 3];
+			for (int num = 0; num < GetStringLength(a) / 3; num++)
 			{
-				array[num] = LicensingRuntime.GPxH3mtKZMywI45LATd(LicensingRuntime.n3xdvwtToac2g98iLAv(a, num * 3, 3));
+				array[num] = GPxH3mtKZMywI45LATd(n3xdvwtToac2g98iLAv(a, num * 3, 3));
 			}
 			MemoryStream memoryStream = new MemoryStream();
-			LicensingRuntime.WriteStream(memoryStream, array, 0, array.Length);
+			WriteStream(memoryStream, array, 0, array.Length);
 			// Rewind after writing so the reader starts at the first byte.
-			LicensingRuntime.G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
+			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
 			LicensingRuntime instance = new LicensingRuntime();
-			array = (byte[])LicensingRuntime.DecryptStream(instance, memoryStream, true);
+			array = (byte[])DecryptStream(instance, memoryStream, true);
 			string text = "";
 			for (int index = 0; index < array.Length; index++)
 			{
 				// The string is rebuilt one char at a time, so the cost grows with the square of
 				// the output length.
-				text = (string)LicensingRuntime.ConcatTwo(text, (object)LicensingRuntime.IntToChar(array[index]));
+				text = (string)ConcatTwo(text, (object)IntToChar(array[index]));
 			}
 			return text;
 		}
@@ -297,19 +297,19 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeEntrySet(object a, object b, object c, object d)
 		{
-			((LicensingRuntime.IniSection)a).Set((string)b, (string)c, (string)d);
+			((IniSection)a).Set((string)b, (string)c, (string)d);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object InvokeNestedFactory(object a)
 		{
-			return ((LicensingRuntime.IniDocument)a).GetSections();
+			return ((IniDocument)a).GetSections();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeAddEntry(object a, object b)
 		{
-			((LicensingRuntime.IniSectionCollection)a).Add((LicensingRuntime.IniSection)b);
+			((IniSectionCollection)a).Add((IniSection)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -327,7 +327,7 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeWriteTo(object a, object b)
 		{
-			((LicensingRuntime.IniDocument)a).WriteTo((TextWriter)b);
+			((IniDocument)a).WriteTo((TextWriter)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -347,7 +347,7 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object BytesToString(object a)
 		{
-			return LicensingRuntime.KwUJaSF5qi(a);
+			return KwUJaSF5qi(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -368,61 +368,61 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue1()
 		{
-			return LicensingRuntime.ReadHardwareInfo();
+			return ReadHardwareInfo();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object InvokeNestedConvert(object a)
 		{
-			return LicensingRuntime.LicenseRecord.Gbye6Pp8NU(a);
+			return LicenseRecord.Gbye6Pp8NU(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue2()
 		{
-			return LicensingRuntime.rHIJnbGY7r();
+			return rHIJnbGY7r();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue3()
 		{
-			return LicensingRuntime.GetPrimaryDeviceId();
+			return GetPrimaryDeviceId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue4()
 		{
-			return LicensingRuntime.GetSecondaryDeviceId();
+			return GetSecondaryDeviceId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue5()
 		{
-			return LicensingRuntime.aZnJbutbIU();
+			return aZnJbutbIU();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue6()
 		{
-			return LicensingRuntime.J6xJ03mJwj();
+			return J6xJ03mJwj();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue7()
 		{
-			return LicensingRuntime.GetAdapterAddress();
+			return GetAdapterAddress();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue8()
 		{
-			return LicensingRuntime.GetMachineAddress();
+			return GetMachineAddress();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue9()
 		{
-			return LicensingRuntime.GetCombinedId();
+			return GetCombinedId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -448,19 +448,19 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue10()
 		{
-			return LicensingRuntime.GetFullId();
+			return GetFullId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue11()
 		{
-			return LicensingRuntime.mGnJim0jj0();
+			return mGnJim0jj0();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue12()
 		{
-			return LicensingRuntime.y6CJT6oMhU();
+			return y6CJT6oMhU();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -562,7 +562,7 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object InvokeNestedFactory2()
 		{
-			return LicensingRuntime.DiskSerialReader.GetDiskSerialNumber();
+			return DiskSerialReader.GetDiskSerialNumber();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -581,19 +581,19 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue13()
 		{
-			return LicensingRuntime.GetCachedFirstValue();
+			return GetCachedFirstValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue14()
 		{
-			return LicensingRuntime.GetCachedSecondValue();
+			return GetCachedSecondValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue15()
 		{
-			return LicensingRuntime.GetCachedThirdValue();
+			return GetCachedThirdValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

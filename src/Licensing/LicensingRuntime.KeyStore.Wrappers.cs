@@ -12,7 +12,7 @@ namespace Licensing
         internal sealed partial class KeyStore
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public KeyStore(LicensingRuntime.ManagedRsa a)
+            public KeyStore(ManagedRsa a)
             {
                 keyBytes = new byte[0];
                 machineCode = "";

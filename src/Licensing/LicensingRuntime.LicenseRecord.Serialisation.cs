@@ -15,7 +15,7 @@ namespace Licensing
             /// 生成包含全部字段的数据集
             /// </summary>
             /// <returns>数据集</returns>
-            public LicensingRuntime.IniDocument LAMeC78Evi()
+            public IniDocument LAMeC78Evi()
             {
                 var dataSet = new IniDocument();
                 var table = new IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23356));

@@ -16,11 +16,11 @@ namespace Licensing
 			/// true, the hex form of the identifier wins over the converted form.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public LicensingRuntime.IniDocument krhepdNAWr(bool useHexId, bool useConvertedId)
+			public IniDocument krhepdNAWr(bool useHexId, bool useConvertedId)
 			{
-				LicensingRuntime.IniDocument result = new LicensingRuntime.IniDocument();
+				IniDocument result = new IniDocument();
 
-				LicensingRuntime.IniSection section = new LicensingRuntime.IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(17274));
+				IniSection section = new IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(17274));
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(17310), fudPWYpD76.ToString(), "");
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(17372), nC2PeW0jxt.ToString(), "");
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(17428), ax7PPqBl9w.ToString(), "");
@@ -150,7 +150,7 @@ namespace Licensing
 				// change a section already held by the result.
 				RUNvpWlLUZboRl4fWKL(UKgeMsltqgqfkMYhgd0(result), section);
 
-				section = new LicensingRuntime.IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(20516));
+				section = new IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(20516));
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(20546), ivY5JpAVOi.ToString(), "");
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(20596), fn25dCh9fM.ToString(), "");
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(20646), JRB5Ygn1eD.ToString(), "");
@@ -204,7 +204,7 @@ namespace Licensing
 				// instance.
 				RUNvpWlLUZboRl4fWKL(UKgeMsltqgqfkMYhgd0(result), section);
 
-				section = new LicensingRuntime.IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(22726));
+				section = new IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(22726));
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(22744), Hw55HW6w2R.ToString(), "");
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(22778), EPp5ZHxrqK.ToString(), "");
 				KuUK6Fl4HXM4Z6TF0q1(section, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(22820), A6Z5qeyZwa.ToString(), "");

@@ -36,7 +36,7 @@ namespace Licensing
                 EfKP8C03yP = true;
                 kRvPyWVBeu = true;
                 VEZPj1ORFi = true;
-                NH5PEHVwbD = new LicensingRuntime.KeyStore();
+                NH5PEHVwbD = new KeyStore();
                 M4nPKVW1mU = "";
                 iLIPQlQPCA = "";
                 VSuPNH4smn = "";
@@ -83,7 +83,7 @@ namespace Licensing
                 // The buffer starts empty, not null, so length checks and loops run zero times
                 // without a null check.
                 sxL5A6rUVm = new byte[0];
-                Dqo5hATlPo = new LicensingRuntime.IniDocument();
+                Dqo5hATlPo = new IniDocument();
                 FGK5SYU0x4 = "";
                 // This is a second, separate read of the clock, so it may differ slightly from the
                 // earlier timestamp.

@@ -26,16 +26,16 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override void ImportParameters(RSAParameters a)
 			{
-				this.modulus = new LicensingRuntime.UnsignedBigInteger(a.Modulus);
-				this.exponent = new LicensingRuntime.UnsignedBigInteger(a.Exponent);
+				this.modulus = new UnsignedBigInteger(a.Modulus);
+				this.exponent = new UnsignedBigInteger(a.Exponent);
 				// Private components are optional. A missing one is stored as null, so a
 				// public-only key still supports EncryptRaw and VerifyHash.
-				this.primeP = ((!IsSameReference(a.P, null)) ? new LicensingRuntime.UnsignedBigInteger(a.P) : null);
-				this.primeQ = ((!IsSameReference(a.Q, null)) ? new LicensingRuntime.UnsignedBigInteger(a.Q) : null);
-				this.exponentP = ((!IsSameReference(a.DP, null)) ? new LicensingRuntime.UnsignedBigInteger(a.DP) : null);
-				this.exponentQ = ((!IsSameReference(a.DQ, null)) ? new LicensingRuntime.UnsignedBigInteger(a.DQ) : null);
-				this.inverseQ = ((!IsSameReference(a.InverseQ, null)) ? new LicensingRuntime.UnsignedBigInteger(a.InverseQ) : null);
-				this.privateExponent = ((!IsSameReference(a.D, null)) ? new LicensingRuntime.UnsignedBigInteger(a.D) : null);
+				this.primeP = ((!IsSameReference(a.P, null)) ? new UnsignedBigInteger(a.P) : null);
+				this.primeQ = ((!IsSameReference(a.Q, null)) ? new UnsignedBigInteger(a.Q) : null);
+				this.exponentP = ((!IsSameReference(a.DP, null)) ? new UnsignedBigInteger(a.DP) : null);
+				this.exponentQ = ((!IsSameReference(a.DQ, null)) ? new UnsignedBigInteger(a.DQ) : null);
+				this.inverseQ = ((!IsSameReference(a.InverseQ, null)) ? new UnsignedBigInteger(a.InverseQ) : null);
+				this.privateExponent = ((!IsSameReference(a.D, null)) ? new UnsignedBigInteger(a.D) : null);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -71,7 +71,7 @@ namespace Licensing
 				{
 					throw new ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13602));
 				}
-				LicensingRuntime.UnsignedBigInteger value = new LicensingRuntime.UnsignedBigInteger(data);
+				UnsignedBigInteger value = new UnsignedBigInteger(data);
 				// The input is rejected here when checked against the modulus, before
 				// exponentiation.
 				if (IsNotBelow(value, this.modulus))
@@ -80,7 +80,7 @@ namespace Licensing
 				}
 				// Uses the public exponent, which is how VerifyHash recovers the padded block from
 				// a signature.
-				value = (LicensingRuntime.UnsignedBigInteger)ModPow(value, this.exponent, this.modulus);
+				value = (UnsignedBigInteger)ModPow(value, this.exponent, this.modulus);
 				byte[] result = (byte[])GetBigEndianBytes(value);
 				// The result is passed on together with keySize, so it can be returned at the
 				// key's byte length.
@@ -100,13 +100,13 @@ namespace Licensing
 				{
 					throw new ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13674));
 				}
-				LicensingRuntime.UnsignedBigInteger value = new LicensingRuntime.UnsignedBigInteger(data);
+				UnsignedBigInteger value = new UnsignedBigInteger(data);
 				if (IsNotBelow(value, this.modulus))
 				{
 					throw new ArgumentException(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(13628));
 				}
 				// Uses only the private exponent and modulus; the CRT values are not used.
-				value = (LicensingRuntime.UnsignedBigInteger)ModPow(value, this.privateExponent, this.modulus);
+				value = (UnsignedBigInteger)ModPow(value, this.privateExponent, this.modulus);
 				byte[] result = (byte[])GetBigEndianBytes(value);
 				return PadLeft(result, this.keySize);
 			}

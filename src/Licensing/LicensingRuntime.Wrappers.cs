@@ -211,21 +211,21 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetSection(object a, object b)
 		{
-			return ((LicensingRuntime.IniSectionCollection)a)[(string)b];
+			return ((IniSectionCollection)a)[(string)b];
 		}
 
 		// The value of the given key in a section; null when the key is absent (XspeVNXGEc tests for null).
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object VMt5THlImJDg4HpF5fs(object a, object b)
 		{
-			return ((LicensingRuntime.IniSection)a).GetValue((string)b);
+			return ((IniSection)a).GetValue((string)b);
 		}
 
 		// Writes a document to a file (f7yeQi96il's plain save).
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void n1U9Aflkyu0EtglOLt0(object a, object b)
 		{
-			((LicensingRuntime.IniDocument)a).Save((string)b);
+			((IniDocument)a).Save((string)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
