@@ -277,7 +277,7 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeOuterGetter3()
 			{
-				return LicensingRuntime.mGnJim0jj0();
+				return LicensingRuntime.GetMediaSerial();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -289,7 +289,7 @@ namespace Licensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object InvokeOuterGetter5()
 			{
-				return LicensingRuntime.y6CJT6oMhU();
+				return LicensingRuntime.GetDiskSerial();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -404,7 +404,7 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue6()
 		{
-			return J6xJ03mJwj();
+			return GetDeviceDiskSerial();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -454,13 +454,13 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue11()
 		{
-			return mGnJim0jj0();
+			return GetMediaSerial();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue12()
 		{
-			return y6CJT6oMhU();
+			return GetDiskSerial();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

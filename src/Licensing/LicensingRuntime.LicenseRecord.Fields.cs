@@ -120,7 +120,7 @@ namespace Licensing
 			private object DVD5xtwGXE;
 			private byte[] h5958Jx1Vy;
 
-			/// <summary>Loads the fields from a decoded document (KPJekE577Y's last step).</summary>
+			/// <summary>Loads the fields from a decoded document (LoadFromBytes's last step).</summary>
 			public void p9beNslQK2(IniDocument document)
 			{
 				XspeVNXGEc(document);

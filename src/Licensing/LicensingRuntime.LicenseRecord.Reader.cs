@@ -335,7 +335,7 @@ namespace Licensing
             /// array throws at data.Length before anything else is done.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void KPJekE577Y(byte[] data)
+            public void LoadFromBytes(byte[] data)
             {
                 MemoryStream input = new MemoryStream();
                 a9BY0ilPGCbapDwGNug(input, data, 0, data.Length);

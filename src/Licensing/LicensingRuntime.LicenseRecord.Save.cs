@@ -32,7 +32,7 @@ namespace Licensing {
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void f7yeQi96il(string filePath, bool writeDefault) {
+            public void SaveWithRelativePaths(string filePath, bool writeDefault) {
                 // The six path fields are captured before any rewrite; every one is put back after
                 // the file is written, so callers never see the rewritten values.
                 string savedPath6 = (string) this.VcmPVjGgCy;

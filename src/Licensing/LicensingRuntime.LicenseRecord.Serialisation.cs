@@ -180,7 +180,7 @@ namespace Licensing
             /// 保存全部字段到文件
             /// </summary>
             /// <param name="filePath">文件路径</param>
-            public void iiVe8Slsel(string filePath)
+            public void SaveAllFields(string filePath)
             {
                 byte[] data = Kc8exd4Oum();
                 // The full record is wrapped once more with a second field before being written,
@@ -224,7 +224,7 @@ namespace Licensing
             /// 保存到文件
             /// </summary>
             /// <param name="filePath">文件路径</param>
-            public void qqHej9eSn5(string filePath)
+            public void SaveToFile(string filePath)
             {
                 byte[] data = SToevaonOf();
                 var fileStream = new FileStream(filePath, FileMode.Create, FileAccess.ReadWrite);

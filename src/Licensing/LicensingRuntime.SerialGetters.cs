@@ -8,7 +8,7 @@ namespace Licensing
         /// unusable. The result is computed once per process.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static string y6CJT6oMhU()
+        private static string GetDiskSerial()
         {
             bool accepted = default;
             object serialValue = default;
@@ -161,7 +161,7 @@ namespace Licensing
         /// cached instead, so callers still get a value.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static string J6xJ03mJwj()
+        private static string GetDeviceDiskSerial()
         {
             if (itvJ8AJOE7)
             {
@@ -186,7 +186,7 @@ namespace Licensing
         /// matching media entry.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static string mGnJim0jj0()
+        private static string GetMediaSerial()
         {
             System.Management.ManagementObject medium = default;
             object serialValue = default;

@@ -221,7 +221,7 @@ namespace Licensing
 			return ((IniSection)a).GetValue((string)b);
 		}
 
-		// Writes a document to a file (f7yeQi96il's plain save).
+		// Writes a document to a file (SaveWithRelativePaths's plain save).
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void n1U9Aflkyu0EtglOLt0(object a, object b)
 		{

@@ -18,7 +18,7 @@ namespace VenderScriptLib.Tests.Licensing
             string missingFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "record.lic");
 
             // The save throws (here its record writer already fails on the hidden key names).
-            Assert.ThrowsAny<Exception>(() => record.f7yeQi96il(missingFolder, false));
+            Assert.ThrowsAny<Exception>(() => record.SaveWithRelativePaths(missingFolder, false));
             Assert.Equal(" data.lic ", path.GetValue(record));
         }
     }
