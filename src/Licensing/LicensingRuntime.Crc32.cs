@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using System;
 using fSxStKlmqHyEdGRUYu;
-using XI7o9RRkw1I6Plj98o;
 using System.Text;
 
 namespace Licensing
