@@ -72,7 +72,3 @@ namespace CommonFunc
         }
     }
 }
-
-// Namespaces the plug-in's files import without using a member of them.
-namespace SmartCore.Foundation { internal static class NamespacePlaceholder { } }
-namespace SmartCore.Auto { internal static class NamespacePlaceholder { } }

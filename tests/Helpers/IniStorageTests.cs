@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
-using Gq8YVSZ6352TRqkAnh;
+using Licensing;
 using VenderScriptLib.Helper.Storage;
 using Xunit;
 
@@ -43,19 +43,19 @@ namespace VenderScriptLib.Tests.Helpers
         public void ReaderReadsTheWritersCommentLineAndTheWriterKeepsItsOrder()
         {
             var text = new StringWriter();
-            var writer = new kcGQxWHrGPHBFw1FMb.l9ewEAQeNveYVhcW6q(text);
-            writer.y7xeLBSIqF('#');
-            writer.aGbWNegoD0("written by the writer");
-            Assert.Throws<InvalidOperationException>(() => writer.mbsWEBnEBQ("key", "before any section"));
+            var writer = new LicensingRuntime.IniWriter(text);
+            writer.SetCommentDelimiter('#');
+            writer.WriteComment("written by the writer");
+            Assert.Throws<InvalidOperationException>(() => writer.WriteKey("key", "before any section"));
 
             var reader = new IniStorage.IniReader(new StringReader(text.ToString()));
             reader.SetCommentDelimiters(new[] { '#' });
             Assert.True(reader.MoveNext());
             Assert.Equal("written by the writer", reader.GetComment());
 
-            writer.DZ5W6oxJ8y();
-            Assert.Equal(kcGQxWHrGPHBFw1FMb.TvtdldKvlh4govL9ZE.Closed, writer.hVfe5g8LrY());
-            Assert.Throws<InvalidOperationException>(() => writer.aGbWNegoD0("after close"));
+            writer.Close();
+            Assert.Equal(LicensingRuntime.IniWriteState.Closed, writer.GetWriteState());
+            Assert.Throws<InvalidOperationException>(() => writer.WriteComment("after close"));
         }
 
         [Fact]
@@ -75,10 +75,10 @@ namespace VenderScriptLib.Tests.Helpers
         [Fact]
         public void DocumentReadsSectionsAndValuesFromAStream()
         {
-            var document = new kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf(new MemoryStream(Encoding.UTF8.GetBytes(
+            var document = new LicensingRuntime.IniDocument(new MemoryStream(Encoding.UTF8.GetBytes(
                 "; ignored\n[Main]\nkey = value ; note\nkey = again\n[Empty]\n")));
 
-            var sections = document.ovJ93h1KIQ();
+            var sections = document.GetSections();
             Assert.Equal(2, sections.Count);
             Assert.Equal("again", sections["Main"].GetValue("key"));
             Assert.Null(sections["Main"].GetValue("other"));

@@ -1,38 +1,26 @@
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
     using System;
     using System.IO;
     using System.Runtime.CompilerServices;
-    using System.Management;
-    using Microsoft.Win32;
-    using System.Security.Cryptography;
-    using System.Windows.Forms;
-    using Snowball;
-    using SmartFrameWork.Slogging;
-    using static XZqx2HlDHyEfF83rWu;
-    using SmartFrameWork.Echoer;
-    using SmartFrameWork;
-    using static vuEDTqltdZ9U4MSfsC;
-    using Snowball.errInfor;
-    using static SmartFrameWork.JhaZSclNOlGVo8EN8vQ;
 
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class LicensingRuntime
     {
-        internal sealed partial class FatM56kFlsmsGgdOq7
+        internal sealed partial class LicenseRecord
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void XspeVNXGEc(a5VoDDvLrppUdj9tqf source)
+            public void XspeVNXGEc(IniDocument source)
             {
-                // The cast throws if the property is not a u12Clgj73xSPVDie4B. Nothing catches it,
+                // The cast throws if the property is not a IniSection. Nothing catches it,
                 // so none of the fields are touched.
-                u12Clgj73xSPVDie4B properties = (u12Clgj73xSPVDie4B)IP4myclVnjsu4ajTo9r(UKgeMsltqgqfkMYhgd0(source), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23356));
+                IniSection properties = (IniSection)GetSection(UKgeMsltqgqfkMYhgd0(source), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23356));
 
                 try
                 {
                     // This switch is set only when the value is present and non-empty. If the
                     // value is missing or empty, it keeps its current value, unlike the other
                     // switches, which always fall back to a default.
-                    if (VMt5THlImJDg4HpF5fs(properties, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(21354)) != null && n3DfHXlr2HhnpMdZutr((string)VMt5THlImJDg4HpF5fs(properties, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(21354))) > 0)
+                    if (VMt5THlImJDg4HpF5fs(properties, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(21354)) != null && GetStringLength((string)VMt5THlImJDg4HpF5fs(properties, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(21354))) > 0)
                     {
                         gm95pgJgga = qtUdJAld4bFSugg1K4K((string)VMt5THlImJDg4HpF5fs(properties, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(21354)));
                     }
@@ -314,7 +302,7 @@ namespace Gq8YVSZ6352TRqkAnh
                         // The stream must be rewound after the write, or the document constructor
                         // would start reading at the end and see nothing.
                         GoRriTJZ2d3CBOnhN9Q(stream, 0L);
-                        Dqo5hATlPo = new a5VoDDvLrppUdj9tqf(stream);
+                        Dqo5hATlPo = new IniDocument(stream);
                     }
                 }
                 catch
@@ -347,14 +335,14 @@ namespace Gq8YVSZ6352TRqkAnh
             /// array throws at data.Length before anything else is done.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void KPJekE577Y(byte[] data)
+            public void LoadFromBytes(byte[] data)
             {
                 MemoryStream input = new MemoryStream();
                 a9BY0ilPGCbapDwGNug(input, data, 0, data.Length);
-                kcGQxWHrGPHBFw1FMb owner = new kcGQxWHrGPHBFw1FMb();
+                LicensingRuntime owner = new LicensingRuntime();
                 // This decoder works on a stream holding the encoded bytes and returns the plain
                 // bytes as an array.
-                byte[] decoded = (byte[])dA9HIFJi3Ft8aPjJMw8(owner, input, true);
+                byte[] decoded = (byte[])DecryptStream(owner, input, true);
                 // The capacity is set to the decoded length, so the write below needs no
                 // reallocation.
                 MemoryStream output = new MemoryStream(decoded.Length);
@@ -364,7 +352,7 @@ namespace Gq8YVSZ6352TRqkAnh
                 GoRriTJZ2d3CBOnhN9Q(output, 0L);
                 // The document is built before the stream is passed on below, so it has to take
                 // what it needs from the stream in its constructor.
-                a5VoDDvLrppUdj9tqf document = new a5VoDDvLrppUdj9tqf(output);
+                IniDocument document = new IniDocument(output);
                 PMdCkQlJw0xbQgbLi0b(output);
                 p9beNslQK2(document);
             }

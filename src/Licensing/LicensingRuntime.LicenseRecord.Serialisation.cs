@@ -2,23 +2,23 @@ using System;
 using System.Collections;
 using System.IO;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class LicensingRuntime
     {
         /// <summary>
         /// 序列化实现
         /// </summary>
-        internal sealed partial class FatM56kFlsmsGgdOq7
+        internal sealed partial class LicenseRecord
         {
             /// <summary>
             /// 生成包含全部字段的数据集
             /// </summary>
             /// <returns>数据集</returns>
-            public kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf LAMeC78Evi()
+            public IniDocument LAMeC78Evi()
             {
-                var dataSet = new a5VoDDvLrppUdj9tqf();
-                var table = new u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23356));
+                var dataSet = new IniDocument();
+                var table = new IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23356));
 
                 string dataHex = "";
                 // The byte array is fetched again on every pass, both for the length and for the
@@ -114,10 +114,10 @@ namespace Gq8YVSZ6352TRqkAnh
                 var stream = new MemoryStream();
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(dataSet, writer);
-                var serializer = new kcGQxWHrGPHBFw1FMb();
+                var serializer = new LicensingRuntime();
                 // The last argument is true here and false in the wrapping method, so full records
                 // and wrapped bytes go through the serializer differently.
-                return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
+                return (byte[])EncryptStream(serializer, stream, true);
             }
 
             /// <summary>
@@ -130,8 +130,8 @@ namespace Gq8YVSZ6352TRqkAnh
                 var stream = new MemoryStream();
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(dataSet, writer);
-                var serializer = new kcGQxWHrGPHBFw1FMb();
-                return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
+                var serializer = new LicensingRuntime();
+                return (byte[])EncryptStream(serializer, stream, true);
             }
 
             /// <summary>
@@ -144,8 +144,8 @@ namespace Gq8YVSZ6352TRqkAnh
                 var stream = new MemoryStream();
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(dataSet, writer);
-                var serializer = new kcGQxWHrGPHBFw1FMb();
-                return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
+                var serializer = new LicensingRuntime();
+                return (byte[])EncryptStream(serializer, stream, true);
             }
 
             /// <summary>
@@ -158,8 +158,8 @@ namespace Gq8YVSZ6352TRqkAnh
                 var stream = new MemoryStream();
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(dataSet, writer);
-                var serializer = new kcGQxWHrGPHBFw1FMb();
-                return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
+                var serializer = new LicensingRuntime();
+                return (byte[])EncryptStream(serializer, stream, true);
             }
 
             /// <summary>
@@ -172,15 +172,15 @@ namespace Gq8YVSZ6352TRqkAnh
                 var stream = new MemoryStream();
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(value, writer);
-                var serializer = new kcGQxWHrGPHBFw1FMb();
-                return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, true);
+                var serializer = new LicensingRuntime();
+                return (byte[])EncryptStream(serializer, stream, true);
             }
 
             /// <summary>
             /// 保存全部字段到文件
             /// </summary>
             /// <param name="filePath">文件路径</param>
-            public void iiVe8Slsel(string filePath)
+            public void SaveAllFields(string filePath)
             {
                 byte[] data = Kc8exd4Oum();
                 // The full record is wrapped once more with a second field before being written,
@@ -206,8 +206,8 @@ namespace Gq8YVSZ6352TRqkAnh
             /// <returns>byte[] 返回序列化字节流</returns>
             public byte[] YcSeyLcx7t(byte[] data)
             {
-                var dataSet = new a5VoDDvLrppUdj9tqf();
-                var table = new u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23480));
+                var dataSet = new IniDocument();
+                var table = new IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23480));
                 // The wrapped data and the second field are both stored through the same
                 // conversion helper, each in its own column of a single table.
                 KuUK6Fl4HXM4Z6TF0q1(table, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(23528), w8mh66l1hEIShKTcL1x(data), "");
@@ -216,15 +216,15 @@ namespace Gq8YVSZ6352TRqkAnh
                 var stream = new MemoryStream();
                 var writer = new StreamWriter(stream);
                 NmZRvWlfiLMWwBLcYuH(dataSet, writer);
-                var serializer = new kcGQxWHrGPHBFw1FMb();
-                return (byte[])NIgLaglvUk4P7o7SnUo(serializer, stream, false);
+                var serializer = new LicensingRuntime();
+                return (byte[])EncryptStream(serializer, stream, false);
             }
 
             /// <summary>
             /// 保存到文件
             /// </summary>
             /// <param name="filePath">文件路径</param>
-            public void qqHej9eSn5(string filePath)
+            public void SaveToFile(string filePath)
             {
                 byte[] data = SToevaonOf();
                 var fileStream = new FileStream(filePath, FileMode.Create, FileAccess.ReadWrite);
@@ -259,7 +259,7 @@ namespace Gq8YVSZ6352TRqkAnh
                         // The remainder is cut from the original full path, not from the cleaned
                         // key, so the returned text keeps the caller's spelling; its start index
                         // is a length taken from the base path alone.
-                        object remainder = tFuuQxlsYC3ZA3i0JB7(fullPath, n3DfHXlr2HhnpMdZutr(q28Q8jlXMPrrwOBlUVF(basePath)));
+                        object remainder = SubstringFrom(fullPath, GetStringLength(q28Q8jlXMPrrwOBlUVF(basePath)));
                         char[] trimChars = new char[1];
                         trimChars[0] = '\\';
                         // Only backslashes are trimmed from the remainder, so a leading separator

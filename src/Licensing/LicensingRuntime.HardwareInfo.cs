@@ -3,9 +3,9 @@ using System.IO;
 using System.Management;
 using System.Runtime.CompilerServices;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
 		/// <summary>
 		/// Reads up to three WMI classes and adds one entry per class. Each read sits in its own
@@ -13,9 +13,9 @@ namespace Gq8YVSZ6352TRqkAnh
 		/// partial or empty, never null.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static a5VoDDvLrppUdj9tqf qJBJq60msy()
+		internal static IniDocument ReadHardwareInfo()
 		{
-			a5VoDDvLrppUdj9tqf hardwareInfo = new a5VoDDvLrppUdj9tqf();
+			IniDocument hardwareInfo = new IniDocument();
 			try
 			{
 				// The first instance is enough: the loop always breaks after one pass. A class
@@ -28,7 +28,7 @@ namespace Gq8YVSZ6352TRqkAnh
 					while (IvG1AZpbQQRCAiiqtxS(managementObjectEnumerator))
 					{
 						ManagementObject current = (ManagementObject)ooR1YspSiwrHv9cblHV(managementObjectEnumerator);
-						u12Clgj73xSPVDie4B entry = new u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12442));
+						IniSection entry = new IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12442));
 						AddPropertyValue(entry, current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12454));
 						AddPropertyValue(entry, current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12482));
 						AddPropertyValue(entry, current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12500));
@@ -59,7 +59,7 @@ namespace Gq8YVSZ6352TRqkAnh
 					while (IvG1AZpbQQRCAiiqtxS(managementObjectEnumerator2))
 					{
 						ManagementObject current = (ManagementObject)ooR1YspSiwrHv9cblHV(managementObjectEnumerator2);
-						u12Clgj73xSPVDie4B entry = new u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12572));
+						IniSection entry = new IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12572));
 						AddPropertyValue(entry, current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12454));
 						RmQDfBpynqSW7tFI0YF(EmZHV1pdVHrMWnWgie9(hardwareInfo), entry);
 						break;
@@ -86,7 +86,7 @@ namespace Gq8YVSZ6352TRqkAnh
 					while (IvG1AZpbQQRCAiiqtxS(managementObjectEnumerator3))
 					{
 						ManagementObject current = (ManagementObject)ooR1YspSiwrHv9cblHV(managementObjectEnumerator3);
-						u12Clgj73xSPVDie4B entry = new u12Clgj73xSPVDie4B(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12620));
+						IniSection entry = new IniSection(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12620));
 						AddPropertyValue(entry, current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12454));
 						AddPropertyValue(entry, current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(7020));
 						AddPropertyValue(entry, current, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12642));
@@ -112,9 +112,9 @@ namespace Gq8YVSZ6352TRqkAnh
 		/// A property whose value is null is stored as an empty string, so every requested name
 		/// still gets an entry.
 		/// </summary>
-		private static void AddPropertyValue(u12Clgj73xSPVDie4B entry, ManagementObject source, string propertyName)
+		private static void AddPropertyValue(IniSection entry, ManagementObject source, string propertyName)
 		{
-			object value = FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(source), propertyName));
+			object value = GetPropertyValue(GetPropertyData(GetManagementProperties(source), propertyName));
 			if (value == null)
 			{
 				InvokeEntrySet(entry, propertyName, "", "");
@@ -164,8 +164,8 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static DateTime tjrJwNShXf(object text)
 		{
-			byte[] array = new byte[cdh62jpoxqQqtIEcfXc(text) / 3];
-			for (int i = 0; i < cdh62jpoxqQqtIEcfXc(text) / 3; i++)
+			byte[] array = new byte[GetStringLength(text) / 3];
+			for (int i = 0; i < GetStringLength(text) / 3; i++)
 			{
 				array[i] = GPxH3mtKZMywI45LATd(n3xdvwtToac2g98iLAv(text, i * 3, 3));
 			}
@@ -174,8 +174,8 @@ namespace Gq8YVSZ6352TRqkAnh
 			// The stream is rewound after writing, otherwise the read would start at the end and
 			// find no data.
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
-			kcGQxWHrGPHBFw1FMb kcGQxWHrGPHBFw1FMb = new kcGQxWHrGPHBFw1FMb();
-			array = (byte[])fOxbhFtQPKvJUPusrfr(kcGQxWHrGPHBFw1FMb, memoryStream, true);
+			LicensingRuntime instance = new LicensingRuntime();
+			array = (byte[])DecryptStream(instance, memoryStream, true);
 			// Needs at least four bytes after the stream is processed. The year is rebuilt by
 			// joining the text of the first two bytes, then month and day come from bytes 2 and 3.
 			// Out-of-range values make the DateTime constructor throw.
@@ -207,8 +207,8 @@ namespace Gq8YVSZ6352TRqkAnh
 			MemoryStream memoryStream = new MemoryStream();
 			Hkv5UWptrsex8iGmVmF(memoryStream, data, 0, ((Array)data).Length);
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
-			kcGQxWHrGPHBFw1FMb kcGQxWHrGPHBFw1FMb = new kcGQxWHrGPHBFw1FMb();
-			return (string)tEMJFHqtRZ(HO6AkKtCRbSNDvVahUW(kcGQxWHrGPHBFw1FMb, memoryStream, true));
+			LicensingRuntime instance = new LicensingRuntime();
+			return (string)tEMJFHqtRZ(EncryptStream(instance, memoryStream, true));
 		}
 
 		/// <summary>
@@ -218,16 +218,16 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GxXJuITbA5(object text, object key)
 		{
-			byte[] array = new byte[cdh62jpoxqQqtIEcfXc(text)];
-			for (int i = 0; i < cdh62jpoxqQqtIEcfXc(text); i++)
+			byte[] array = new byte[GetStringLength(text)];
+			for (int i = 0; i < GetStringLength(text); i++)
 			{
 				array[i] = CharToByte(MZt5cSpla5ShryYETZ7(text, i));
 			}
 			MemoryStream memoryStream = new MemoryStream();
 			Hkv5UWptrsex8iGmVmF(memoryStream, array, 0, array.Length);
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
-			kcGQxWHrGPHBFw1FMb kcGQxWHrGPHBFw1FMb = new kcGQxWHrGPHBFw1FMb();
-			byte[] array2 = (byte[])S27PARtBCXCSlevvtWj(kcGQxWHrGPHBFw1FMb, memoryStream, key, true);
+			LicensingRuntime instance = new LicensingRuntime();
+			byte[] array2 = (byte[])EncryptStreamWithKey(instance, memoryStream, key, true);
 			return (string)v6WGretk9XLDDDFvwn2(ToBase64(array2));
 		}
 
@@ -238,16 +238,16 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string OcaJsElZ85(object text, object key)
 		{
-			byte[] array = new byte[cdh62jpoxqQqtIEcfXc(text)];
-			for (int i = 0; i < cdh62jpoxqQqtIEcfXc(text); i++)
+			byte[] array = new byte[GetStringLength(text)];
+			for (int i = 0; i < GetStringLength(text); i++)
 			{
 				array[i] = CharToByte(MZt5cSpla5ShryYETZ7(text, i));
 			}
 			MemoryStream memoryStream = new MemoryStream();
 			Hkv5UWptrsex8iGmVmF(memoryStream, array, 0, array.Length);
 			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
-			kcGQxWHrGPHBFw1FMb kcGQxWHrGPHBFw1FMb = new kcGQxWHrGPHBFw1FMb();
-			byte[] array2 = (byte[])S27PARtBCXCSlevvtWj(kcGQxWHrGPHBFw1FMb, memoryStream, key, true);
+			LicensingRuntime instance = new LicensingRuntime();
+			byte[] array2 = (byte[])EncryptStreamWithKey(instance, memoryStream, key, true);
 			return (string)ToBase64(array2);
 		}
 	}

@@ -3,16 +3,15 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Runtime.CompilerServices;
-using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using CommonExtension;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
 		// One-line wrappers the files call under obfuscated names. Each calls its readable twin
-		// in kcGQxWHrGPHBFw1FMb.5.cs / .6.cs where one exists.
+		// in LicensingRuntime.FrameworkWrappers.cs / .FingerprintHelpers.cs where one exists.
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object k2mkg8pjMrdIOB3bKg7(object a, object b)
@@ -39,50 +38,14 @@ namespace Gq8YVSZ6352TRqkAnh
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int cdh62jpoxqQqtIEcfXc(object a)
-		{
-			return GetStringLength(a);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int n3DfHXlr2HhnpMdZutr(object a)
-		{
-			return GetStringLength(a);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool SeiE9npxKhONLf0uhMV()
-		{
-			return AlwaysTrue();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool LJRUMSpEMyp5iWsGZPQ()
-		{
-			return AlwaysFalse();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void JjjfU1t7WMw9Xb5ITRp(bool a)
 		{
 			SetRsaUseMachineKeyStore(a);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object dId7ospMpuecvDjNeu0()
-		{
-			return GetUnicodeEncoding();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object z1in0xpHsFD462iMiwy(object a, object b)
-		{
-			return EncodingGetBytes(a, b);
-		}
-
 		// ComputeHash(CreateSha256(), a): a 32-byte digest.
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object xjGtjMtFV62Ra5DYR7l(object a)
+		internal static object ComputeSha256(object a)
 		{
 			return ComputeHash(CreateSha256(), a);
 		}
@@ -112,24 +75,6 @@ namespace Gq8YVSZ6352TRqkAnh
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object P6a1XlpBxalEZ5UxXyf(object a)
-		{
-			return GetManagementProperties(a);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object Olj3xLpkxTRsNVpBAxm(object a, object b)
-		{
-			return GetPropertyData(a, b);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object FkPgLxpVrIrrskcpfFI(object a)
-		{
-			return GetPropertyValue(a);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object RXj611tEbkO7QeyuwCN(object a, object b)
 		{
 			return GetManagementItem(a, b);
@@ -151,12 +96,6 @@ namespace Gq8YVSZ6352TRqkAnh
 		internal static bool THD6uttoxS7mdhPIERK(object a, object b)
 		{
 			return StringNotEquals(a, b);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int Fnu3pZtD4TPnEpKT3Bw(object a, object b)
-		{
-			return StringIndexOf(a, b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -199,13 +138,13 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object n3xdvwtToac2g98iLAv(object a, int b, int c)
 		{
-			return tNHDZYMWmtbLrMrOC8.Substring(a, b, c);
+			return FingerprintHelpers.Substring(a, b, c);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static byte GPxH3mtKZMywI45LATd(object a)
 		{
-			return tNHDZYMWmtbLrMrOC8.ToByte(a);
+			return FingerprintHelpers.ToByte(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -270,23 +209,23 @@ namespace Gq8YVSZ6352TRqkAnh
 
 		// The section of the given name in a document's sections (XspeVNXGEc casts the result).
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object IP4myclVnjsu4ajTo9r(object a, object b)
+		internal static object GetSection(object a, object b)
 		{
-			return ((kcGQxWHrGPHBFw1FMb.XfGQmWEVrYMbFUWlId)a)[(string)b];
+			return ((IniSectionCollection)a)[(string)b];
 		}
 
 		// The value of the given key in a section; null when the key is absent (XspeVNXGEc tests for null).
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object VMt5THlImJDg4HpF5fs(object a, object b)
 		{
-			return ((kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B)a).GetValue((string)b);
+			return ((IniSection)a).GetValue((string)b);
 		}
 
-		// Writes a document to a file (f7yeQi96il's plain save).
+		// Writes a document to a file (SaveWithRelativePaths's plain save).
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void n1U9Aflkyu0EtglOLt0(object a, object b)
 		{
-			((kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf)a).Save((string)b);
+			((IniDocument)a).Save((string)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -328,7 +267,7 @@ namespace Gq8YVSZ6352TRqkAnh
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object tFuuQxlsYC3ZA3i0JB7(object a, int b)
+		internal static object SubstringFrom(object a, int b)
 		{
 			return ((string)a).Substring(b);
 		}
@@ -457,8 +396,8 @@ namespace Gq8YVSZ6352TRqkAnh
 			((KeyStore)a).LoadFromString((string)b);
 		}
 
-		// Fingerprint parts: GetRuntimeValue2..12 without 5, 6 and 9, in the order
-		// kcGQxWHrGPHBFw1FMb.5.cs lists them.
+		// Fingerprint parts: GetRuntimeValue2..4, in the order
+		// LicensingRuntime.FrameworkWrappers.cs lists them.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object ruNu5wtZNoAB3DHBGdw()
 		{
@@ -475,77 +414,6 @@ namespace Gq8YVSZ6352TRqkAnh
 		internal static object J0BTSCt2qW5hNBgKbm5()
 		{
 			return GetRuntimeValue4();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object aTdJmltq6ThBOs6WVNp()
-		{
-			return GetRuntimeValue7();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object uxqt8mtRBCsD3WMDF5w()
-		{
-			return GetRuntimeValue8();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object UvHeCvtN0gRNiMmYkJC()
-		{
-			return GetRuntimeValue10();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object lLNdHHtWFtMfqPSP68C()
-		{
-			return GetRuntimeValue11();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object iXBLvqt5QZfhC3xwPPV()
-		{
-			return GetRuntimeValue12();
-		}
-
-		// Runtime-init and base-constructor calls of the obfuscator: nothing to do here.
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void LKXObOLX5JxdtBUfjiT()
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void aEbJufLKKA3KCqUQZ7H()
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void RH7XoF1jXork5y3pcvd()
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void u5YcdBHeLmSSV50VpkU(object a)
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void TSYf5hHKQAaykbpmi5w(object a)
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void yivwMM1nrUZNnKSgFiJ(object a)
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void jDmR7t1FqHAiKrVD4Xr(object a)
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void t9jHkDLrM8EMlk5bvaw(object a)
-		{
 		}
 
 		// Members whose body is in no file of the recovered source and that have no twin;
@@ -580,7 +448,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			throw new NotImplementedException();
 		}
 
-		internal partial class tNHDZYMWmtbLrMrOC8
+		internal partial class FingerprintHelpers
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void nW5d17efrh()

@@ -3,13 +3,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Resources;
 using System.Runtime.CompilerServices;
-using System.Security.Cryptography;
 using System.Windows.Forms;
-using XI7o9RRkw1I6Plj98o;
 
-namespace aR3nbf8dQp2feLmk31
+namespace Licensing
 {
-	internal partial class lSfgApatkdxsVcGcrktoFd : Form
+	internal partial class ProgressForm : Form
 	{
 		private object components = null;
 
@@ -21,12 +19,8 @@ namespace aR3nbf8dQp2feLmk31
 		public object progressBar1;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public lSfgApatkdxsVcGcrktoFd()
+		public ProgressForm()
 		{
-			// This runs before the other initialisation steps and before any control is built.
-			// Keep this order when changing the constructor.
-			InitializeRuntime();
-			ExnQIXJBGhSGsHicslw(this);
 			InitializeComponent();
 		}
 
@@ -45,7 +39,7 @@ namespace aR3nbf8dQp2feLmk31
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
-			ResourceManager resources = new ResourceManager(GetTypeFromHandle(typeof(lSfgApatkdxsVcGcrktoFd).TypeHandle));
+			ResourceManager resources = new ResourceManager(GetTypeFromHandle(typeof(ProgressForm).TypeHandle));
 			progressBar1 = new ProgressBar();
 			SuspendControlLayout(this);
 			SetDock(progressBar1, DockStyle.Fill);
@@ -64,12 +58,6 @@ namespace aR3nbf8dQp2feLmk31
 			SetText(this, fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(25356));
 			SetTopMost(this, value: true);
 			ResumeControlLayout(this, performLayout: false);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void InitializeRuntime()
-		{
-			XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,119 +1,20 @@
 using System;
-using System.Collections;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
 using fSxStKlmqHyEdGRUYu;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
-		internal partial class XfGQmWEVrYMbFUWlId : ICollection, IEnumerable
-		{
-			/// <summary>
-			/// These are thin cast wrappers. Each one forwards to the named member of
-			/// HxIVRNNKqxyigN0ZTX, ICollection or u12Clgj73xSPVDie4B, and an argument of another
-			/// type throws InvalidCastException.
-			/// </summary>
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static object AVRb7xg7XRDVGbTnVN4(object collection, int index)
-			{
-				return ((HxIVRNNKqxyigN0ZTX)collection).hE4eacOUVA(index);
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static bool thp8uFg2Hc5a4qs7C6x()
-			{
-				return true;
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static bool XC5uGVgRtJsZZFxMWFi()
-			{
-				return false;
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static object PQ2RQ7gFKbCnsmySm5T(object collection, object key)
-			{
-				return ((HxIVRNNKqxyigN0ZTX)collection)[key];
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static int FUX73PgapZcqhjIrydl(object collection)
-			{
-				return ((HxIVRNNKqxyigN0ZTX)collection).Count;
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static object q77PoqgNH8a0se82Ikf(object collection)
-			{
-				return ((HxIVRNNKqxyigN0ZTX)collection).SyncRoot;
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static bool ak6mmSgWhqSfOkowvmy(object collection)
-			{
-				return ((HxIVRNNKqxyigN0ZTX)collection).IsSynchronized;
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static bool kLDCoMg5VG7BCPd0Iqp(object collection, object key)
-			{
-				return ((HxIVRNNKqxyigN0ZTX)collection).Contains(key);
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static object rmH68Bgwonr2bHCUFyF(object item)
-			{
-				return ((u12Clgj73xSPVDie4B)item).Name;
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static void dqMjWogDkO7HnbOiJd1(object collection, object key, object value)
-			{
-				((HxIVRNNKqxyigN0ZTX)collection).Add(key, value);
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static void j5Q56ig4l0dskxUfUKx(object collection, object key)
-			{
-				((HxIVRNNKqxyigN0ZTX)collection).Remove(key);
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static void RgBWmFgc4xy24qIj7Hs(object collection, object array, int index)
-			{
-				((HxIVRNNKqxyigN0ZTX)collection).CopyTo((Array)array, index);
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static void zdEKQ7gxPp7QMWpfPi5(object collection, object array, int index)
-			{
-				((ICollection)collection).CopyTo((Array)array, index);
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static object fXYvUUgEwtJfVfD8X8N(object collection)
-			{
-				return ((HxIVRNNKqxyigN0ZTX)collection).BkGewhHU9m();
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static void TyfvlRgoJsg5DFtAojj()
-			{
-				XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
-			}
-		}
-
-		internal partial class l9ewEAQeNveYVhcW6q : IDisposable
+		internal partial class IniWriter : IDisposable
 		{
 			private int indentation;
 
 			private bool useValueQuotes;
 
-			private TvtdldKvlh4govL9ZE writeState;
+			private IniWriteState writeState;
 
 			private char commentDelimiter;
 
@@ -131,14 +32,14 @@ namespace Gq8YVSZ6352TRqkAnh
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public int KkQeGZOpWg()
+			public int GetIndentation()
 			{
 				return indentation;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public void qjMelZdXxM(int value)
+			public void SetIndentation(int value)
 			{
 				// A negative width is rejected before any field changes, so a failed call leaves
 				// the previous indent in place.
@@ -158,75 +59,73 @@ namespace Gq8YVSZ6352TRqkAnh
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public bool MReeWZ7nih()
+			public bool GetUseValueQuotes()
 			{
 				return useValueQuotes;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public void zI5eeK8X8t(bool value)
+			public void SetUseValueQuotes(bool value)
 			{
 				useValueQuotes = value;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public TvtdldKvlh4govL9ZE hVfe5g8LrY()
+			public IniWriteState GetWriteState()
 			{
 				return writeState;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public char aUxeOPBk2x()
+			public char GetCommentDelimiter()
 			{
 				return commentDelimiter;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public void y7xeLBSIqF(char value)
+			public void SetCommentDelimiter(char value)
 			{
 				commentDelimiter = value;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public char MpdeTQtSYX()
+			public char GetAssignDelimiter()
 			{
 				return assignDelimiter;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public void agNe0dHoG5(char value)
+			public void SetAssignDelimiter(char value)
 			{
 				assignDelimiter = value;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
-			public Stream w34enlbL22()
+			public Stream GetBaseStream()
 			{
 				return (Stream)baseStream;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public l9ewEAQeNveYVhcW6q(TextWriter textWriter)
+			public IniWriter(TextWriter textWriter)
 			{
 				// The defaults are ';' for comments and '=' for assignment. Both can be changed
 				// through the setters before writing.
-				XvJ7lUgHwgqbfVYgcMf();
 				commentDelimiter = ';';
 				assignDelimiter = '=';
 				eol = m4bpguG5abU260W8Ln.iAGT7PZUW(4952);
 				// The indent builder starts empty, which means zero indentation until the width
 				// setter runs.
 				indentText = new StringBuilder();
-				msbtxrg1P2NTsEFe69v(this);
 				writer = textWriter;
-				// A non-StreamWriter returns here, and w34enlbL22 then yields null.
+				// A non-StreamWriter returns here, and GetBaseStream then yields null.
 				StreamWriter streamWriter = textWriter as StreamWriter;
 				if (streamWriter == null)
 				{
@@ -238,16 +137,16 @@ namespace Gq8YVSZ6352TRqkAnh
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void DZ5W6oxJ8y()
+			public void Close()
 			{
 				mdOxpCggvSqkIS5sWM0(writer);
 				// The state is marked Closed only after the writer closes, and every later write
 				// then throws InvalidOperationException.
-				writeState = TvtdldKvlh4govL9ZE.Closed;
+				writeState = IniWriteState.Closed;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void RXUW85yxro()
+			public void Flush()
 			{
 				kJjvEHgl8tNi60Wv2wq(writer);
 			}
@@ -259,25 +158,25 @@ namespace Gq8YVSZ6352TRqkAnh
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void hgiWyL9vZL(string section)
+			public void WriteSection(string section)
 			{
 				ThrowIfClosed();
 				// The state is set before the header is written, so later key writes pass
 				// validation even if this header is the first output.
-				writeState = TvtdldKvlh4govL9ZE.Section;
+				writeState = IniWriteState.Section;
 				WriteLine((string)SgMnRygJXL4W1AtDE94(m4bpguG5abU260W8Ln.iAGT7PZUW(14932), section, m4bpguG5abU260W8Ln.iAGT7PZUW(14938)));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void STKWjkheg6(string section, string comment)
+			public void WriteSection(string section, string comment)
 			{
 				ThrowIfClosed();
-				writeState = TvtdldKvlh4govL9ZE.Section;
+				writeState = IniWriteState.Section;
 				WriteLine((string)amUDN9gvbI4x4R7xtCs(m4bpguG5abU260W8Ln.iAGT7PZUW(14932), section, m4bpguG5abU260W8Ln.iAGT7PZUW(14938), GetComment(comment)));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void mbsWEBnEBQ(string key, string value)
+			public void WriteKey(string key, string value)
 			{
 				// Keys are accepted only once a section header has been written. In Start or
 				// BeforeFirstSection this throws, and so does any write after close.
@@ -294,7 +193,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void g8OWKsrPg5(string key, string value, string comment)
+			public void WriteKey(string key, string value, string comment)
 			{
 				ValidateKeyState();
 				// This has the same layout as the plain key line, plus a trailing comment from
@@ -310,27 +209,27 @@ namespace Gq8YVSZ6352TRqkAnh
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void gnSWQdZXXx()
+			public void WriteEmpty()
 			{
 				ThrowIfClosed();
 				// A blank line before any section moves the state only to BeforeFirstSection,
 				// never to Section, so keys are still refused until a header appears.
-				if (writeState == TvtdldKvlh4govL9ZE.Start)
+				if (writeState == IniWriteState.Start)
 				{
-					writeState = TvtdldKvlh4govL9ZE.BeforeFirstSection;
+					writeState = IniWriteState.BeforeFirstSection;
 				}
 				WriteLine("");
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public void aGbWNegoD0(string text)
+			public void WriteComment(string text)
 			{
 				ThrowIfClosed();
 				// A leading comment moves the state the same way as a blank line and does not open
 				// a section.
-				if (writeState == TvtdldKvlh4govL9ZE.Start)
+				if (writeState == IniWriteState.Start)
 				{
-					writeState = TvtdldKvlh4govL9ZE.BeforeFirstSection;
+					writeState = IniWriteState.BeforeFirstSection;
 				}
 				// A null comment text produces an empty line, with no comment delimiter.
 				if (text != null)
@@ -389,10 +288,10 @@ namespace Gq8YVSZ6352TRqkAnh
 				ThrowIfClosed();
 				switch (writeState)
 				{
-				case TvtdldKvlh4govL9ZE.Start:
-				case TvtdldKvlh4govL9ZE.BeforeFirstSection:
+				case IniWriteState.Start:
+				case IniWriteState.BeforeFirstSection:
 					throw new InvalidOperationException(m4bpguG5abU260W8Ln.iAGT7PZUW(14944));
-				case TvtdldKvlh4govL9ZE.Closed:
+				case IniWriteState.Closed:
 					throw new InvalidOperationException(m4bpguG5abU260W8Ln.iAGT7PZUW(15006));
 				}
 			}
@@ -400,7 +299,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private void ThrowIfClosed()
 			{
-				if (writeState == TvtdldKvlh4govL9ZE.Closed)
+				if (writeState == IniWriteState.Closed)
 				{
 					string msg = m4bpguG5abU260W8Ln.iAGT7PZUW(15006);
 					throw new InvalidOperationException(msg);
@@ -430,7 +329,7 @@ namespace Gq8YVSZ6352TRqkAnh
 				// Every line gets the current indent prefix, including section headers, comment
 				// lines and blank lines. A change to the width affects only lines written after
 				// it.
-				G2sFjNgeHkq3OYr0H3c(writer, ConcatTwo(indentText.ToString(), text));
+				WriteText(writer, ConcatTwo(indentText.ToString(), text));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -473,12 +372,6 @@ namespace Gq8YVSZ6352TRqkAnh
 			internal static bool fdBonbgp85Bsh6FK7t4()
 			{
 				return false;
-			}
-
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static void XvJ7lUgHwgqbfVYgcMf()
-			{
-				XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -532,7 +425,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void S8WWXQgTjWkmxyfRr7h(object instance, bool disposing)
 			{
-				((l9ewEAQeNveYVhcW6q)instance).Dispose(disposing);
+				((IniWriter)instance).Dispose(disposing);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,17 +1,10 @@
-namespace Gq8YVSZ6352TRqkAnh {
-    using System;
+namespace Licensing {
     using System.IO;
-    using System.Management;
     using System.Runtime.CompilerServices;
-    using System.Windows.Forms;
-    using System.Xml.Serialization;
-    using CookComputing.XmlRpc;
-    using DevExpress.Utils;
-    using DevExpress.XtraEditors;
     
-    internal sealed partial class kcGQxWHrGPHBFw1FMb {
+    internal sealed partial class LicensingRuntime {
         
-        internal sealed partial class FatM56kFlsmsGgdOq7 {
+        internal sealed partial class LicenseRecord {
             
             [MethodImpl(MethodImplOptions.NoInlining)]
             public string diCeKHxwvm(string basePath, string fileName) {
@@ -39,7 +32,7 @@ namespace Gq8YVSZ6352TRqkAnh {
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void f7yeQi96il(string filePath, bool writeDefault) {
+            public void SaveWithRelativePaths(string filePath, bool writeDefault) {
                 // The six path fields are captured before any rewrite; every one is put back after
                 // the file is written, so callers never see the rewritten values.
                 string savedPath6 = (string) this.VcmPVjGgCy;
@@ -52,27 +45,27 @@ namespace Gq8YVSZ6352TRqkAnh {
 
                 // Only fields whose measured length is above zero are rewritten; empty ones keep
                 // their stored value.
-                if (n3DfHXlr2HhnpMdZutr(this.VcmPVjGgCy) > 0)
+                if (GetStringLength(this.VcmPVjGgCy) > 0)
                 {
                     this.VcmPVjGgCy = axHeEd89Dj(filePath, (string) this.VcmPVjGgCy);
                 }
-                if (n3DfHXlr2HhnpMdZutr(this.RtvPOVN4wO) > 0)
+                if (GetStringLength(this.RtvPOVN4wO) > 0)
                 {
                     this.RtvPOVN4wO = axHeEd89Dj(filePath, (string) this.RtvPOVN4wO);
                 }
-                if (n3DfHXlr2HhnpMdZutr(this.UIKPLJtEgV) > 0)
+                if (GetStringLength(this.UIKPLJtEgV) > 0)
                 {
                     this.UIKPLJtEgV = axHeEd89Dj(filePath, (string) this.UIKPLJtEgV);
                 }
-                if (n3DfHXlr2HhnpMdZutr(this.AKJPRK7ojR) > 0)
+                if (GetStringLength(this.AKJPRK7ojR) > 0)
                 {
                     this.AKJPRK7ojR = axHeEd89Dj(filePath, (string) this.AKJPRK7ojR);
                 }
-                if (n3DfHXlr2HhnpMdZutr(this.ai2PCk6oJA) > 0)
+                if (GetStringLength(this.ai2PCk6oJA) > 0)
                 {
                     this.ai2PCk6oJA = axHeEd89Dj(filePath, (string) this.ai2PCk6oJA);
                 }
-                if (n3DfHXlr2HhnpMdZutr(this.D7JPStLoWY) > 0)
+                if (GetStringLength(this.D7JPStLoWY) > 0)
                 {
                     this.D7JPStLoWY = axHeEd89Dj(filePath, (string) this.D7JPStLoWY);
                 }

@@ -5,12 +5,12 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using VenderScriptLib.Helper.Storage;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
 		/// <summary>Where the INI writer stands: keys are accepted only in Section.</summary>
-		internal enum TvtdldKvlh4govL9ZE
+		internal enum IniWriteState
 		{
 			Start,
 			BeforeFirstSection,
@@ -18,36 +18,29 @@ namespace Gq8YVSZ6352TRqkAnh
 			Closed
 		}
 
-		internal partial class l9ewEAQeNveYVhcW6q
+		internal partial class IniWriter
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static void G2sFjNgeHkq3OYr0H3c(object textWriter, object text)
+			internal static void WriteText(object textWriter, object text)
 			{
 				((TextWriter)textWriter).Write((string)text);
-			}
-
-			/// <summary>The obfuscator's call in place of the base-constructor call: nothing to do here.</summary>
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal static void msbtxrg1P2NTsEFe69v(object instance)
-			{
 			}
 		}
 
 		/// <summary>The sections of a document, by name, in the order they were added.</summary>
-		internal partial class XfGQmWEVrYMbFUWlId
+		internal partial class IniSectionCollection
 		{
 			private object store;
 
-			public XfGQmWEVrYMbFUWlId()
+			public IniSectionCollection()
 			{
-				TyfvlRgoJsg5DFtAojj();
-				store = new HxIVRNNKqxyigN0ZTX();
+				store = new OrderedStore();
 			}
 
-			public u12Clgj73xSPVDie4B this[int index] => (u12Clgj73xSPVDie4B)AVRb7xg7XRDVGbTnVN4(store, index);
+			public IniSection this[int index] => (IniSection)AVRb7xg7XRDVGbTnVN4(store, index);
 
 			/// <summary>The section of this name, or null.</summary>
-			public u12Clgj73xSPVDie4B this[string name] => (u12Clgj73xSPVDie4B)PQ2RQ7gFKbCnsmySm5T(store, name);
+			public IniSection this[string name] => (IniSection)PQ2RQ7gFKbCnsmySm5T(store, name);
 
 			public int Count => FUX73PgapZcqhjIrydl(store);
 
@@ -56,7 +49,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			public bool IsSynchronized => ak6mmSgWhqSfOkowvmy(store);
 
 			/// <summary>Adds the section under its name; an earlier section of that name is replaced.</summary>
-			public void xO9WhaMqMn(u12Clgj73xSPVDie4B section)
+			public void Add(IniSection section)
 			{
 				if (kLDCoMg5VG7BCPd0Iqp(store, rmH68Bgwonr2bHCUFyF(section)))
 				{
@@ -71,11 +64,11 @@ namespace Gq8YVSZ6352TRqkAnh
 		}
 
 		/// <summary>Keyed store that keeps its values in the order they were added.</summary>
-		internal class HxIVRNNKqxyigN0ZTX
+		internal class OrderedStore
 		{
 			private readonly OrderedDictionary items = new OrderedDictionary();
 
-			public object hE4eacOUVA(int index) => items[index];
+			public object GetAt(int index) => items[index];
 
 			/// <summary>The value of the key, or null.</summary>
 			public object this[object key] => items[key];
@@ -94,15 +87,15 @@ namespace Gq8YVSZ6352TRqkAnh
 
 			public void CopyTo(Array array, int index) => items.Values.CopyTo(array, index);
 
-			public IEnumerator BkGewhHU9m() => items.Values.GetEnumerator();
+			public IEnumerator GetEnumerator() => items.Values.GetEnumerator();
 		}
 
 		/// <summary>One INI section: its name and its entries in the order they were set.</summary>
-		internal class u12Clgj73xSPVDie4B
+		internal class IniSection
 		{
-			private readonly HxIVRNNKqxyigN0ZTX entries = new HxIVRNNKqxyigN0ZTX();
+			private readonly OrderedStore entries = new OrderedStore();
 
-			public u12Clgj73xSPVDie4B(string name)
+			public IniSection(string name)
 			{
 				Name = name;
 			}
@@ -110,7 +103,7 @@ namespace Gq8YVSZ6352TRqkAnh
 			public string Name { get; }
 
 			/// <summary>Sets the value and comment of the key, adding the entry when it is absent.</summary>
-			public void seFWD8eLjJ(string key, string value, string comment)
+			public void Set(string key, string value, string comment)
 			{
 				IniStorage.IniEntry entry = (IniStorage.IniEntry)entries[key];
 				if (entry == null)
@@ -125,15 +118,15 @@ namespace Gq8YVSZ6352TRqkAnh
 			/// <summary>The value of the key, or null when the section has no such entry.</summary>
 			public string GetValue(string key) => ((IniStorage.IniEntry)entries[key])?.GetValue();
 
-			public IEnumerator GetEnumerator() => entries.BkGewhHU9m();
+			public IEnumerator GetEnumerator() => entries.GetEnumerator();
 		}
 
 		/// <summary>An INI document: its sections, read with the INI reader and written with the INI writer.</summary>
-		internal class a5VoDDvLrppUdj9tqf
+		internal class IniDocument
 		{
-			private readonly XfGQmWEVrYMbFUWlId sections = new XfGQmWEVrYMbFUWlId();
+			private readonly IniSectionCollection sections = new IniSectionCollection();
 
-			public a5VoDDvLrppUdj9tqf()
+			public IniDocument()
 			{
 			}
 
@@ -141,47 +134,47 @@ namespace Gq8YVSZ6352TRqkAnh
 			/// Reads the whole stream now (the caller closes it). Entries before the first section and
 			/// comment lines are not kept; a comment after a value is the entry's comment.
 			/// </summary>
-			public a5VoDDvLrppUdj9tqf(Stream stream)
+			public IniDocument(Stream stream)
 			{
 				IniStorage.IniReader reader = new IniStorage.IniReader(new StreamReader(stream));
 				reader.SetAcceptCommentAfterKey(true);
-				u12Clgj73xSPVDie4B section = null;
+				IniSection section = null;
 				while (reader.MoveNext())
 				{
 					if (reader.GetItemType() == IniStorage.IniItemType.Section)
 					{
-						section = new u12Clgj73xSPVDie4B(reader.Name);
-						sections.xO9WhaMqMn(section);
+						section = new IniSection(reader.Name);
+						sections.Add(section);
 					}
 					else if (reader.GetItemType() == IniStorage.IniItemType.Entry && section != null)
 					{
-						section.seFWD8eLjJ(reader.Name, reader.GetValue(), reader.GetComment());
+						section.Set(reader.Name, reader.GetValue(), reader.GetComment());
 					}
 				}
 			}
 
-			public XfGQmWEVrYMbFUWlId ovJ93h1KIQ() => sections;
+			public IniSectionCollection GetSections() => sections;
 
 			/// <summary>Writes every section and its entries, then flushes; the text writer stays open.</summary>
-			public void BTslVFH5o9(TextWriter textWriter)
+			public void WriteTo(TextWriter textWriter)
 			{
-				l9ewEAQeNveYVhcW6q writer = new l9ewEAQeNveYVhcW6q(textWriter);
-				foreach (u12Clgj73xSPVDie4B section in sections)
+				IniWriter writer = new IniWriter(textWriter);
+				foreach (IniSection section in sections)
 				{
-					writer.hgiWyL9vZL(section.Name);
+					writer.WriteSection(section.Name);
 					foreach (IniStorage.IniEntry entry in section)
 					{
-						writer.g8OWKsrPg5(entry.Name, entry.GetValue(), entry.GetComment());
+						writer.WriteKey(entry.Name, entry.GetValue(), entry.GetComment());
 					}
 				}
-				writer.RXUW85yxro();
+				writer.Flush();
 			}
 
 			public void Save(string path)
 			{
 				using (StreamWriter textWriter = new StreamWriter(path))
 				{
-					BTslVFH5o9(textWriter);
+					WriteTo(textWriter);
 				}
 			}
 		}

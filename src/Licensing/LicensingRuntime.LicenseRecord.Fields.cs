@@ -1,15 +1,15 @@
 using System;
 using System.Drawing;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
-		internal sealed partial class FatM56kFlsmsGgdOq7
+		internal sealed partial class LicenseRecord
 		{
 			// Fields the constructor starts with "", a flag, a number, a date, a colour, a buffer
 			// or a table have that type. Texts are held as object, as the casts in
-			// kcGQxWHrGPHBFw1FMb.13.cs read them. Fields the constructor leaves out are read back
+			// LicensingRuntime.LicenseRecord.Save.cs read them. Fields the constructor leaves out are read back
 			// as flags (qtUdJAld4bFSugg1K4K) or numbers, or are only written with ToString(); those
 			// are flags, which the constructor leaves at false.
 			private bool fudPWYpD76;
@@ -113,15 +113,15 @@ namespace Gq8YVSZ6352TRqkAnh
 			private Color eti5sRt0RW;
 			private bool XMu5oNH9mv;
 			private byte[] sxL5A6rUVm;
-			private a5VoDDvLrppUdj9tqf Dqo5hATlPo;
+			private IniDocument Dqo5hATlPo;
 			private object FGK5SYU0x4;
 			private DateTime nQM5CeSyAo;
 			private int Cl65XCFC5t;
 			private object DVD5xtwGXE;
 			private byte[] h5958Jx1Vy;
 
-			/// <summary>Loads the fields from a decoded document (KPJekE577Y's last step).</summary>
-			public void p9beNslQK2(a5VoDDvLrppUdj9tqf document)
+			/// <summary>Loads the fields from a decoded document (LoadFromBytes's last step).</summary>
+			public void p9beNslQK2(IniDocument document)
 			{
 				XspeVNXGEc(document);
 			}

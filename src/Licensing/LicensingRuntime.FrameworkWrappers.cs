@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using System.Collections.Generic;
 using System.Text;
 using System.Collections;
 using System.IO;
@@ -8,46 +7,41 @@ using System.Security.Cryptography;
 using System.Management;
 using System.Windows.Forms;
 
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-	internal sealed partial class kcGQxWHrGPHBFw1FMb
+	internal sealed partial class LicensingRuntime
 	{
-		/// <summary>
-		/// InitializeRuntime runs before any field is set. The string and flag pairs below are
-		/// reset only after it returns, so values it leaves in them are overwritten.
-		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		static kcGQxWHrGPHBFw1FMb()
+		static LicensingRuntime()
 		{
-			kcGQxWHrGPHBFw1FMb.InitializeRuntime();
-			kcGQxWHrGPHBFw1FMb.MalJpqFS7A = "";
-			kcGQxWHrGPHBFw1FMb.fbxJCAwLDa = false;
-			kcGQxWHrGPHBFw1FMb.dqWJvdqsoa = "";
-			kcGQxWHrGPHBFw1FMb.GJaJcBZZac = false;
-			kcGQxWHrGPHBFw1FMb.MsgJXgBvR3 = "";
-			kcGQxWHrGPHBFw1FMb.zeDJxCQgSE = false;
-			kcGQxWHrGPHBFw1FMb.ecAJ6dih1o = "";
-			kcGQxWHrGPHBFw1FMb.itvJ8AJOE7 = false;
-			kcGQxWHrGPHBFw1FMb.g9jJyQ72Pp = "";
-			kcGQxWHrGPHBFw1FMb.XIOJj9baxA = false;
-			kcGQxWHrGPHBFw1FMb.k1RJEsRlD3 = "";
-			kcGQxWHrGPHBFw1FMb.gAVJKg3jPh = false;
-			kcGQxWHrGPHBFw1FMb.tdHJQ3HTha = "";
-			kcGQxWHrGPHBFw1FMb.ot5JN59aOa = false;
-			kcGQxWHrGPHBFw1FMb.RlkJVmMWiR = "";
-			kcGQxWHrGPHBFw1FMb.O1MJkQxxR3 = false;
-			kcGQxWHrGPHBFw1FMb.XoPJzbjRbK = "";
-			kcGQxWHrGPHBFw1FMb.R3fdY0gElA = false;
-			kcGQxWHrGPHBFw1FMb.Ynbd3mxSfF = "";
-			kcGQxWHrGPHBFw1FMb.WX1dJTs1eh = false;
-			kcGQxWHrGPHBFw1FMb.IO3ddkQAM5 = "";
-			kcGQxWHrGPHBFw1FMb.ilXdGKrHUJ = false;
-			kcGQxWHrGPHBFw1FMb.jEXdlPritr = "";
-			kcGQxWHrGPHBFw1FMb.eV9d9S5Mrh = false;
-			kcGQxWHrGPHBFw1FMb.wHrdWkR1MI = "";
-			kcGQxWHrGPHBFw1FMb.MF5deksTWV = false;
-			kcGQxWHrGPHBFw1FMb.m3udP4ydZx = "";
-			kcGQxWHrGPHBFw1FMb.dHQd5D4Fvj = false;
+			MalJpqFS7A = "";
+			fbxJCAwLDa = false;
+			dqWJvdqsoa = "";
+			GJaJcBZZac = false;
+			MsgJXgBvR3 = "";
+			zeDJxCQgSE = false;
+			ecAJ6dih1o = "";
+			itvJ8AJOE7 = false;
+			g9jJyQ72Pp = "";
+			XIOJj9baxA = false;
+			k1RJEsRlD3 = "";
+			gAVJKg3jPh = false;
+			tdHJQ3HTha = "";
+			ot5JN59aOa = false;
+			RlkJVmMWiR = "";
+			O1MJkQxxR3 = false;
+			XoPJzbjRbK = "";
+			R3fdY0gElA = false;
+			Ynbd3mxSfF = "";
+			WX1dJTs1eh = false;
+			IO3ddkQAM5 = "";
+			ilXdGKrHUJ = false;
+			jEXdlPritr = "";
+			eV9d9S5Mrh = false;
+			wHrdWkR1MI = "";
+			MF5deksTWV = false;
+			m3udP4ydZx = "";
+			dHQd5D4Fvj = false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -55,18 +49,18 @@ namespace Gq8YVSZ6352TRqkAnh
 		{
 			// The stream is filled and then rewound to 0. Without the rewind, the reader would
 			// start at the end and see no data.
-			byte[] array = (byte[])kcGQxWHrGPHBFw1FMb.KeyStore.Ood2d5Hb2iX4GumqSer(a);
+			byte[] array = (byte[])KeyStore.Ood2d5Hb2iX4GumqSer(a);
 			MemoryStream memoryStream = new MemoryStream();
-			kcGQxWHrGPHBFw1FMb.WriteStream(memoryStream, array, 0, array.Length);
-			kcGQxWHrGPHBFw1FMb.G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
-			kcGQxWHrGPHBFw1FMb instance = new kcGQxWHrGPHBFw1FMb();
-			byte[] output = (byte[])kcGQxWHrGPHBFw1FMb.sSdZoetIfAAfwn1veBN(instance, memoryStream, b, true);
+			WriteStream(memoryStream, array, 0, array.Length);
+			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
+			LicensingRuntime instance = new LicensingRuntime();
+			byte[] output = (byte[])EncryptStreamWithKey(instance, memoryStream, b, true);
 			string text = "";
 			// Each output byte is widened to one char, so the result has exactly one char per
 			// byte, each in 0–255.
 			for (int num = 0; num < output.Length; num++)
 			{
-				text = (string)kcGQxWHrGPHBFw1FMb.ConcatTwo(text, (object)(char)output[num]);
+				text = (string)ConcatTwo(text, (object)(char)output[num]);
 			}
 			return text;
 		}
@@ -76,12 +70,12 @@ namespace Gq8YVSZ6352TRqkAnh
 		{
 			// Each char must be at most 255. CharToByte throws OverflowException for any wider
 			// char rather than truncating it.
-			byte[] array = new byte[kcGQxWHrGPHBFw1FMb.GetStringLength(a)];
-			for (int num = 0; num < kcGQxWHrGPHBFw1FMb.GetStringLength(a); num++)
+			byte[] array = new byte[GetStringLength(a)];
+			for (int num = 0; num < GetStringLength(a); num++)
 			{
-				array[num] = kcGQxWHrGPHBFw1FMb.CharToByte(kcGQxWHrGPHBFw1FMb.GetCharAt(a, num));
+				array[num] = CharToByte(GetCharAt(a, num));
 			}
-			return (string)kcGQxWHrGPHBFw1FMb.BytesToString(array);
+			return (string)BytesToString(array);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -90,23 +84,23 @@ namespace Gq8YVSZ6352TRqkAnh
 			// Input is read as groups of three chars, one byte per group. Trailing chars that do
 			// not fill a group are ignored. For example, a length of 10 gives 3 bytes, and the
 			// char at index 9 is dropped.
-			byte[] array = new byte[kcGQxWHrGPHBFw1FMb.GetStringLength(a) / 3];
-			for (int num = 0; num < kcGQxWHrGPHBFw1FMb.GetStringLength(a) / 3; num++)
+			byte[] array = new byte[GetStringLength(a) / 3];
+			for (int num = 0; num < GetStringLength(a) / 3; num++)
 			{
-				array[num] = kcGQxWHrGPHBFw1FMb.GPxH3mtKZMywI45LATd(kcGQxWHrGPHBFw1FMb.n3xdvwtToac2g98iLAv(a, num * 3, 3));
+				array[num] = GPxH3mtKZMywI45LATd(n3xdvwtToac2g98iLAv(a, num * 3, 3));
 			}
 			MemoryStream memoryStream = new MemoryStream();
-			kcGQxWHrGPHBFw1FMb.WriteStream(memoryStream, array, 0, array.Length);
+			WriteStream(memoryStream, array, 0, array.Length);
 			// Rewind after writing so the reader starts at the first byte.
-			kcGQxWHrGPHBFw1FMb.G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
-			kcGQxWHrGPHBFw1FMb instance = new kcGQxWHrGPHBFw1FMb();
-			array = (byte[])kcGQxWHrGPHBFw1FMb.fOxbhFtQPKvJUPusrfr(instance, memoryStream, true);
+			G6q4cDtsuwOpUGgQw1g(memoryStream, 0L);
+			LicensingRuntime instance = new LicensingRuntime();
+			array = (byte[])DecryptStream(instance, memoryStream, true);
 			string text = "";
 			for (int index = 0; index < array.Length; index++)
 			{
 				// The string is rebuilt one char at a time, so the cost grows with the square of
 				// the output length.
-				text = (string)kcGQxWHrGPHBFw1FMb.ConcatTwo(text, (object)kcGQxWHrGPHBFw1FMb.IntToChar(array[index]));
+				text = (string)ConcatTwo(text, (object)IntToChar(array[index]));
 			}
 			return text;
 		}
@@ -135,12 +129,6 @@ namespace Gq8YVSZ6352TRqkAnh
 		internal static bool AlwaysFalse()
 		{
 			return false;
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void InitializeRuntime()
-		{
-			XI7o9RRkw1I6Plj98o.aiaawKLbNOQOxRpMCf.zVyAmpqzwRmFE();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -309,19 +297,19 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeEntrySet(object a, object b, object c, object d)
 		{
-			((kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B)a).seFWD8eLjJ((string)b, (string)c, (string)d);
+			((IniSection)a).Set((string)b, (string)c, (string)d);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object InvokeNestedFactory(object a)
 		{
-			return ((kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf)a).ovJ93h1KIQ();
+			return ((IniDocument)a).GetSections();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeAddEntry(object a, object b)
 		{
-			((kcGQxWHrGPHBFw1FMb.XfGQmWEVrYMbFUWlId)a).xO9WhaMqMn((kcGQxWHrGPHBFw1FMb.u12Clgj73xSPVDie4B)b);
+			((IniSectionCollection)a).Add((IniSection)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -339,7 +327,7 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeWriteTo(object a, object b)
 		{
-			((kcGQxWHrGPHBFw1FMb.a5VoDDvLrppUdj9tqf)a).BTslVFH5o9((TextWriter)b);
+			((IniDocument)a).WriteTo((TextWriter)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -359,7 +347,7 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object BytesToString(object a)
 		{
-			return kcGQxWHrGPHBFw1FMb.KwUJaSF5qi(a);
+			return KwUJaSF5qi(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -380,61 +368,61 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue1()
 		{
-			return kcGQxWHrGPHBFw1FMb.qJBJq60msy();
+			return ReadHardwareInfo();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object InvokeNestedConvert(object a)
 		{
-			return kcGQxWHrGPHBFw1FMb.FatM56kFlsmsGgdOq7.Gbye6Pp8NU(a);
+			return LicenseRecord.Gbye6Pp8NU(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue2()
 		{
-			return kcGQxWHrGPHBFw1FMb.rHIJnbGY7r();
+			return rHIJnbGY7r();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue3()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetPrimaryDeviceId();
+			return GetPrimaryDeviceId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue4()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetSecondaryDeviceId();
+			return GetSecondaryDeviceId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue5()
 		{
-			return kcGQxWHrGPHBFw1FMb.aZnJbutbIU();
+			return aZnJbutbIU();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue6()
 		{
-			return kcGQxWHrGPHBFw1FMb.J6xJ03mJwj();
+			return GetDeviceDiskSerial();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue7()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetAdapterAddress();
+			return GetAdapterAddress();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue8()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetMachineAddress();
+			return GetMachineAddress();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue9()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetCombinedId();
+			return GetCombinedId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -460,19 +448,19 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue10()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetFullId();
+			return GetFullId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue11()
 		{
-			return kcGQxWHrGPHBFw1FMb.mGnJim0jj0();
+			return GetMediaSerial();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue12()
 		{
-			return kcGQxWHrGPHBFw1FMb.y6CJT6oMhU();
+			return GetDiskSerial();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -574,7 +562,7 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object InvokeNestedFactory2()
 		{
-			return kcGQxWHrGPHBFw1FMb.DiskSerialReader.GetDiskSerialNumber();
+			return DiskSerialReader.GetDiskSerialNumber();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -593,19 +581,19 @@ namespace Gq8YVSZ6352TRqkAnh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue13()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetCachedFirstValue();
+			return GetCachedFirstValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue14()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetCachedSecondValue();
+			return GetCachedSecondValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRuntimeValue15()
 		{
-			return kcGQxWHrGPHBFw1FMb.GetCachedThirdValue();
+			return GetCachedThirdValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

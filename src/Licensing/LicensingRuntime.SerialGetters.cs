@@ -1,6 +1,6 @@
-namespace Gq8YVSZ6352TRqkAnh
+namespace Licensing
 {
-    internal sealed partial class kcGQxWHrGPHBFw1FMb
+    internal sealed partial class LicensingRuntime
     {
         /// <summary>
         /// Returns a disk serial. It is read first from the drive entries. Failing that, it is read
@@ -8,7 +8,7 @@ namespace Gq8YVSZ6352TRqkAnh
         /// unusable. The result is computed once per process.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static string y6CJT6oMhU()
+        private static string GetDiskSerial()
         {
             bool accepted = default;
             object serialValue = default;
@@ -161,7 +161,7 @@ namespace Gq8YVSZ6352TRqkAnh
         /// cached instead, so callers still get a value.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static string J6xJ03mJwj()
+        private static string GetDeviceDiskSerial()
         {
             if (itvJ8AJOE7)
             {
@@ -186,7 +186,7 @@ namespace Gq8YVSZ6352TRqkAnh
         /// matching media entry.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static string mGnJim0jj0()
+        private static string GetMediaSerial()
         {
             System.Management.ManagementObject medium = default;
             object serialValue = default;
@@ -320,11 +320,11 @@ namespace Gq8YVSZ6352TRqkAnh
                             {
                                 try
                                 {
-                                    value = FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(instance), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12642))).ToString();
+                                    value = GetPropertyValue(GetPropertyData(GetManagementProperties(instance), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12642))).ToString();
                                     // An empty property value is reset and the next instance is
                                     // tried. An exception on one instance is swallowed the same
                                     // way.
-                                    if (cdh62jpoxqQqtIEcfXc(value) != 0)
+                                    if (GetStringLength(value) != 0)
                                     {
                                         break;
                                     }
@@ -391,11 +391,11 @@ namespace Gq8YVSZ6352TRqkAnh
                                 {
                                     try
                                     {
-                                        value = FkPgLxpVrIrrskcpfFI(Olj3xLpkxTRsNVpBAxm(P6a1XlpBxalEZ5UxXyf(instance), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12962))).ToString();
+                                        value = GetPropertyValue(GetPropertyData(GetManagementProperties(instance), fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(12962))).ToString();
                                         result = value;
                                         // An empty value is cleared and the next instance is
                                         // tried. A read that throws leaves the result as it was.
-                                        if (cdh62jpoxqQqtIEcfXc(result) != 0)
+                                        if (GetStringLength(result) != 0)
                                         {
                                             break;
                                         }
