@@ -1,4 +1,4 @@
-// Stand-in for the obfuscator's runtime: the hidden-string accessors and the runtime-init call.
+// Stand-in for the obfuscator's runtime: the hidden-string accessors.
 // The program's own text is hidden behind these calls; nothing is decoded here and every id gives "".
 namespace fSxStKlmqHyEdGRUYu
 {
@@ -29,16 +29,5 @@ public static class MyMethodHelper
     public static string GetSoftwareSign(int id)
     {
         return "";
-    }
-}
-
-namespace XI7o9RRkw1I6Plj98o
-{
-    public static class aiaawKLbNOQOxRpMCf
-    {
-        /// <summary>The obfuscator's runtime initialisation: nothing to do here.</summary>
-        public static void zVyAmpqzwRmFE()
-        {
-        }
     }
 }
